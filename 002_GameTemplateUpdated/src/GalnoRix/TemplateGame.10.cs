@@ -7,52 +7,22 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 using YEngine;
-using YUIFramework;
-using SysUI2.Menus;
 
 using SynapseGaming.LightingSystem;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Helpers;
 
-using SgPhysics;
 using SgMotion;
-using YJPhysics;
 
-using XnaAnimations;
-using AvatarCustomAnimation;
-using Wipeout;
 using GameTemplateUpdated;
 
 
-using AnHabraCollision;
-using YEngineData;
 
 namespace GalnoRix
 {
     public partial class TemplateGame : Game
     {
-        /// <summary>
-        /// Half the width of the square spawn area on X and Z: positions range from -100 to 100,
-        /// giving a 200 by 200 area centred on the origin.
-        /// </summary>
-        private const float moveScale = 100f;
-        #region Fields
-
-        SceneInterface sceneInterface;
-
-        /// <summary>
-        /// Arena limits handed to every power ball through SetBoundaryPoints; they must hold real
-        /// values before any Load method here runs.
-        /// </summary>
-        Vector3 minPos;
-        Vector3 maxPos;
-
-        Player player;
-
-        #endregion
-
         #region Utility methods
 
         public void LoadZombies()

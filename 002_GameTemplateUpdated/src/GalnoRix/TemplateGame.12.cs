@@ -15,21 +15,17 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using YEngine;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 
 
 using DPSF.ParticleSystems;
-using XNAnimation;
 
 
-using NateW.Graphics;
 
 using GameTemplateUpdated;
 
 
 using DPSF;
 using DPSF.ParticleSystems;
-using NateW.Graphics;
 using SynapseGaming.LightingSystem.Rendering;
 #endregion
 

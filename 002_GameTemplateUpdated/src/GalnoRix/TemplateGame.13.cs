@@ -8,19 +8,10 @@ using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input.Touch;
 
 using YEngine;
-using YUtilities;
 
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Shadows;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Editor.Commands;
-using SynapseGaming.LightingSystem.Editor.GameObjects;
-using SynapseGaming.LightingSystem.Editor.EditorRenderer;
-using SynapseGaming.LightingSystem.Editor.EditorRenderer.Commands;
-using SynapseGaming.LightingSystem.Common;
-using SynapseGaming.LightingSystem.Serialization;
 
 
 using GameTemplateUpdated;

@@ -11,7 +11,7 @@ using YEngine;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 using Vector4 = Microsoft.Xna.Framework.Vector4;
-using Color = Microsoft.Xna.Framework.Graphics.Color;
+using Color = Microsoft.Xna.Framework.Color;
 using BoundingBox = Microsoft.Xna.Framework.BoundingBox;
 using BoundingFrustum = Microsoft.Xna.Framework.BoundingFrustum;
 using Plane = Microsoft.Xna.Framework.Plane;

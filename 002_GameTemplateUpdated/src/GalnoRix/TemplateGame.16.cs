@@ -7,26 +7,10 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Techniques;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Game;
-using SynapseGaming.LightingSystem.Game.GameScreens;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Materials;
-using SynapseGaming.LightingSystem.Physics;
-using SynapseGaming.LightingSystem.Primitives;
-using SynapseGaming.LightingSystem.Primitives.Grid;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Shadows;
-using SynapseGaming.LightingSystem.SkyDomes;
 
-using Dynamic.PhysX;
-using XELibrary;
-using SkyDomeRendererX;
-using ModelBonesAndBoxes.BonesAndBoundingBox;
-using SynapseGaming.LightingSystem.Shadows.Techniques;
-using ModelMeshParts;
 
 namespace GalnoRix
 {

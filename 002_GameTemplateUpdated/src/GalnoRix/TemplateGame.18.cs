@@ -9,18 +9,13 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics.PackedVector;
 using Microsoft.Xna.Framework.Input.Touch;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
-using AvatarTest;
 using System.Xml.Linq; //LINQ to XML 
 using YEngine;
-using YEngine.UserInterface.Menu;
 
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Rendering;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Techniques;
 using SynapseGaming.LightingSystem.Collision;
 using Point = Microsoft.Xna.Framework.Point;
 using GameTemplateUpdated;

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.GamerServices;
-using XNAnimation;
 using YEngine;
 using GameTemplateUpdated;
 
@@ -129,7 +128,7 @@ namespace GalnoRix
             PlayRandomIdle();
 
             world = Matrix.Identity;
-            SceneEnv.avatarProp = player.pistolAnimationBinding;
+            SceneEnv.avatarProp = player.pistol;
         }
 
         protected override void UnloadContent()
@@ -285,7 +284,9 @@ namespace GalnoRix
 
                                     // On Xbox 360 the affinity applies to the calling thread, so
                                     // it must be set from inside the thread body.
+#if XBOX
                                     loadingContentThread.SetProcessorAffinity(5); //core 2 and thread 2
+#endif
 
                                     // The handler is attached from the worker thread. It aborts
                                     // loading only if the thread has not yet cleared its
@@ -443,7 +444,9 @@ namespace GalnoRix
                 NewLoadingContentThread = new Thread((ThreadStart)delegate
                 {
 
+#if XBOX
                     NewLoadingContentThread.SetProcessorAffinity(5); //core 2 and thread 2
+#endif
 
                     this.Exiting += delegate
                     {

@@ -9,28 +9,16 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using YEngine;
 using SynapseGaming.LightingSystem.Core;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Rendering;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Game;
-using SynapseGaming.LightingSystem.Synchronization;  
 
 using GameTemplateUpdated;
-using YEngine.AnimationEngine.AvatarAppearance;
 
 using System.Xml.Serialization;
 
-using GameTimer;
-using YMenu;
-using YEngine.AnimationEngine;
-using YEngine.AnimationEngine.AnimationTasks;
 using SynapseGaming.LightingSystem.Lights;
-using Microsoft.Xna.Framework.Net;
-using YTools;
-using YUtil;
 using Microsoft.Xna.Framework.Graphics.PackedVector;
 using SynapseGaming.LightingSystem.Core;
-using YMenu.YMenuItems;
 using System.Resources;
 using System.Threading;
 

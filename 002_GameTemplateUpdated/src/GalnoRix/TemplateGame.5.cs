@@ -2,12 +2,10 @@
 using GalnoRix;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Avatar;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using XNAnimation;
 using YEngine;
 
 #endregion

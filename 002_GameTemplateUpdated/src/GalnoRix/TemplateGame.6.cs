@@ -5,11 +5,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Video;
 using System.Resources;
 //
-using Content;
-using XnaGame;
 using GameTemplateUpdated;
 using YEngine;
 using System.Threading;

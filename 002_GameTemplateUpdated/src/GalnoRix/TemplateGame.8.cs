@@ -17,23 +17,6 @@ namespace GalnoRix
 	public partial class TemplateGame : Game
 	{
 
-        #region Fields
-
-        #region Game Enviornment related
-        
-        /// <summary>
-        /// Top-level play state. Run, Pause, Menu and StartScreen pick which input handler and
-        /// drawing apply.
-        /// </summary>
-        public enum GamePlayState
-        {
-            Run, Pause,Menu,StartScreen
-        }
-
-        #endregion
-
-
-        #endregion
 
         #region Menu Input processing/housekeepin
 

@@ -8,8 +8,6 @@ using Microsoft.Xna.Framework.Media;
 using SynapseGaming.LightingSystem.Rendering;
 using System;
 using SynapseGaming.LightingSystem.Core;
-using XNAnimation;
-using AvatarCustomAnimation;
 using GameTemplateUpdated;
 using YEngine;
 

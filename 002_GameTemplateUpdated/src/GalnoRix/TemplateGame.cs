@@ -17,7 +17,6 @@ using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Input.Touch;
 using System.Xml.Serialization;
 using SynapseGaming.LightingSystem.Editor;
-using SynapseGaming.LightingSystem.Effects;
 using SynapseGaming.LightingSystem.Lights;
 #endregion
 
@@ -591,7 +590,9 @@ namespace GalnoRix {
             // This handler is subscribed on every LoadContent call, so loading content again would
             // call it twice per event.
             SceneEnv.VibrationChanged += new EventHandler(SceneEnv.Game2_VibrationChanged);
+#if XBOX
             videoPlayer = new VideoPlayer();
+#endif
             lightRig = Engine.Content.Load<Scene>("Content/lightRig");
             environment = base.Content.Load<SceneEnvironment>("Environment/Environment");
             // The light rig must be submitted to the light manager before anything is drawn, or

@@ -6,12 +6,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using SynapseGaming.LightingSystem.Core;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Effects;
-using SynapseGaming.LightingSystem.Effects.Scene;
-using XNAnimation.Controllers;
-using XNAnimation;
-using XNAnimation.Effects;
-using XNAnimation.Pipeline;
 using Microsoft.Xna.Framework.Graphics;
 using YEngine;
 namespace GameTemplateUpdated

@@ -7,6 +7,21 @@ using SynapseGaming.LightingSystem.Rendering;
 
 namespace GameTemplateUpdated
 {
+    public enum RealZombieState
+    {
+        Idle,
+        Dance1,
+        Dance2,
+        Dance3,
+        Dance4,
+        Dead,
+        Walk,
+        Attack,
+        Hide,
+        Jump,
+        None
+    }
+
     /// <summary>
     /// Drives one zombie per frame through a state machine: scripted idle or dance, rooftop hiding,
     /// a jump to the ground, then chasing, attacking, dying and leaving a blood decal.

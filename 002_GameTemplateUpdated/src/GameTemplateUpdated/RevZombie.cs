@@ -14,6 +14,20 @@ using SynapseGaming.LightingSystem.Rendering;
 
 namespace GameTemplateUpdated
 {
+    public enum RevZombieState
+    {
+        Walk,
+        Attack,
+        FierceAttack,
+        Hurt,
+        Jump,
+        SlideUp,
+        SlideDown,
+        Hide,
+        Dead,
+        None
+    }
+
     public class RevZombie
     {
 

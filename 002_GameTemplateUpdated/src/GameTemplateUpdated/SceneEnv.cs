@@ -10,7 +10,6 @@ using GalnoRix;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SynapseGaming.LightingSystem.Lights;
-using SynapseGaming.LightingSystem.Shadows;
 using SynapseGaming.LightingSystem.Core;
 using Microsoft.Xna.Framework.GamerServices;
 using SynapseGaming.LightingSystem.Rendering;
@@ -204,6 +203,11 @@ namespace GameTemplateUpdated
         /// custome wordl space of bone transforms for avatar.
         /// </summary>
         public static List<Matrix> bonesWorldSpace;
+
+        /// <summary>
+        /// World space bone matrices of the avatar.
+        /// </summary>
+        public static Matrix[] bonesWorldTransforms;
 
         #endregion
 
