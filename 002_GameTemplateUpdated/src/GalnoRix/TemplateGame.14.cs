@@ -39,7 +39,7 @@ namespace GalnoRix
             handTorch.tabTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/tab1");
             handTorch.armtab = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
             handTorch.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
-            handTorch.ammunoTex = Engine.Content.Load<Texture2D>("Content/newSScreens/battery");
+            handTorch.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
 
 
             Gun fireBomb = new Gun();

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using GalnoRix;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs one TemplateGame, as Program starts it, on its own thread for the whole test run, with
+    /// an SDL virtual game controller plugged in as player one's pad. Tests queue work onto the
+    /// game's update loop and wait for conditions there.
+    /// </summary>
+    public sealed class GameHost : IDisposable
+    {
+        [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
+        [DllImport("libSDL2-2.0.so.0")] private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+        [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
+        [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
+
+        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, DPadUp = 11, DPadDown = 12;
+
+        public TemplateGame Game;
+        private IntPtr pad;
+        private readonly Thread thread;
+        private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private readonly ManualResetEventSlim started = new ManualResetEventSlim();
+        private Exception failure;
+
+        public GameHost()
+        {
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    using (Game = new TemplateGame())
+                    {
+                        Game.Components.Add(new Driver(this));
+                        Game.Run();
+                    }
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                started.Set();
+            });
+            thread.Start();
+            started.Wait(TimeSpan.FromMinutes(2));
+            Assert.Null(failure);
+        }
+
+        private sealed class Driver : GameComponent
+        {
+            private readonly GameHost host;
+            public Driver(GameHost host) : base(host.Game) { this.host = host; }
+
+            public override void Update(GameTime gameTime)
+            {
+                if (host.pad == IntPtr.Zero)
+                {
+                    host.pad = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+                    host.started.Set();
+                }
+                while (host.work.TryTake(out Action action))
+                    action();
+            }
+        }
+
+        /// <summary>
+        /// Runs the action on the game's thread at its next update and waits for it.
+        /// </summary>
+        public T On<T>(Func<TemplateGame, T> action)
+        {
+            T result = default(T);
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                work.Add(() => { result = action(Game); done.Set(); });
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the game stopped updating");
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Waits until the condition, read on the game's thread, holds.
+        /// </summary>
+        public void WaitUntil(Func<TemplateGame, bool> condition, int seconds = 60)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!On(condition))
+            {
+                Assert.Null(failure);
+                Assert.True(DateTime.UtcNow < end, "timed out waiting");
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Presses and releases a pad button, each held for a few frames.
+        /// </summary>
+        public void Press(int button)
+        {
+            On(g => SDL_JoystickSetVirtualButton(pad, button, 1));
+            Frames(4);
+            On(g => SDL_JoystickSetVirtualButton(pad, button, 0));
+            Frames(4);
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                On(g => 0);
+        }
+
+        /// <summary>
+        /// The game's play state (TemplateGame.gameState).
+        /// </summary>
+        public string State
+        {
+            get { return On(g => Field(g, "gameState").ToString()); }
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        public bool Exited
+        {
+            get { return !thread.IsAlive; }
+        }
+
+        public void Dispose()
+        {
+            if (thread.IsAlive)
+            {
+                work.Add(() => Game.Exit());
+                thread.Join(TimeSpan.FromSeconds(30));
+            }
+        }
+    }
+}
