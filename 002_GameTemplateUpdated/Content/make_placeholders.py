@@ -184,7 +184,7 @@ SECOND = 10000000                                                # TimeSpan tick
 def skinned_model():
     """The unit cube with one bone and every clip one second long, holding the identity pose."""
     readers, body, shared, nshared = model_parts()
-    data = v7(len(readers) + 1) + v7(1) + body                  # SkinnedModelReader, then the Model
+    data = v7(len(readers) + 1) + body                          # SkinnedModelReader, then the Model
     data += i32(1) + i32(-1) + IDENTITY + IDENTITY               # one root bone
     data += i32(len(CLIPS)) + b"".join(s7(c) + struct.pack("<q", SECOND) + i32(1) + i32(0) +
                                        struct.pack("<q", 0) + IDENTITY for c in CLIPS)
