@@ -109,6 +109,14 @@ namespace Tests
             Frames(4);
         }
 
+        /// <summary>
+        /// Moves a stick or trigger axis (0-1 left stick, 2-3 right stick, 4-5 triggers).
+        /// </summary>
+        public void Axis(int axis, short value)
+        {
+            On(g => SDL_JoystickSetVirtualAxis(pad, axis, value));
+        }
+
         public void Frames(int count)
         {
             for (int i = 0; i < count; i++)

@@ -233,6 +233,7 @@ namespace GalnoRix
             SceneEnv.FlashParticleSystem.AutoInitialize(Engine.GraphicsDevice, Content, Engine.SpriteBatch);
             SceneEnv.DebrisParticleSystem = new ExplosionDebrisParticleSystem(this);
             SceneEnv.DebrisParticleSystem.AutoInitialize(Engine.GraphicsDevice, Content, Engine.SpriteBatch);
+            SceneEnv.DebrisParticleSystem.LoadEvents();
             SceneEnv.SmokeParticleSystem = new SmokeParticleSystem(this);
             SceneEnv.SmokeParticleSystem.AutoInitialize(Engine.GraphicsDevice, Content, Engine.SpriteBatch);
         }

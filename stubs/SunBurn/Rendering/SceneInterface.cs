@@ -1,4 +1,4 @@
-// Stand-in for SunBurn's SceneInterface (outside library, not served by any registry): holds the scene's managers; draws nothing.
+// Stand-in for SunBurn's SceneInterface (outside library, not served by any registry): holds the scene's managers; a frame shows only the cleared screen.
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 
@@ -18,9 +18,11 @@ namespace SynapseGaming.LightingSystem.Rendering
     public class SceneInterface
     {
         private readonly List<IManager> managers = new List<IManager>();
+        private readonly GraphicsDeviceManager graphics;
 
         public SceneInterface(GraphicsDeviceManager graphics)
         {
+            this.graphics = graphics;
         }
 
         public ObjectManager ObjectManager { get; private set; }
@@ -61,8 +63,10 @@ namespace SynapseGaming.LightingSystem.Rendering
         {
         }
 
+        /// <summary>Starts a frame: the screen is cleared, since no scene is drawn on it.</summary>
         public void BeginFrameRendering(SceneState sceneState)
         {
+            graphics.GraphicsDevice.Clear(Color.Black);
         }
 
         public void EndFrameRendering()
