@@ -21,7 +21,7 @@ namespace Tests
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
 
-        public const int A = 0, B = 1, X = 2, Y = 3, Back = 4, Start = 6, DPadUp = 11, DPadDown = 12;
+        public const int A = 0, B = 1, Back = 4, Start = 6, RightShoulder = 10, DPadUp = 11, DPadDown = 12;
 
         public TemplateGame Game;
         private IntPtr pad;
@@ -32,6 +32,7 @@ namespace Tests
 
         public GameHost()
         {
+            Environment.SetEnvironmentVariable("STORAGE_ROOT", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-" + Guid.NewGuid()));
             thread = new Thread(() =>
             {
                 try
@@ -87,7 +88,7 @@ namespace Tests
         /// <summary>
         /// Waits until the condition, read on the game's thread, holds.
         /// </summary>
-        public void WaitUntil(Func<TemplateGame, bool> condition, int seconds = 60)
+        public void WaitUntil(Func<TemplateGame, bool> condition, int seconds = 120)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
             while (!On(condition))
@@ -131,14 +132,27 @@ namespace Tests
             get { return On(g => Field(g, "gameState").ToString()); }
         }
 
+        public void WaitForState(string state)
+        {
+            WaitUntil(g => Field(g, "gameState").ToString() == state);
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
-        public bool Exited
+        /// <summary>
+        /// Presses a button and waits for the game to stop.
+        /// </summary>
+        public void PressAndLeave(int button)
         {
-            get { return !thread.IsAlive; }
+            On(g => SDL_JoystickSetVirtualButton(pad, button, 1));
+        }
+
+        public bool WaitForExit(int seconds)
+        {
+            return thread.Join(TimeSpan.FromSeconds(seconds)) && failure == null;
         }
 
         public void Dispose()

@@ -1,8 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
+using GameTemplateUpdated;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using YEngine;
 
 namespace Tests
 {
@@ -32,10 +36,205 @@ namespace Tests
             this.host = host;
         }
 
-        [Fact]
-        public void Job1_StartUpShowsTheSplashThenTheStartScreen()
+        private MenuSysteme Menu
         {
-            host.WaitUntil(g => GameHost.Field(g, "gameState").ToString() == "StartScreen");
+            get { return host.On(g => (MenuSysteme)GameHost.Field(g, "MainMenuSystem")); }
+        }
+
+        private int Screen
+        {
+            get { return host.On(g => (int)GameHost.Field(g, "ActiveScreenNumber")); }
+        }
+
+        private LevelManager Levels
+        {
+            get { return host.On(g => (LevelManager)GameHost.Field(g, "levelManager")); }
+        }
+
+        /// <summary>
+        /// From a started level to play: skips the script scene and leaves the objective screen.
+        /// </summary>
+        private void PlayLevel()
+        {
+            host.WaitForState("Run");
+            if (!host.On(g => SceneEnv.LevelScriptSceneDone))
+            {
+                host.Press(GameHost.A);
+                host.WaitForState("ObjectiveScreen");
+                host.Press(GameHost.A);
+                host.WaitUntil(g => GameHost.Field(g, "gameState").ToString() == "Run" && SceneEnv.LevelScriptSceneDone);
+            }
+        }
+
+        [Fact]
+        public void Job01_StartUpShowsTheSplashThenTheStartScreen()
+        {
+            host.WaitForState("StartScreen");
+            Assert.True(SynapseGaming.LightingSystem.Core.SplashScreenGameComponent.DisplayComplete);
+        }
+
+        [Fact]
+        public void Job02_BackOnTheStartScreenAsksToLeaveAndBCancels()
+        {
+            host.Press(GameHost.Back);
+            Assert.True(LevelManager.confirmExit);
+            host.Press(GameHost.B);
+            Assert.False(LevelManager.confirmExit);
+            Assert.Equal("StartScreen", host.State);
+        }
+
+        [Fact]
+        public void Job03_AOnTheStartScreenChoosesStorageAndOpensTheMainMenu()
+        {
+            host.Press(GameHost.A);
+            host.WaitForState("Menu");
+            Assert.Equal(1, Screen);
+            Assert.Equal(DecisionState.Accepted, LevelManager.decisionState);
+            Assert.NotNull(LevelManager.storageDevice);
+        }
+
+        [Fact]
+        public void Job04_OptionsSwitchVibrationAndBackReturns()
+        {
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.A);
+            Assert.Equal(3, Screen);
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.A);
+            Assert.False(Engine.IsVibrationOn);
+            Assert.False(Menu.MenuScreenList[3].lstMenuItems[2].IsSubItemOn);
+            host.Press(GameHost.A);
+            Assert.True(Engine.IsVibrationOn);
+            host.Press(GameHost.Back);
+            Assert.Equal(1, Screen);
+        }
+
+        [Fact]
+        public void Job05_TrialOffersUnlockButSellsNothingAndKeepsExpertLocked()
+        {
+            Assert.Equal(5, Menu.MenuScreenList[1].lstMenuItems.Count);
+            host.Press(GameHost.DPadUp);
+            host.Press(GameHost.A);
+            Assert.True(Guide.IsTrialMode);
+            Assert.Equal(1, Screen);
+
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.A);
+            Assert.Equal(2, Screen);
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.A);
+            Assert.Equal(LevelManagerState.NotSet, Levels.levelManagerState);
+            host.Press(GameHost.DPadUp);
+        }
+
+        [Fact]
+        public void Job06_NormalModeLoadsTheLevelAndPlaysIt()
+        {
+            host.Press(GameHost.A);
+            PlayLevel();
+            Assert.Equal(StateOfGame.Gameplay, Engine.StateOfGame);
+            Assert.Equal(GameTheme.Adventure, SceneEnv.gameTheme);
+            Assert.True(host.On(g => ((Level)GameHost.Field(g, "level1"))[1].Visible));
+        }
+
+        [Fact]
+        public void Job07_StickMovesTriggerFiresShoulderBrightensTheTorch()
+        {
+            Player player = host.On(g => (Player)GameHost.Field(g, "player"));
+            Vector3 start = host.On(g => player.currentGun.body.Position);
+            host.Axis(1, -32000);
+            host.Frames(30);
+            host.Axis(1, 0);
+            Assert.NotEqual(start, host.On(g => player.currentGun.body.Position));
+
+            int bullets = host.On(g => player.currentGun.totalbullets);
+            host.Axis(5, 32000);
+            host.Frames(3);
+            host.Axis(5, -32768);
+            Assert.Equal(bullets - 1, host.On(g => player.currentGun.totalbullets));
+            Assert.Contains(host.On(g => player.currentGun.lstbullet), bullet => bullet.isActive);
+
+            float intensity = host.On(g => SceneEnv.spotLightOfHero.Intensity);
+            host.Press(GameHost.RightShoulder);
+            Assert.Equal(intensity + 0.1f, host.On(g => SceneEnv.spotLightOfHero.Intensity), 3);
+        }
+
+        [Fact]
+        public void Job08_DyingEndsTheLevelAndAReplaysIt()
+        {
+            host.On(g => Player.Health = 0);
+            host.WaitForState("LevelEndScreen");
+            Assert.Equal("You Died! Try Again?", host.On(g => GameHost.Field(g, "levelEndScreenText")));
+            host.Press(GameHost.A);
+            host.WaitForState("ObjectiveScreen");
+            Assert.Equal(100f, Player.Health);
+            host.Press(GameHost.A);
+            host.WaitForState("Run");
+        }
+
+        [Fact]
+        public void Job09_TrialEndsAfterTheEighthDiamond()
+        {
+            host.On(g => SceneEnv.NoOfDiamondsCollected = 8);
+            host.WaitForState("StartScreen");
+            Assert.Equal(LevelManagerState.NotSet, Levels.levelManagerState);
+            Assert.False(host.On(g => ((Level)GameHost.Field(g, "level1"))[1].Visible));
+        }
+
+        [Fact]
+        public void Job10_BoughtGameCompletesTheLevelAndUnlocksTheCarnival()
+        {
+            Guide.SimulateTrialMode = false;
+            host.Frames(3);
+            Assert.Equal(4, Menu.MenuScreenList[1].lstMenuItems.Count);
+            Assert.False(Menu.MenuScreenList[2].lstMenuItems[1].IsLocked);
+
+            host.Press(GameHost.A);
+            PlayLevel();
+            host.On(g => SceneEnv.NoOfDiamondsCollected = 10);
+            host.WaitForState("LevelEndScreen");
+            Assert.Equal("Play Again to Unlock More", host.On(g => GameHost.Field(g, "levelEndScreenText")));
+            host.Press(GameHost.A);
+            host.WaitForState("StartScreen");
+            Assert.True(SceneEnv.QueenCarnivalUnlocked);
+            Assert.Equal(StateOfGame.TitleScreen, Engine.StateOfGame);
+        }
+
+        [Fact]
+        public void Job11_CarnivalModePausesResumesAndGoesBackToTheMenu()
+        {
+            host.Press(GameHost.A);
+            host.Press(GameHost.A);
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.A);
+            host.WaitForState("Run");
+            Assert.Equal(GameTheme.Wipeout, SceneEnv.gameTheme);
+            host.Frames(30);
+
+            host.Press(GameHost.Start);
+            Assert.Equal("PauseScreen", host.State);
+            host.Press(GameHost.A);
+            Assert.Equal("Run", host.State);
+
+            host.Press(GameHost.Start);
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.DPadDown);
+            host.Press(GameHost.A);
+            host.WaitUntil(g => ((LevelManager)GameHost.Field(g, "levelManager")).levelManagerState == LevelManagerState.NotSet);
+            Assert.Equal(0, Screen);
+        }
+
+        [Fact]
+        public void Job12_ConfirmedBackOnTheStartScreenLeavesTheGame()
+        {
+            host.Press(GameHost.A);
+            host.Press(GameHost.Back);
+            Assert.Equal(0, Screen);
+            host.Press(GameHost.Back);
+            Assert.True(LevelManager.confirmExit);
+            host.PressAndLeave(GameHost.A);
+            Assert.True(host.WaitForExit(30));
         }
     }
 }
