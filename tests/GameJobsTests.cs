@@ -86,11 +86,13 @@ namespace Tests
         [Fact]
         public void Job03_AOnTheStartScreenChoosesStorageAndOpensTheMainMenu()
         {
+            GlobalVariablePool.Add("HighScoreData", new HighScoreData(1));
             host.Press(GameHost.A);
             host.WaitForState("Menu");
             Assert.Equal(1, Screen);
             Assert.Equal(DecisionState.Accepted, LevelManager.decisionState);
             Assert.NotNull(LevelManager.storageDevice);
+            Assert.Equal(LevelManager.HighScoreCount, ((HighScoreData)GlobalVariablePool.GetValue("HighScoreData")).Count);
         }
 
         [Fact]
