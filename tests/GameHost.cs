@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using GalnoRix;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace Tests
@@ -21,7 +23,11 @@ namespace Tests
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
 
-        public const int A = 0, B = 1, Back = 4, Start = 6, RightShoulder = 10, DPadUp = 11, DPadDown = 12;
+        private static readonly Dictionary<Buttons, int> SdlButtons = new Dictionary<Buttons, int>
+        {
+            { Buttons.A, 0 }, { Buttons.B, 1 }, { Buttons.Back, 4 }, { Buttons.Start, 6 },
+            { Buttons.RightShoulder, 10 }, { Buttons.DPadUp, 11 }, { Buttons.DPadDown, 12 }
+        };
 
         public TemplateGame Game;
         private IntPtr pad;
@@ -100,13 +106,19 @@ namespace Tests
         }
 
         /// <summary>
-        /// Presses and releases a pad button, each held for a few frames.
+        /// Presses and releases a pad button, each held until the game has read it for a few
+        /// frames.
         /// </summary>
-        public void Press(int button)
+        public void Press(Buttons button)
         {
-            On(g => SDL_JoystickSetVirtualButton(pad, button, 1));
-            Frames(4);
-            On(g => SDL_JoystickSetVirtualButton(pad, button, 0));
+            Hold(button, true);
+            Hold(button, false);
+        }
+
+        private void Hold(Buttons button, bool down)
+        {
+            On(g => SDL_JoystickSetVirtualButton(pad, SdlButtons[button], (byte)(down ? 1 : 0)));
+            WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonDown(button) == down);
             Frames(4);
         }
 
@@ -145,9 +157,9 @@ namespace Tests
         /// <summary>
         /// Presses a button and waits for the game to stop.
         /// </summary>
-        public void PressAndLeave(int button)
+        public void PressAndLeave(Buttons button)
         {
-            On(g => SDL_JoystickSetVirtualButton(pad, button, 1));
+            On(g => SDL_JoystickSetVirtualButton(pad, SdlButtons[button], 1));
         }
 
         public bool WaitForExit(int seconds)

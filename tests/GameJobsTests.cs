@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 using Xunit.Abstractions;
@@ -59,9 +60,9 @@ namespace Tests
             host.WaitForState("Run");
             if (!host.On(g => SceneEnv.LevelScriptSceneDone))
             {
-                host.Press(GameHost.A);
+                host.Press(Buttons.A);
                 host.WaitForState("ObjectiveScreen");
-                host.Press(GameHost.A);
+                host.Press(Buttons.A);
                 host.WaitUntil(g => GameHost.Field(g, "gameState").ToString() == "Run" && SceneEnv.LevelScriptSceneDone);
             }
         }
@@ -76,9 +77,9 @@ namespace Tests
         [Fact]
         public void Job02_BackOnTheStartScreenAsksToLeaveAndBCancels()
         {
-            host.Press(GameHost.Back);
+            host.Press(Buttons.Back);
             Assert.True(LevelManager.confirmExit);
-            host.Press(GameHost.B);
+            host.Press(Buttons.B);
             Assert.False(LevelManager.confirmExit);
             Assert.Equal("StartScreen", host.State);
         }
@@ -87,7 +88,7 @@ namespace Tests
         public void Job03_AOnTheStartScreenChoosesStorageAndOpensTheMainMenu()
         {
             GlobalVariablePool.Add("HighScoreData", new HighScoreData(1));
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             host.WaitForState("Menu");
             Assert.Equal(1, Screen);
             Assert.Equal(DecisionState.Accepted, LevelManager.decisionState);
@@ -98,17 +99,17 @@ namespace Tests
         [Fact]
         public void Job04_OptionsSwitchVibrationAndBackReturns()
         {
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.A);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
             Assert.Equal(3, Screen);
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.A);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
             Assert.False(Engine.IsVibrationOn);
             Assert.False(Menu.MenuScreenList[3].lstMenuItems[2].IsSubItemOn);
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             Assert.True(Engine.IsVibrationOn);
-            host.Press(GameHost.Back);
+            host.Press(Buttons.Back);
             Assert.Equal(1, Screen);
         }
 
@@ -116,24 +117,24 @@ namespace Tests
         public void Job05_TrialOffersUnlockButSellsNothingAndKeepsExpertLocked()
         {
             Assert.Equal(5, Menu.MenuScreenList[1].lstMenuItems.Count);
-            host.Press(GameHost.DPadUp);
-            host.Press(GameHost.A);
+            host.Press(Buttons.DPadUp);
+            host.Press(Buttons.A);
             Assert.True(Guide.IsTrialMode);
             Assert.Equal(1, Screen);
 
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.A);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
             Assert.Equal(2, Screen);
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.A);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
             Assert.Equal(LevelManagerState.NotSet, Levels.levelManagerState);
-            host.Press(GameHost.DPadUp);
+            host.Press(Buttons.DPadUp);
         }
 
         [Fact]
         public void Job06_NormalModeLoadsTheLevelAndPlaysIt()
         {
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             PlayLevel();
             Assert.Equal(StateOfGame.Gameplay, Engine.StateOfGame);
             Assert.Equal(GameTheme.Adventure, SceneEnv.gameTheme);
@@ -146,19 +147,23 @@ namespace Tests
             Player player = host.On(g => (Player)GameHost.Field(g, "player"));
             Vector3 start = host.On(g => player.currentGun.body.Position);
             host.Axis(1, -32000);
+            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.Y > 0.5f);
             host.Frames(30);
             host.Axis(1, 0);
+            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.Y == 0);
             Assert.NotEqual(start, host.On(g => player.currentGun.body.Position));
 
             int bullets = host.On(g => player.currentGun.totalbullets);
             host.Axis(5, 32000);
+            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonDown(Buttons.RightTrigger));
             host.Frames(3);
             host.Axis(5, -32768);
+            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonUp(Buttons.RightTrigger));
             Assert.Equal(bullets - 1, host.On(g => player.currentGun.totalbullets));
             Assert.Contains(host.On(g => player.currentGun.lstbullet), bullet => bullet.isActive);
 
             float intensity = host.On(g => SceneEnv.spotLightOfHero.Intensity);
-            host.Press(GameHost.RightShoulder);
+            host.Press(Buttons.RightShoulder);
             Assert.Equal(intensity + 0.1f, host.On(g => SceneEnv.spotLightOfHero.Intensity), 3);
         }
 
@@ -168,10 +173,10 @@ namespace Tests
             host.On(g => Player.Health = 0);
             host.WaitForState("LevelEndScreen");
             Assert.Equal("You Died! Try Again?", host.On(g => GameHost.Field(g, "levelEndScreenText")));
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             host.WaitForState("ObjectiveScreen");
             Assert.Equal(100f, Player.Health);
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             host.WaitForState("Run");
         }
 
@@ -192,12 +197,12 @@ namespace Tests
             Assert.Equal(4, Menu.MenuScreenList[1].lstMenuItems.Count);
             Assert.False(Menu.MenuScreenList[2].lstMenuItems[1].IsLocked);
 
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             PlayLevel();
             host.On(g => SceneEnv.NoOfDiamondsCollected = 10);
             host.WaitForState("LevelEndScreen");
             Assert.Equal("Play Again to Unlock More", host.On(g => GameHost.Field(g, "levelEndScreenText")));
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             host.WaitForState("StartScreen");
             Assert.True(SceneEnv.QueenCarnivalUnlocked);
             Assert.Equal(StateOfGame.TitleScreen, Engine.StateOfGame);
@@ -206,23 +211,23 @@ namespace Tests
         [Fact]
         public void Job11_CarnivalModePausesResumesAndGoesBackToTheMenu()
         {
-            host.Press(GameHost.A);
-            host.Press(GameHost.A);
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
+            host.Press(Buttons.A);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
             host.WaitForState("Run");
             Assert.Equal(GameTheme.Wipeout, SceneEnv.gameTheme);
             host.Frames(30);
 
-            host.Press(GameHost.Start);
+            host.Press(Buttons.Start);
             Assert.Equal("PauseScreen", host.State);
-            host.Press(GameHost.A);
+            host.Press(Buttons.A);
             Assert.Equal("Run", host.State);
 
-            host.Press(GameHost.Start);
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.DPadDown);
-            host.Press(GameHost.A);
+            host.Press(Buttons.Start);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
             host.WaitUntil(g => ((LevelManager)GameHost.Field(g, "levelManager")).levelManagerState == LevelManagerState.NotSet);
             Assert.Equal(0, Screen);
         }
@@ -230,12 +235,12 @@ namespace Tests
         [Fact]
         public void Job12_ConfirmedBackOnTheStartScreenLeavesTheGame()
         {
-            host.Press(GameHost.A);
-            host.Press(GameHost.Back);
+            host.Press(Buttons.A);
+            host.Press(Buttons.Back);
             Assert.Equal(0, Screen);
-            host.Press(GameHost.Back);
+            host.Press(Buttons.Back);
             Assert.True(LevelManager.confirmExit);
-            host.PressAndLeave(GameHost.A);
+            host.PressAndLeave(Buttons.A);
             Assert.True(host.WaitForExit(30));
         }
     }

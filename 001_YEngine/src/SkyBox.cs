@@ -39,12 +39,16 @@ namespace YEngine
 			Effect.Parameters["Projection"].SetValue(Engine.camera.ProjectionMatrix);
 			Effect.Parameters["SkyBoxTexture"].SetValue(Texture);
 			Effect.Parameters["CameraPosition"].SetValue(Engine.camera.Position);
+			// The box is seen from inside, so its faces are drawn whichever way they wind.
+			RasterizerState rasterizerState = Engine.GraphicsDevice.RasterizerState;
+			Engine.GraphicsDevice.RasterizerState = RasterizerState.CullNone;
 			foreach (ModelMesh mesh in Model.Meshes)
 			{
 				foreach (ModelMeshPart part in mesh.MeshParts)
 					part.Effect = Effect;
 				mesh.Draw();
 			}
+			Engine.GraphicsDevice.RasterizerState = rasterizerState;
 		}
 	}
 }
