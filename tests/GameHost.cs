@@ -30,6 +30,7 @@ namespace Tests
         };
 
         public TemplateGame Game;
+        private readonly string storageRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-" + Guid.NewGuid());
         private IntPtr pad;
         private readonly Thread thread;
         private readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
@@ -38,7 +39,7 @@ namespace Tests
 
         public GameHost()
         {
-            Environment.SetEnvironmentVariable("STORAGE_ROOT", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-" + Guid.NewGuid()));
+            Environment.SetEnvironmentVariable("STORAGE_ROOT", storageRoot);
             thread = new Thread(() =>
             {
                 try
@@ -174,6 +175,8 @@ namespace Tests
                 work.Add(() => Game.Exit());
                 thread.Join(TimeSpan.FromSeconds(30));
             }
+            if (System.IO.Directory.Exists(storageRoot))
+                System.IO.Directory.Delete(storageRoot, true);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace YEngine
 		public string Name;
 
 		/// <summary>
-		/// A component that is not disposable survives its screen being disposed.
+		/// Cleared for components that must live as long as the game.
 		/// </summary>
 		public bool IsDisposable = true;
 

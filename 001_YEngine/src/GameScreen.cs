@@ -28,15 +28,5 @@ namespace YEngine
 			foreach (Component component in Components.ToArray())
 				component.Update();
 		}
-
-		/// <summary>
-		/// Disposes the disposable components and keeps the others.
-		/// </summary>
-		public void Dispose()
-		{
-			foreach (Component component in Components.ToArray())
-				if (component.IsDisposable)
-					component.Dispose();
-		}
 	}
 }
