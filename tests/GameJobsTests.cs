@@ -67,6 +67,15 @@ namespace Tests
             }
         }
 
+        private void PullTrigger()
+        {
+            host.Axis(5, 32000);
+            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonDown(Buttons.RightTrigger));
+            host.Frames(3);
+            host.Axis(5, -32768);
+            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonUp(Buttons.RightTrigger));
+        }
+
         [Fact]
         public void Job01_StartUpShowsTheSplashThenTheStartScreen()
         {
@@ -153,18 +162,26 @@ namespace Tests
             host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.Y == 0);
             Assert.NotEqual(start, host.On(g => player.currentGun.body.Position));
 
+            host.WaitUntil(g => !SceneEnv.CanReloadGun);
             int bullets = host.On(g => player.currentGun.totalbullets);
-            host.Axis(5, 32000);
-            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonDown(Buttons.RightTrigger));
-            host.Frames(3);
-            host.Axis(5, -32768);
-            host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsButtonUp(Buttons.RightTrigger));
+            PullTrigger();
             Assert.Equal(bullets - 1, host.On(g => player.currentGun.totalbullets));
             Assert.Contains(host.On(g => player.currentGun.lstbullet), bullet => bullet.isActive);
 
             float intensity = host.On(g => SceneEnv.spotLightOfHero.Intensity);
             host.Press(Buttons.RightShoulder);
             Assert.Equal(intensity + 0.1f, host.On(g => SceneEnv.spotLightOfHero.Intensity), 3);
+        }
+
+        [Fact]
+        public void Job07b_TheSixthShotReloadsFromAMagazine()
+        {
+            Player player = host.On(g => (Player)GameHost.Field(g, "player"));
+            int magazines = host.On(g => player.pistol.totalmags);
+            while (host.On(g => player.pistol.totalbullets) > 0)
+                PullTrigger();
+            host.WaitUntil(g => player.pistol.totalbullets == 6);
+            Assert.Equal(magazines - 1, host.On(g => player.pistol.totalmags));
         }
 
         [Fact]
