@@ -185,6 +185,14 @@ namespace Tests
         }
 
         [Fact]
+        public void Job07c_ZombiesSpawnHidingOnTheRoofs()
+        {
+            host.WaitUntil(g => SceneEnv.totalZombiesGenerated > 0);
+            Assert.True(host.On(g => SceneEnv.lstZombies.Exists(zombie => zombie.state == ZombieState.Hide &&
+                zombie.body.AnimationSceneObject.Visibility != SynapseGaming.LightingSystem.Core.ObjectVisibility.None)));
+        }
+
+        [Fact]
         public void Job08_DyingEndsTheLevelAndAReplaysIt()
         {
             host.On(g => Player.Health = 0);

@@ -1300,7 +1300,8 @@ namespace GameTemplateUpdated
         }
 
         /// <summary>
-        /// Brings dead zombies back while totalZombiesGenerated is under the cap for the current
+        /// Brings back zombies that are gone (state None: not spawned yet, or dead and hidden once
+        /// their death has played) while totalZombiesGenerated is under the cap for the current
         /// unlock stage: 30, then 40, then 50. ReGenerateThisZombie is assumed to raise that count,
         /// since nothing here does.
         /// </summary>
@@ -1324,7 +1325,7 @@ namespace GameTemplateUpdated
             }
             for (int i = 0; i < lstZombies.Count; i++)
             {
-                if (lstZombies[i].state == ZombieState.Dead)
+                if (lstZombies[i].state == ZombieState.None)
                 {
                     if (totalZombiesGenerated < NoOfZombiesPerLayout)
                     {
@@ -1349,7 +1350,7 @@ namespace GameTemplateUpdated
         {
             for (int i = 0; i < lstRealZombies.Count; i++)
             {
-                if (lstRealZombies[i].state == ZombieState.Dead)
+                if (lstRealZombies[i].state == ZombieState.None)
                 {
                     if (totalZombiesGenerated < 12)
                     {
@@ -1370,7 +1371,7 @@ namespace GameTemplateUpdated
         {
             for (int i = 0; i < lstRevZombies.Count; i++)
             {
-                if (lstRevZombies[i].state == RevZombieState.Dead)
+                if (lstRevZombies[i].state == RevZombieState.None)
                 {
                     if (totalRevZombiesGenerated < totalRevZombiestobeShot)
                     {
