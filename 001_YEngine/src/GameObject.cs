@@ -25,7 +25,6 @@ namespace YEngine
 		public Model Model;
 		public Vector3 EulerRotation;
 		public Vector3 Scale = Vector3.One;
-		public BoundingBoxTypes BoundingBoxType;
 
 		/// <summary>
 		/// When set, the bounding box has this size, centred on the position in X and Z and
@@ -47,7 +46,6 @@ namespace YEngine
 			: base(null)
 		{
 			Model = model;
-			BoundingBoxType = boundingBoxType;
 			Position = position;
 		}
 

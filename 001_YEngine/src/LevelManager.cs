@@ -36,7 +36,6 @@ namespace YEngine
 		public static string playerName;
 		public static int StartLevelIndex;
 
-		public Game Game;
 		public List<Level> Levels = new List<Level>();
 		public Level CurrentLevel;
 		public MenuSystem MenuSystem;
@@ -57,7 +56,6 @@ namespace YEngine
 
 		public LevelManager(Game game)
 		{
-			Game = game;
 			Engine.levelManager = this;
 		}
 
@@ -73,7 +71,7 @@ namespace YEngine
 
 		public void AddMenuSystem(ref Texture2D background)
 		{
-			MenuSystem = new MenuSystem(background);
+			MenuSystem = new MenuSystem();
 		}
 
 		public void Update()

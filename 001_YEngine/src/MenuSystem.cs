@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Microsoft.Xna.Framework.Graphics;
 
 namespace YEngine
 {
@@ -17,15 +16,9 @@ namespace YEngine
 	/// </summary>
 	public class MenuSystem
 	{
-		public Texture2D Background;
 		public MenuState MenuState;
 		public string PlayerName;
 		public List<MenuScreen> MenuScreens = new List<MenuScreen>();
-
-		public MenuSystem(Texture2D background)
-		{
-			Background = background;
-		}
 	}
 
 	/// <summary>
