@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
@@ -193,7 +194,13 @@ namespace Tests
         }
 
         [Fact]
-        public void Job08_DyingEndsTheLevelAndAReplaysIt()
+        public void Job07d_SlidingZombiesSpawnOnTheFirstPlay()
+        {
+            host.WaitUntil(g => SceneEnv.lstSlidingZombies.Exists(zombie => zombie.IsAlive), 30);
+        }
+
+        [Fact]
+        public void Job08_DyingEndsTheLevelAReplaysItAndYStartsPlay()
         {
             host.On(g => Player.Health = 0);
             host.WaitForState("LevelEndScreen");
@@ -201,8 +208,8 @@ namespace Tests
             host.Press(Buttons.A);
             host.WaitForState("ObjectiveScreen");
             Assert.Equal(100f, Player.Health);
-            host.Press(Buttons.A);
-            host.WaitForState("Run");
+            host.Press(Buttons.Y);
+            Assert.Equal("Run", host.State);
         }
 
         [Fact]
@@ -210,6 +217,7 @@ namespace Tests
         {
             host.On(g => SceneEnv.NoOfDiamondsCollected = 8);
             host.WaitForState("StartScreen");
+            Assert.Equal(0, Screen);
             Assert.Equal(LevelManagerState.NotSet, Levels.levelManagerState);
             Assert.False(host.On(g => ((Level)GameHost.Field(g, "level1"))[1].Visible));
         }
@@ -222,6 +230,8 @@ namespace Tests
             Assert.Equal(4, Menu.MenuScreenList[1].lstMenuItems.Count);
             Assert.False(Menu.MenuScreenList[2].lstMenuItems[1].IsLocked);
 
+            host.Press(Buttons.A);
+            host.Press(Buttons.A);
             host.Press(Buttons.A);
             PlayLevel();
             host.On(g => SceneEnv.NoOfDiamondsCollected = 10);
@@ -267,6 +277,46 @@ namespace Tests
             Assert.True(LevelManager.confirmExit);
             host.PressAndLeave(Buttons.A);
             Assert.True(host.WaitForExit(30));
+        }
+
+        /// <summary>
+        /// A level's assets load only once in a game, so leaving while they load is tried in a
+        /// game of its own: the test runs this assembly as a program (Main below).
+        /// </summary>
+        [Fact]
+        public void Job13_QuittingWhileALevelLoadsEndsCleanly()
+        {
+            using (Process game = Process.Start("dotnet", "\"" + typeof(GameJobsTests).Assembly.Location + "\""))
+            {
+                bool ended = game.WaitForExit(60000);
+                if (!ended)
+                    game.Kill(true);
+                Assert.True(ended, "the game did not end");
+                Assert.Equal(0, game.ExitCode);
+            }
+        }
+
+        /// <summary>
+        /// Starts the game, chooses the normal mode and leaves while the level's loader thread runs.
+        /// </summary>
+        public static int Main()
+        {
+            using (GameHost host = new GameHost())
+            {
+                host.WaitForState("StartScreen");
+                host.Press(Buttons.A);
+                host.WaitForState("Menu");
+                host.Press(Buttons.A);
+                host.Press(Buttons.A);
+                host.WaitUntil(g =>
+                {
+                    bool loading = GameHost.Field(g, "NewLoadingContentThread") != null;
+                    if (loading)
+                        g.Exit();
+                    return loading;
+                });
+                return host.WaitForExit(30) ? 0 : 1;
+            }
         }
     }
 }

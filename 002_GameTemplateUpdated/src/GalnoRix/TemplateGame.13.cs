@@ -294,7 +294,7 @@ namespace GalnoRix
                 sampleSlidingZ.World = Matrix.CreateRotationX(sampleSlidingZ.body.EulerRotation.X) * Matrix.CreateRotationY(sampleSlidingZ.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleSlidingZ.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleSlidingZ.body.Scale) * Matrix.CreateTranslation(sampleSlidingZ.body.Position);
                 LoadEffect(sampleSlidingZ.body.Model, ref sampleSlidingZ.World, ref sampleSlidingZ.sceneObject);
-                sampleSlidingZ.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
+                sampleSlidingZ.sceneObject.Visibility = ObjectVisibility.None;
                 SceneEnv.lstSlidingZombies.Add(sampleSlidingZ);
             }
         }

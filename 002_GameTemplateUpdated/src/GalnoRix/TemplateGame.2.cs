@@ -288,14 +288,14 @@ namespace GalnoRix
                                     loadingContentThread.SetProcessorAffinity(5); //core 2 and thread 2
 #endif
 
-                                    // The handler is attached from the worker thread. It aborts
-                                    // loading only if the thread has not yet cleared its
-                                    // reference.
+                                    // The handler is attached from the worker thread. Unless the
+                                    // thread has already cleared its reference, it lets the game
+                                    // end without waiting for the loading to finish.
                                     this.Exiting += delegate
                                     {
                                         if (loadingContentThread != null)
                                         {
-                                            loadingContentThread.Abort();
+                                            loadingContentThread.IsBackground = true;
                                         }
                                     };
 
@@ -452,7 +452,7 @@ namespace GalnoRix
                     {
                         if (NewLoadingContentThread != null)
                         {
-                            NewLoadingContentThread.Abort();
+                            NewLoadingContentThread.IsBackground = true;
                         }
                     };
 

@@ -1110,12 +1110,14 @@ namespace GalnoRix
                         if (player.fpsCamOn)
                         {
                             player.rotation.X = MathHelper.Clamp(player.rotation.X, 0.07f, 0.5f);
-                            SceneEnv.avatarObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
+                            if (SceneEnv.avatarObject != null)
+                                SceneEnv.avatarObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                             SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadowsAndLit;
                         }
                         else
                         {
-                            SceneEnv.avatarObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
+                            if (SceneEnv.avatarObject != null)
+                                SceneEnv.avatarObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                             SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadowsAndLit;
                         }
                         #endregion

@@ -630,6 +630,8 @@ namespace GalnoRix
 
             gameState = GamePlayState.StartScreen;
             YEngine.Engine.StateOfGame = YEngine.StateOfGame.Start;
+            ActiveScreenNumber = 0;
+            SelectedItemOnScreen = 0;
 
             // The menu reset runs after the state is moved back to Start.
             BackToMenuReset();
