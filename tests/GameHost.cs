@@ -20,6 +20,7 @@ namespace Tests
     {
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickAttachVirtual(int type, int naxes, int nbuttons, int nhats);
         [DllImport("libSDL2-2.0.so.0")] private static extern IntPtr SDL_JoystickOpen(int deviceIndex);
+        [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickDetachVirtual(int deviceIndex);
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
 
@@ -70,12 +71,26 @@ namespace Tests
             {
                 if (host.pad == IntPtr.Zero)
                 {
-                    host.pad = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+                    host.PlugIn();
                     host.started.Set();
                 }
                 while (host.work.TryTake(out Action action))
                     action();
             }
+        }
+
+        private IntPtr PlugIn()
+        {
+            return pad = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+        }
+
+        /// <summary>
+        /// Unplugs the virtual pad, or plugs a new one in, and waits until the game sees it.
+        /// </summary>
+        public void Plug(bool plugged)
+        {
+            On(g => plugged ? PlugIn() : (IntPtr)SDL_JoystickDetachVirtual(0));
+            WaitUntil(g => GamePad.GetState(PlayerIndex.One).IsConnected == plugged);
         }
 
         /// <summary>

@@ -244,7 +244,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_CarnivalModePausesResumesAndGoesBackToTheMenu()
+        public void Job11_CarnivalModePausesAndResumes()
         {
             host.Press(Buttons.A);
             host.Press(Buttons.A);
@@ -258,8 +258,27 @@ namespace Tests
             Assert.Equal("PauseScreen", host.State);
             host.Press(Buttons.A);
             Assert.Equal("Run", host.State);
+        }
+
+        [Fact]
+        public void Job11a_UnpluggingThePadPausesTheLevelAndPluggingItInResumes()
+        {
+            host.Plug(false);
+            host.WaitUntil(g => Engine.IsPaused);
+            host.Plug(true);
+            host.WaitUntil(g => !Engine.IsPaused);
 
             host.Press(Buttons.Start);
+            host.Plug(false);
+            host.WaitUntil(g => Engine.IsPaused);
+            host.Plug(true);
+            host.WaitUntil(g => !Engine.IsPaused);
+            Assert.Equal("PauseScreen", host.State);
+        }
+
+        [Fact]
+        public void Job11b_BackToMenuFromThePauseScreenReturnsToTheTitle()
+        {
             host.Press(Buttons.DPadDown);
             host.Press(Buttons.DPadDown);
             host.Press(Buttons.A);

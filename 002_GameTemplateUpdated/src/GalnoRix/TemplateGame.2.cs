@@ -150,6 +150,7 @@ namespace GalnoRix
             if (!levelManager.IsExitGotRequest)
             {
                 UpdateForTrialMode();
+                CheckPauseConditions();
             }
 
             #region For LightingSystem

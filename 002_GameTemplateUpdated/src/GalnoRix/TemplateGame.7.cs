@@ -417,7 +417,7 @@ namespace GalnoRix
            
             // The connection check runs only during a level, so unplugging a pad in the menus
             // never pauses anything.
-            if (Engine.StateOfGame == StateOfGame.Level_Started)    // for no pauses in the MainMenu
+            if (Engine.StateOfGame == StateOfGame.Gameplay)    // for no pauses in the MainMenu
             {
                 CheckControllerConnected(); //Check if Controller is connected
             }
