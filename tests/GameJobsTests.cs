@@ -5,6 +5,7 @@ using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Storage;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -51,6 +52,21 @@ namespace Tests
         private LevelManager Levels
         {
             get { return host.On(g => (LevelManager)GameHost.Field(g, "levelManager")); }
+        }
+
+        /// <summary>
+        /// Whether the high score file is in the game's storage container.
+        /// </summary>
+        private bool ScoresSaved
+        {
+            get
+            {
+                return host.On(g =>
+                {
+                    using (StorageContainer container = HighScores.OpenContainer(LevelManager.storageDevice, "ZalvetiasErrands"))
+                        return container.FileExists("highscores.lst");
+                });
+            }
         }
 
         /// <summary>
@@ -220,6 +236,7 @@ namespace Tests
             Assert.Equal(0, Screen);
             Assert.Equal(LevelManagerState.NotSet, Levels.levelManagerState);
             Assert.False(host.On(g => ((Level)GameHost.Field(g, "level1"))[1].Visible));
+            Assert.False(ScoresSaved);
         }
 
         [Fact]
@@ -244,9 +261,24 @@ namespace Tests
         }
 
         [Fact]
+        public void Job10a_TheUnlockIsSavedAndLoadedBackByPlayerName()
+        {
+            Assert.True(ScoresSaved);
+            host.On(g =>
+            {
+                GlobalVariablePool.Add("HighScoreData", new HighScoreData(1));
+                SceneEnv.QueenCarnivalUnlocked = false;
+                return new HighScores(LevelManager.HighScoreCount, LevelManager.storageDevice);
+            });
+            host.Press(Buttons.A);
+            host.WaitForState("Menu");
+            Assert.Equal("Korvin", LevelManager.playerName);
+            Assert.True(SceneEnv.QueenCarnivalUnlocked);
+        }
+
+        [Fact]
         public void Job11_CarnivalModePausesAndResumes()
         {
-            host.Press(Buttons.A);
             host.Press(Buttons.A);
             host.Press(Buttons.DPadDown);
             host.Press(Buttons.A);

@@ -119,6 +119,8 @@ namespace GalnoRix
                         {
                         }
                         #endregion
+                        LoadPlayerName();
+                        LoadHighScoreData();
                         gameState =GamePlayState.Menu;
                     }
 
@@ -995,6 +997,7 @@ namespace GalnoRix
                         {
                             SceneEnv.QueenCarnivalInvitationUnlocked = true;
                         }
+                        UpdateScoreData();
 
                         SceneEnv.LayoutCompleted = false;
                     }

@@ -456,6 +456,7 @@ namespace GalnoRix
                 // The three unlock flags are saved under the current player name, with 0 as the
                 // last argument.
                 YEngine.HighScores.SaveHighScore(gamePlayerName, GameTemplateUpdated.SceneEnv.QueenCarnivalUnlocked, GameTemplateUpdated.SceneEnv.QueenCarnivalRemoveVielUnlocked, GameTemplateUpdated.SceneEnv.QueenCarnivalInvitationUnlocked, 0);
+                YEngine.HighScores.SaveHighScores(LevelManager.storageDevice);
             }
         }
 
