@@ -27,7 +27,8 @@ namespace Tests
         private static readonly Dictionary<Buttons, int> SdlButtons = new Dictionary<Buttons, int>
         {
             { Buttons.A, 0 }, { Buttons.B, 1 }, { Buttons.X, 2 }, { Buttons.Y, 3 }, { Buttons.Back, 4 }, { Buttons.Start, 6 },
-            { Buttons.RightShoulder, 10 }, { Buttons.DPadUp, 11 }, { Buttons.DPadDown, 12 }
+            { Buttons.RightShoulder, 10 }, { Buttons.DPadUp, 11 }, { Buttons.DPadDown, 12 },
+            { Buttons.DPadLeft, 13 }, { Buttons.DPadRight, 14 }
         };
 
         public TemplateGame Game;

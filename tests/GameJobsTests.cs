@@ -240,7 +240,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10_BoughtGameCompletesTheLevelAndUnlocksTheCarnival()
+        public void Job10_BoughtGameCompletesTheLevelAndOpensTheShop()
         {
             Guide.SimulateTrialMode = false;
             host.Frames(3);
@@ -252,7 +252,28 @@ namespace Tests
             host.Press(Buttons.A);
             PlayLevel();
             host.On(g => SceneEnv.NoOfDiamondsCollected = 10);
+            host.WaitForState("Shoppingscreen");
+            host.Press(Buttons.DPadRight);
+            Assert.True(Player.lstMachineItem[1].isSelected);
+            host.Press(Buttons.DPadLeft);
+            Assert.Equal(0, Player.selectedGunItem);
+
+            int batteries = host.On(g => SceneEnv.NoOfBatteriesPresent);
+            host.On(g => Player.MoneyLeft = 250);
+            host.Press(Buttons.A);
+            Assert.Equal(50, Player.MoneyLeft);
+            Assert.Equal(batteries + 1, SceneEnv.NoOfBatteriesPresent);
+            host.Press(Buttons.A);
+            Assert.Equal(50, Player.MoneyLeft);
+            Assert.Equal(batteries + 1, SceneEnv.NoOfBatteriesPresent);
+
+            host.Press(Buttons.X);
             host.WaitForState("LevelEndScreen");
+        }
+
+        [Fact]
+        public void Job10a_TheLevelEndUnlocksTheCarnival()
+        {
             Assert.Equal("Play Again to Unlock More", host.On(g => GameHost.Field(g, "levelEndScreenText")));
             host.Press(Buttons.A);
             host.WaitForState("StartScreen");
@@ -261,7 +282,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10a_TheUnlockIsSavedAndLoadedBackByPlayerName()
+        public void Job10b_TheUnlockIsSavedAndLoadedBackByPlayerName()
         {
             Assert.True(ScoresSaved);
             host.On(g =>

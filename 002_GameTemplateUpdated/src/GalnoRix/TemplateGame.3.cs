@@ -846,8 +846,8 @@ namespace GalnoRix
 
                     // This is the same two-phase fade as the other transitions. Alpha rises by
                     // 0.05 per update to at least 1, then falls back to 0, which takes about 20
-                    // updates each way. The switch to LevelEndScreen happens only at the bottom of
-                    // the fall.
+                    // updates each way. The switch to the shop, or after a death to LevelEndScreen,
+                    // happens only at the bottom of the fall.
                     isDrawTrasitionTexture = true;
                     if (highestReached == false)
                     {
@@ -867,7 +867,7 @@ namespace GalnoRix
                         {
                             bgLayerDepth = 0f;
                             highestReached = false;
-                            gameState = GamePlayState.LevelEndScreen;
+                            gameState = SceneEnv.IsLevelFailHappened ? GamePlayState.LevelEndScreen : GamePlayState.Shoppingscreen;
                             bgLayerDepth = 0f;
 
 
@@ -971,8 +971,8 @@ namespace GalnoRix
 
 
                     // LayoutCompleted is consumed once and cleared below. EndTransition keeps
-                    // setting it on every update of its fade but stops once the state becomes
-                    // LevelEndScreen, so each completed level advances the unlocks exactly once.
+                    // setting it on every update of its fade but stops once the fade has ended,
+                    // so each completed level advances the unlocks exactly once.
                     if(SceneEnv.LayoutCompleted==true)
                     {
                         // Unlocks go in a fixed order. The first completion unlocks QueenCarnival,

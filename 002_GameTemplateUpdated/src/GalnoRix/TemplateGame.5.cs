@@ -232,6 +232,7 @@ namespace GalnoRix
             // Called every frame whatever the state. The helper has to check the state itself, or
             // it will draw over the other screens.
             DrawLoadingMapsScreen();
+            DrawShoppingScreens();
 
             if (gameState == GamePlayState.LevelEndScreen)
             {

@@ -558,6 +558,7 @@ namespace GalnoRix {
                 player.UpdatePlayerAvatarWorld();
             }
             LoadGeneralAssets();
+            LoadShoppingScreens();
             LoadSpotLights();
             // cache the cameras
             Engine.camera = camera;
