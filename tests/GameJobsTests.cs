@@ -6,6 +6,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Storage;
+using SynapseGaming.LightingSystem.Rendering;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -298,8 +299,34 @@ namespace Tests
         }
 
         [Fact]
+        public void Job10c_ASignedInGamerPlaysAsTheAvatarWhichWalksWithTheStick()
+        {
+            host.On(g => SignedInGamer.SimulateSignIn(PlayerIndex.One, "Zed"));
+            Assert.Contains(SceneEnv.avatarObject, host.On(g => ((SceneInterface)GameHost.Field(g, "sceneInterface")).AvatarManager.Avatars));
+            host.Press(Buttons.A);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
+            host.WaitForState("Run");
+            host.Axis(1, -32000);
+            host.WaitUntil(g => SceneEnv.currentType == AnimationType.GunWalk);
+            System.TimeSpan position = host.On(g => SceneEnv.avatarObject.Animation.CurrentPosition);
+            host.Frames(5);
+            Assert.Same(SceneEnv.animations[(int)AnimationType.GunWalk], SceneEnv.avatarObject.Animation);
+            Assert.NotEqual(position, host.On(g => SceneEnv.avatarObject.Animation.CurrentPosition));
+            host.Axis(1, 0);
+
+            host.Press(Buttons.Start);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.DPadDown);
+            host.Press(Buttons.A);
+            host.WaitForState("Menu");
+            Assert.Equal("Zed", LevelManager.playerName);
+        }
+
+        [Fact]
         public void Job11_CarnivalModePausesAndResumes()
         {
+            host.Press(Buttons.A);
             host.Press(Buttons.A);
             host.Press(Buttons.DPadDown);
             host.Press(Buttons.A);

@@ -368,6 +368,8 @@ namespace GalnoRix
                     
                     #endregion
 
+                    UpdateAvatarMovement(localgametime);
+                    UpdateAvatar(localgametime);
                     UpdateSpotLights();
 
                     #region Vibration

@@ -559,6 +559,7 @@ namespace GalnoRix {
             }
             LoadGeneralAssets();
             LoadShoppingScreens();
+            LoadAvatarAnimations();
             LoadSpotLights();
             // cache the cameras
             Engine.camera = camera;
@@ -613,6 +614,7 @@ namespace GalnoRix {
             // off the screen edges; it starts 100 pixels right of and 20 pixels below the safe
             // area's top-left corner.
             player.HealthPosition = new Vector2(Engine.SafeArea.Left+100,Engine.SafeArea.Top+20);
+            SignedInGamer.SignedIn += new EventHandler<SignedInEventArgs>(SignedInGamer_SignedIn);
 
         }
         #endregion
