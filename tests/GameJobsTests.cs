@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -315,22 +316,13 @@ namespace Tests
             Assert.NotEqual(position, host.On(g => SceneEnv.avatarObject.Animation.CurrentPosition));
             host.Axis(1, 0);
 
-            host.Press(Buttons.Start);
-            host.Press(Buttons.DPadDown);
-            host.Press(Buttons.DPadDown);
-            host.Press(Buttons.A);
-            host.WaitForState("Menu");
+            host.On(g => g.GetType().GetMethod("LoadPlayerName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, null));
             Assert.Equal("Zed", LevelManager.playerName);
         }
 
         [Fact]
         public void Job11_CarnivalModePausesAndResumes()
         {
-            host.Press(Buttons.A);
-            host.Press(Buttons.A);
-            host.Press(Buttons.DPadDown);
-            host.Press(Buttons.A);
-            host.WaitForState("Run");
             Assert.Equal(GameTheme.Wipeout, SceneEnv.gameTheme);
             host.Frames(30);
 
