@@ -48,6 +48,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ChasingATargetOutsideTheEnemysBoundsStillTakesTheWayNearestIt()
+        {
+            GameObject enemy = At(Vector3.Zero);
+            enemy.SetBoundaryPoints(new Vector3(-1), new Vector3(51, 51, 1));
+            BasicInPathMovement movement = Junction(enemy, MoveInPathBehaviour.Chase);
+
+            movement.Update();
+            movement.Update();
+
+            Assert.Equal(new Vector3(0, 50, 0), movement.MoveOutPosition);
+        }
+
+        [Fact]
         public void EvadingTakesTheWayFarthestFromTheTarget()
         {
             GameObject enemy = At(Vector3.Zero);

@@ -23,6 +23,7 @@ namespace Tests
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickDetachVirtual(int deviceIndex);
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualButton(IntPtr joystick, int button, byte value);
         [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_JoystickSetVirtualAxis(IntPtr joystick, int axis, short value);
+        [DllImport("libSDL2-2.0.so.0")] private static extern int SDL_PushEvent(byte[] sdlEvent);
 
         private static readonly Dictionary<Buttons, int> SdlButtons = new Dictionary<Buttons, int>
         {
@@ -145,6 +146,22 @@ namespace Tests
         public void Axis(int axis, short value)
         {
             On(g => SDL_JoystickSetVirtualAxis(pad, axis, value));
+        }
+
+        /// <summary>
+        /// Presses (down) or releases a letter key through an SDL keyboard event, and waits until
+        /// the game has read it for a few frames.
+        /// </summary>
+        public void Key(Keys key, bool down)
+        {
+            byte[] sdlEvent = new byte[56];
+            BitConverter.GetBytes(down ? 0x300 : 0x301).CopyTo(sdlEvent, 0);
+            sdlEvent[12] = (byte)(down ? 1 : 0);
+            BitConverter.GetBytes(key - Keys.A + 4).CopyTo(sdlEvent, 16);
+            BitConverter.GetBytes(key - Keys.A + 'a').CopyTo(sdlEvent, 20);
+            On(g => SDL_PushEvent(sdlEvent));
+            WaitUntil(g => Keyboard.GetState().IsKeyDown(key) == down);
+            Frames(4);
         }
 
         public void Frames(int count)

@@ -163,6 +163,10 @@ namespace Tests
         public void Job06_NormalModeLoadsTheLevelAndPlaysIt()
         {
             host.Press(Buttons.A);
+            host.WaitForState("Run");
+            host.WaitUntil(g => SceneEnv.lstZombies.Exists(zombie => zombie.state == ZombieState.Walk));
+            Assert.All(host.On(g => SceneEnv.lstZombies.FindAll(zombie => zombie.state == ZombieState.Walk)),
+                walker => Assert.Equal(walker.scriptCenter, walker.targetPosition));
             PlayLevel();
             Assert.Equal(StateOfGame.Gameplay, Engine.StateOfGame);
             Assert.Equal(GameTheme.Adventure, SceneEnv.gameTheme);
@@ -204,11 +208,23 @@ namespace Tests
         }
 
         [Fact]
-        public void Job07c_ZombiesSpawnHidingOnTheRoofs()
+        public void Job07c_ZombiesSpawnHidingOnTheRoofsAndJumpDownWhenThePlayerComes()
         {
             host.WaitUntil(g => SceneEnv.totalZombiesGenerated > 0);
             Assert.True(host.On(g => SceneEnv.lstZombies.Exists(zombie => zombie.state == ZombieState.Hide &&
                 zombie.body.AnimationSceneObject.Visibility != SynapseGaming.LightingSystem.Core.ObjectVisibility.None)));
+
+            Player player = host.On(g => (Player)GameHost.Field(g, "player"));
+            Vector3 start = host.On(g => player.currentGun.body.Position);
+            Zombie jumper = host.On(g => SceneEnv.lstZombies.Find(zombie => zombie.state == ZombieState.Hide));
+            Vector3 roof = host.On(g => jumper.body.position);
+            host.On(g => player.currentGun.body.Position = jumper.vectorPositionOnGround);
+            host.WaitUntil(g => jumper.state == ZombieState.Jump);
+            float drift = 0;
+            while (host.On(g => jumper.state == ZombieState.Jump))
+                drift = System.Math.Max(drift, host.On(g => new Vector2(jumper.body.position.X - roof.X, jumper.body.position.Z - roof.Z).Length()));
+            Assert.Equal(0f, drift, 2);
+            host.On(g => player.currentGun.body.Position = start);
         }
 
         [Fact]
@@ -269,6 +285,12 @@ namespace Tests
             Assert.Equal(50, Player.MoneyLeft);
             Assert.Equal(batteries + 1, SceneEnv.NoOfBatteriesPresent);
 
+            host.On(g => Player.MoneyLeft = 500);
+            host.Key(Keys.A, true);
+            host.Frames(10);
+            host.Key(Keys.A, false);
+            Assert.Equal(300, Player.MoneyLeft);
+
             host.Press(Buttons.X);
             host.WaitForState("LevelEndScreen");
         }
@@ -321,7 +343,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_CarnivalModePausesAndResumes()
+        public void Job11_CarnivalModePausesResumesAndGoesOnAfterTheLevelEnds()
         {
             Assert.Equal(GameTheme.Wipeout, SceneEnv.gameTheme);
             host.Frames(30);
@@ -330,6 +352,14 @@ namespace Tests
             Assert.Equal("PauseScreen", host.State);
             host.Press(Buttons.A);
             Assert.Equal("Run", host.State);
+
+            host.On(g => Player.Health = 0);
+            host.WaitForState("Shoppingscreen");
+            host.Press(Buttons.X);
+            host.WaitForState("LevelEndScreen");
+            host.Press(Buttons.A);
+            host.WaitForState("Run");
+            Assert.Equal(2, SceneEnv.currentLevel);
         }
 
         [Fact]

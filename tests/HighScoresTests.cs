@@ -62,6 +62,9 @@ namespace Tests
             Assert.Equal(new[] { "Cid", "Ann", "Bob", null, null }, Data().PlayerName);
             Assert.Equal(new[] { 50, 30, 15, 0, 0 }, Data().Score);
             Assert.Equal(3, Data().Level[2]);
+            Assert.Equal(new[] { false, true, false, false, false }, Data().FLFinished);
+            Assert.Equal(new[] { null, "Adventure", "Wipeout", null, null }, Data().GameThemes);
+            Assert.Equal(DifficultyLevel.Expert, (DifficultyLevel)Data().Difficulty[2]);
 
             HighScores.SaveHighScores(device);
             Assert.True(File.Exists(Path.Combine(storageRoot, "ZalvetiasErrands", "highscores.lst")));
@@ -69,6 +72,10 @@ namespace Tests
             new HighScores(5, device);
             Assert.Equal(new[] { "Cid", "Ann", "Bob", null, null }, Data().PlayerName);
             Assert.Equal(new[] { 50, 30, 15, 0, 0 }, Data().Score);
+
+            HighScores.SaveHighScore("Ann", true, true, false, 0);
+            new HighScores(5, null);
+            Assert.Equal(new[] { "Ann", "Bob", null, null, null }, Data().PlayerName);
         }
 
         [Fact]

@@ -211,12 +211,9 @@ namespace YEngine
                         {
                             if (moveInPathBehaviour == MoveInPathBehaviour.Chase)
                             {
-                                // The starting bound is the diagonal of the enemy's own bounds.
-                                // Only a choice whose probe point lies within that distance of the
-                                // target can replace newChoice. If none does, the previous
-                                // newChoice is reused.
-                                minDistance = Vector3.Distance(sceneObject.MinPosition,
-                                    sceneObject.MaxPosition);
+                                // Starts unbounded, so the choice whose probe point lies nearest
+                                // the target always replaces newChoice.
+                                minDistance = float.MaxValue;
 
                                 choicesSize = logicalPositions[moveInPathIndex].choices.Length;
                                 for (int i = 0; i < choicesSize; ++i)

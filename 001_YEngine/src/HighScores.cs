@@ -366,8 +366,8 @@ namespace YEngine
         private static void LoadHighScores(StorageDevice device)
         {
             HighScoreData data;
-            //// Open a storage container
-            StorageContainer container = OpenContainer(device, "ZalvetiasErrands");
+            //// Open a storage container; it is disposed even when the file cannot be read
+            using (StorageContainer container = OpenContainer(device, "ZalvetiasErrands"))
             //Open the storage container.
             using (Stream stream = container.OpenFile("highscores.lst", FileMode.Open))
             {
@@ -380,8 +380,6 @@ namespace YEngine
                 // Close the file
                 stream.Close();
             }
-
-            container.Dispose();
         }
 		
 		/// <summary>
@@ -398,8 +396,12 @@ namespace YEngine
 			//store all the name scores and level to each array matrix
 			for (int i = 0; i < data.Count; i++) {
 					// Empty slots are included too, with a null name and score 0, so they take
-					// part in the sort.
-					Record r1 = new Record(data.PlayerName[i], data.Score[i], data.Level[i]);
+					// part in the sort. The theme, difficulty and stage flags move with the player.
+					Record r1 = new Record(data.PlayerName[i], data.Score[i], data.Level[i], data.GameThemes[i]);
+					r1.difficulty = data.Difficulty[i];
+					r1.FLFisss = data.FLFinished[i];
+					r1.SLFisss = data.SLFinished[i];
+					r1.TLFisss = data.TLFinished[i];
 
                     if (r1.name == playerName)
                     {
@@ -436,7 +438,11 @@ namespace YEngine
                     data.PlayerName[i] = lstRecords[i].name;
                     data.Score[i] = lstRecords[i].score;
                     data.Level[i] = lstRecords[i].level;
-                    data.Difficulty[i] = 0;
+                    data.GameThemes[i] = lstRecords[i].storedgametheme;
+                    data.Difficulty[i] = lstRecords[i].difficulty;
+                    data.FLFinished[i] = lstRecords[i].FLFisss;
+                    data.SLFinished[i] = lstRecords[i].SLFisss;
+                    data.TLFinished[i] = lstRecords[i].TLFisss;
                 }
             }
 
@@ -486,6 +492,8 @@ namespace YEngine
                 {
 					//store the latest current scores to the new list r1
 					Record r1 = new Record(data.PlayerName[i], data.Score[i], data.Level[i], data.FLFinished[i], data.SLFinished[i], data.TLFinished[i]);
+					r1.storedgametheme = data.GameThemes[i];
+					r1.difficulty = data.Difficulty[i];
 					if (r1.name == playerName)
 					{
 						r1.FLFisss = currentflfiss;
@@ -520,14 +528,15 @@ namespace YEngine
 					data.Score[i] = lstRecords[i].score;
 					// Level receives prestigePoints. This record form stores them there.
 					data.Level[i] = lstRecords[i].prestigePoints;
-                    data.Difficulty[i] = 0;
+					data.GameThemes[i] = lstRecords[i].storedgametheme;
+                    data.Difficulty[i] = lstRecords[i].difficulty;
 					data.FLFinished[i] = lstRecords[i].FLFisss;
 					data.SLFinished[i] = lstRecords[i].SLFisss;
 					data.TLFinished[i] = lstRecords[i].TLFisss;
 				}
 			}
-			//store this big huge updated profile data back to the profile data~
-			GlobalVariablePool.SetValue("ProfileData", data);
+			//store the updated high score data back to the pool
+			GlobalVariablePool.SetValue("HighScoreData", data);
 		}
 		
 		private static int CompareByTotalScore(Record r1, Record r2)

@@ -25,9 +25,10 @@ namespace YEngine
 		public int prestigePoints;
 		public int totalScore;
 		public int level;
+		public int difficulty;
 		/// <summary>
-		/// Finished flags for the first, second and third stage, in that order. They are set only
-		/// by the six-argument constructor.
+		/// Finished flags for the first, second and third stage, in that order. They are set by
+		/// the six-argument constructor, or copied in by the level save.
 		/// </summary>
 		public bool FLFisss;
 		public bool SLFisss;

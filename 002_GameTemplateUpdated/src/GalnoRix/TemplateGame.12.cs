@@ -398,9 +398,7 @@ namespace GalnoRix
 
             SceneEnv.Woman1.texture = Engine.Content.Load<Texture2D>("Content/TexturesNew/man_icon");
             SceneEnv.Woman1.attackTexture = Engine.Content.Load<Texture2D>("Content/TexturesNew/man_help");
-            // This statement writes Man1.texRect again with the same value, so Woman1.texRect is
-            // never assigned in this method.
-            SceneEnv.Man1.texRect = new Rectangle(980, 90, 50, 80);
+            SceneEnv.Woman1.texRect = new Rectangle(980, 90, 50, 80);
         }
 
 

@@ -962,6 +962,9 @@ namespace GalnoRix
                     }
                     else
                     {
+                        // The other themes go on to their next level.
+                        SceneEnv.currentLevel++;
+                        gameState = GamePlayState.StartTransition;
                     }
                     break;
 

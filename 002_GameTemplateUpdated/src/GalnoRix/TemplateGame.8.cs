@@ -299,7 +299,7 @@ namespace GalnoRix
                                     }
                                     else
                                     {
-                                        MediaPlayer.Volume += worldScale;
+                                        MediaPlayer.Volume = MathHelper.Clamp(MediaPlayer.Volume + worldScale, 0, 1f);
                                     }
 
                                     // Setting the flag here, after the step, is what makes the

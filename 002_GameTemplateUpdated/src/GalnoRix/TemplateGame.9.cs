@@ -49,9 +49,8 @@ namespace GalnoRix
                 }
                 Player.lstMachineItem[Player.selectedGunItem].isSelected=true;
             }
-            // A on the keyboard is tested with IsKeyDown rather than WasKeyPressed, so holding it
-            // buys again on every frame while money lasts; the gamepad button buys once per press.
-            if (Engine.GamePadDevice.WasButtonPressed(Buttons.A) || Engine.KeyBoardDevice.IsKeyDown(Keys.A))
+            // A on the keyboard or the gamepad buys once per press.
+            if (Engine.GamePadDevice.WasButtonPressed(Buttons.A) || Engine.KeyBoardDevice.WasKeyPressed(Keys.A))
             {
                 switch (Player.selectedGunItem)
                 {

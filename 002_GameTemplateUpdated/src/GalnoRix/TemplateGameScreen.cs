@@ -430,7 +430,7 @@ namespace GalnoRix
         }
         private void LoadSavedProfileDataIntoGame()
         {
-            HighScoreData highData = (HighScoreData)GlobalVariablePool.GetValue("ProfileData");
+            HighScoreData highData = (HighScoreData)GlobalVariablePool.GetValue("HighScoreData");
             for (int i = 0; i < highData.Count; i++)
             {
                 // Only the first 10 entries are checked, and null names are skipped.

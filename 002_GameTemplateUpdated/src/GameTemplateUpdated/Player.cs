@@ -407,6 +407,7 @@ namespace GameTemplateUpdated
                     {
                         UGI.lstbullet[i].isActive = false;
                         UGI.lstbullet[i].sceneObject.Visibility = ObjectVisibility.None;
+                        SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = false;
                         UGI.lstbullet[i].body.Position = UGI.body.Position;
                     }
 
@@ -438,6 +439,7 @@ namespace GameTemplateUpdated
                     {
                         machineGun.lstbullet[i].isActive = false;
                         machineGun.lstbullet[i].sceneObject.Visibility = ObjectVisibility.None;
+                        SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = false;
                         machineGun.lstbullet[i].body.Position = machineGun.body.Position;
                     }
 
@@ -470,6 +472,7 @@ namespace GameTemplateUpdated
                     {
                         laserGun.lstbullet[i].isActive = false;
                         laserGun.lstbullet[i].sceneObject.Visibility = ObjectVisibility.None;
+                        SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = false;
                         laserGun.lstbullet[i].body.Position = laserGun.body.Position;
                     }
 
@@ -504,6 +507,7 @@ namespace GameTemplateUpdated
                     {
                         missileLauncher.lstbullet[i].isActive = false;
                         missileLauncher.lstbullet[i].sceneObject.Visibility = ObjectVisibility.None;
+                        SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = false;
                         missileLauncher.lstbullet[i].body.Position = missileLauncher.body.Position;
                     }
 
@@ -512,7 +516,7 @@ namespace GameTemplateUpdated
                 else
                 {
                     missileLauncher.lstbullet[i].sceneObject.Visibility = ObjectVisibility.None;
-                    missileLauncher.lstbullet[i].body.Position = machineGun.body.Position;
+                    missileLauncher.lstbullet[i].body.Position = missileLauncher.body.Position;
                 }
 
 

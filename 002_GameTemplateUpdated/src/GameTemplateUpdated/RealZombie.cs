@@ -611,9 +611,9 @@ namespace GameTemplateUpdated
                 jumpStartNow = true;
                 jumpIsOn = false;
                 jumpStartPosition = body.position;
-                // jumpUpVectorForRoof is already an absolute point, but adding body.position and
-                // then subtracting it leaves only that point's direction from the origin.
-                jumpDirection = Vector3.Normalize((body.position + jumpUpVectorForRoof) - jumpStartPosition);
+                // jumpUpVectorForRoof is an absolute point, so the direction is taken from the
+                // zombie's start.
+                jumpDirection = Vector3.Normalize(jumpUpVectorForRoof - jumpStartPosition);
             }
             if (!jumpTowardsGnd)
             {

@@ -703,11 +703,13 @@ namespace GameTemplateUpdated
             jumpTowardsGnd = false;
 
             deathSoundDone = false;
+
+            Health = 100;
         }
 
         /// <summary>
-        /// The jump rises until 5 above its start, then heads for the ground point below the roof,
-        /// moving 0.25 per frame.
+        /// The jump heads for the jump-up point, and once 5 above its start for the ground point
+        /// below the roof, moving 0.25 per frame.
         /// </summary>
         public void DoJumpFromUp()
         {
@@ -716,7 +718,7 @@ namespace GameTemplateUpdated
                 jumpStartNow = true;
                 jumpIsOn = false;
                 jumpStartPosition = body.position;
-                jumpDirection = Vector3.Normalize(body.position + jumpUpVectorForRoof - jumpStartPosition);
+                jumpDirection = Vector3.Normalize(jumpUpVectorForRoof - jumpStartPosition);
 
             }
 

@@ -277,7 +277,7 @@ namespace GameTemplateUpdated
         }
         public static void Game2_VibrationChanged(object sender, EventArgs e)
         {
-            if (leftVibration != 0 && rightVibration != 0)
+            if (leftVibration != 0 || rightVibration != 0)
                 Engine.GamePadDevice.SetVibration(leftVibration, rightVibration);
             else
                 Engine.GamePadDevice.SetVibration(0, 0);
@@ -1519,7 +1519,7 @@ namespace GameTemplateUpdated
 
                                         lstSlidingZombies[i].IsSlidingDown = false;
                                     }
-                                    if (Vector3.Distance(lstSlidingZombies[i].vectorOnGround, player.currentGun.body.Position) > 10)
+                                    else if (Vector3.Distance(lstSlidingZombies[i].vectorOnGround, player.currentGun.body.Position) > 10)
                                     {
                                         lstSlidingZombies[i].IsSlidingDown = false;
                                         lstSlidingZombies[i].IsZombieGenerated = false;
@@ -1847,9 +1847,9 @@ namespace GameTemplateUpdated
             }
         }
         /// <summary>
-        /// Every 15 seconds before level 4, and every 8 seconds from level 4 on, the multiply
-        /// message shows while totalZombiestobeShot is below the level's total in
-        /// NoOfTotalEnemiesPerLevel. currentLevel must stay inside that 30-entry array.
+        /// Every 15 seconds before level 4, and every 8 seconds from level 4 on, five zombies are
+        /// added and the multiply message shows while totalZombiestobeShot is below the level's
+        /// total in NoOfTotalEnemiesPerLevel. currentLevel must stay inside that 30-entry array.
         /// </summary>
         public static void AddZombiesExtraPerLevel()
         {
@@ -1863,7 +1863,7 @@ namespace GameTemplateUpdated
                     {
                         showZombieIncr = true;
                         zombieString = "5";
-                        totalZombiestobeShot = totalZombiestobeShot;
+                        totalZombiestobeShot += 5;
                         showMessageNow = true;
                         messageString = "Zombies Multiplied";
                         messageStringVector = new Vector2(480, 560);
@@ -1886,7 +1886,7 @@ namespace GameTemplateUpdated
                     {
                         showZombieIncr = true;
                         zombieString = "5";
-                        totalZombiestobeShot = totalZombiestobeShot;
+                        totalZombiestobeShot += 5;
                         showMessageNow = true;
                         messageString = "Zombies Multiplied";
                         messageStringVector = new Vector2(480, 560);

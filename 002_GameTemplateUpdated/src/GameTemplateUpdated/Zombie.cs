@@ -98,15 +98,17 @@ namespace GameTemplateUpdated
         public bool createRandomPoint = false;
 
         /// <summary>
-        /// Runs once per frame. While freed up, the target follows the player's gun every frame, so
-        /// walking, attack range and fireballs all measure against where the player is now. A
-        /// zombie hidden with ObjectVisibility.None is not updated at all.
+        /// Runs once per frame. While freed up after the script scene, the target follows the
+        /// player's gun every frame, so walking, attack range and fireballs all measure against
+        /// where the player is now. A zombie hidden with ObjectVisibility.None is not updated at
+        /// all.
         /// </summary>
         public void Update()
         {
             // IsFreedUp is set true by ResetAllAlienParameters and again after a landed jump.
-            // Zombies that are not freed only idle in Walk.
-            if (IsFreedUp)
+            // Zombies that are not freed only idle in Walk. During the script scene the walkers
+            // keep heading for the scene centre.
+            if (IsFreedUp && SceneEnv.LevelScriptSceneDone)
             {
                 targetPosition = player.currentGun.body.Position;
             }
@@ -709,8 +711,9 @@ namespace GameTemplateUpdated
 
        public bool jumpTowardsGnd = false;
         /// <summary>
-        /// Per-frame jump. It rises until Y is at least 1 above the start, then aims at the ground
-        /// point. It moves 1.2 units each frame and ends when Y reaches 0, clamped to 0.
+        /// Per-frame jump. It heads for the jump-up point, and once Y is at least 1 above the start
+        /// aims at the ground point. It moves 1.2 units each frame and ends when Y reaches 0,
+        /// clamped to 0.
         /// </summary>
         public void DoJumpFromUp()
         {
@@ -721,9 +724,9 @@ namespace GameTemplateUpdated
                 jumpStartNow = true;
                 jumpIsOn = false;
                 jumpStartPosition = body.position;
-                // jumpStartPosition was just set to the body position, so this works out to the
-                // direction of jumpUpVectorForRoof alone.
-                jumpDirection = Vector3.Normalize(body.position + jumpUpVectorForRoof - jumpStartPosition);
+                // jumpUpVectorForRoof is an absolute point, so the direction is taken from the
+                // zombie's start.
+                jumpDirection = Vector3.Normalize(jumpUpVectorForRoof - jumpStartPosition);
             }
 
             if (!jumpTowardsGnd)

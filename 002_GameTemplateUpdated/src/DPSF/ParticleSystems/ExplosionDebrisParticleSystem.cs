@@ -129,7 +129,7 @@ namespace DPSF.ParticleSystems
             if ((particle.Velocity.Y < 0) && (RandomNumber.Next(0, 2) == 0)) particle.Velocity.Y *= -1;
 
             //Occasionally get a direction to a random point close to the camera
-            if (RandomNumber.Between(0.0f, 5.0f) == 0)
+            if (RandomNumber.Next(0, 5) == 0)
             {
                 const int range = 10;
 
