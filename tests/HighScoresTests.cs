@@ -44,9 +44,9 @@ namespace Tests
             profiles.Achievement.AddRange(new[] { 0, 0 });
             profiles.DifficultyLevel.AddRange(new[] { 0, 1 });
             profiles.StoredTheme.AddRange(new[] { "Adventure", "Wipeout" });
-            profiles.FLFinnish.AddRange(new[] { true, false });
-            profiles.SLFinnish.AddRange(new[] { false, false });
-            profiles.TLFinnish.AddRange(new[] { false, false });
+            profiles.FLFinished.AddRange(new[] { true, false });
+            profiles.SLFinished.AddRange(new[] { false, false });
+            profiles.TLFinished.AddRange(new[] { false, false });
             GlobalVariablePool.Add("ProfileData", profiles);
             StorageDevice device = SelectDevice();
 

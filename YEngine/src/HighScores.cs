@@ -132,10 +132,9 @@ namespace YEngine
 		}
 
 		/// <summary>
-		/// The same name is used as a literal in SaveHighScores and LoadHighScores. All three must
-		/// match or saves and loads will use different files.
+		/// The high score file in the storage container, used by every save and load.
 		/// </summary>
-		private readonly string HighScoresFilename = "highscores.lst";
+		private const string HighScoresFilename = "highscores.lst";
 		
 		/// <summary>
 		/// Constructs a high score list, using the file from isolated storage if available.  If
@@ -182,9 +181,9 @@ namespace YEngine
                                     data.Level[i] = 0;
                                     data.Difficulty[i] = profileData.DifficultyLevel[i];
                                     data.GameThemes[i] = profileData.StoredTheme[i];
-                                    data.FLFinished[i] = profileData.FLFinnish[i];
-                                    data.SLFinished[i] = profileData.SLFinnish[i];
-                                    data.TLFinished[i] = profileData.TLFinnish[i];
+                                    data.FLFinished[i] = profileData.FLFinished[i];
+                                    data.SLFinished[i] = profileData.SLFinished[i];
+                                    data.TLFinished[i] = profileData.TLFinished[i];
                                 }
                                 else
                                 {
@@ -218,12 +217,12 @@ namespace YEngine
                 {
                     // Any failure, including a corrupt or unreadable file, falls back to the
                     // profile-based list rather than aborting construction.
-                    LoadDeafultPlayerData(count);
+                    LoadDefaultPlayerData(count);
                 }
             }
             else
             {
-                LoadDeafultPlayerData(count);
+                LoadDefaultPlayerData(count);
             }
 		}
 
@@ -231,7 +230,7 @@ namespace YEngine
         /// Creates the default high score data from the profile data.
         /// </summary>
         /// <param name="count"></param>
-        public static void LoadDeafultPlayerData(int count)
+        public static void LoadDefaultPlayerData(int count)
         {
             HighScoreData data = new HighScoreData(count);
 
@@ -345,10 +344,10 @@ namespace YEngine
 
                 //So now we can save the high scores
                 //// Open a storage container
-                using (Stream stream = container.OpenFile("highscores.lst", FileMode.Create))
+                using (Stream stream = container.OpenFile(HighScoresFilename, FileMode.Create))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(HighScoreData));
-                    serializer.Serialize(stream, (HighScoreData)(GlobalVariablePool.GetValue("HighScoreData")));
+                    serializer.Serialize(stream, GlobalVariablePool.GetValue("HighScoreData"));
 
                     stream.Close();
                 }
@@ -369,7 +368,7 @@ namespace YEngine
             //// Open a storage container; it is disposed even when the file cannot be read
             using (StorageContainer container = OpenContainer(device, "ZalvetiasErrands"))
             //Open the storage container.
-            using (Stream stream = container.OpenFile("highscores.lst", FileMode.Open))
+            using (Stream stream = container.OpenFile(HighScoresFilename, FileMode.Open))
             {
                 //use xmlserializer to deserialize the highscoredata
                 XmlSerializer serializer = new XmlSerializer(typeof(HighScoreData));
@@ -399,9 +398,9 @@ namespace YEngine
 					// part in the sort. The theme, difficulty and stage flags move with the player.
 					Record r1 = new Record(data.PlayerName[i], data.Score[i], data.Level[i], data.GameThemes[i]);
 					r1.difficulty = data.Difficulty[i];
-					r1.FLFisss = data.FLFinished[i];
-					r1.SLFisss = data.SLFinished[i];
-					r1.TLFisss = data.TLFinished[i];
+					r1.FLFinished = data.FLFinished[i];
+					r1.SLFinished = data.SLFinished[i];
+					r1.TLFinished = data.TLFinished[i];
 
                     if (r1.name == playerName)
                     {
@@ -433,16 +432,16 @@ namespace YEngine
             for (int i = 0; i < lstRecords.Count; i++)
             {
                 //store all the first 5 scores to highscore list
-                if (i < 5)
+                if (i < LevelManager.HighScoreCount)
                 {
                     data.PlayerName[i] = lstRecords[i].name;
                     data.Score[i] = lstRecords[i].score;
                     data.Level[i] = lstRecords[i].level;
                     data.GameThemes[i] = lstRecords[i].storedgametheme;
                     data.Difficulty[i] = lstRecords[i].difficulty;
-                    data.FLFinished[i] = lstRecords[i].FLFisss;
-                    data.SLFinished[i] = lstRecords[i].SLFisss;
-                    data.TLFinished[i] = lstRecords[i].TLFisss;
+                    data.FLFinished[i] = lstRecords[i].FLFinished;
+                    data.SLFinished[i] = lstRecords[i].SLFinished;
+                    data.TLFinished[i] = lstRecords[i].TLFinished;
                 }
             }
 
@@ -474,11 +473,11 @@ namespace YEngine
 		/// Save the current player's current level when they are done with all the levels!  
 		/// </summary>
 		/// <param name="playerName"></param>
-		/// <param name="currentflfiss"></param>
-		/// <param name="currentslfiss"></param>
-		/// <param name="currenttlfiss"></param>
+		/// <param name="currentFLFinished"></param>
+		/// <param name="currentSLFinished"></param>
+		/// <param name="currentTLFinished"></param>
 		/// <param name="prestigePoints"></param>
-		public static void SaveHighScore(string playerName, bool currentflfiss, bool currentslfiss, bool currenttlfiss, int prestigePoints)
+		public static void SaveHighScore(string playerName, bool currentFLFinished, bool currentSLFinished, bool currentTLFinished, int prestigePoints)
 		{
 			//get the high score data
             HighScoreData data = (HighScoreData)(GlobalVariablePool.GetValue("HighScoreData"));
@@ -496,9 +495,9 @@ namespace YEngine
 					r1.difficulty = data.Difficulty[i];
 					if (r1.name == playerName)
 					{
-						r1.FLFisss = currentflfiss;
-						r1.SLFisss = currentslfiss;
-						r1.TLFisss = currenttlfiss;
+						r1.FLFinished = currentFLFinished;
+						r1.SLFinished = currentSLFinished;
+						r1.TLFinished = currentTLFinished;
                         r1.prestigePoints += prestigePoints;
 					}
                     // totalScore is set to 0 for every record, so the sort below has nothing to
@@ -512,7 +511,7 @@ namespace YEngine
 			if (!lstRecords.Exists(delegate(Record r1) {return r1.name == playerName;})) 
             {
 				//store current scores
-                Record r1 = new Record(playerName, 0, prestigePoints, currentflfiss, currentslfiss, currenttlfiss);
+                Record r1 = new Record(playerName, 0, prestigePoints, currentFLFinished, currentSLFinished, currentTLFinished);
                 r1.totalScore = 0;
 				lstRecords.Add(r1);
 			}
@@ -523,16 +522,16 @@ namespace YEngine
 			
 			for (int i = 0; i < lstRecords.Count; i++) {
 				//store all the first 5 scores to highscore list
-				if (i < 5) {
+				if (i < LevelManager.HighScoreCount) {
 					data.PlayerName[i] = lstRecords[i].name;
 					data.Score[i] = lstRecords[i].score;
 					// Level receives prestigePoints. This record form stores them there.
 					data.Level[i] = lstRecords[i].prestigePoints;
 					data.GameThemes[i] = lstRecords[i].storedgametheme;
                     data.Difficulty[i] = lstRecords[i].difficulty;
-					data.FLFinished[i] = lstRecords[i].FLFisss;
-					data.SLFinished[i] = lstRecords[i].SLFisss;
-					data.TLFinished[i] = lstRecords[i].TLFisss;
+					data.FLFinished[i] = lstRecords[i].FLFinished;
+					data.SLFinished[i] = lstRecords[i].SLFinished;
+					data.TLFinished[i] = lstRecords[i].TLFinished;
 				}
 			}
 			//store the updated high score data back to the pool

@@ -13,9 +13,9 @@ namespace YEngine
 		public List<int> Achievement = new List<int>();
 		public List<int> DifficultyLevel = new List<int>();
 		public List<string> StoredTheme = new List<string>();
-		public List<bool> FLFinnish = new List<bool>();
-		public List<bool> SLFinnish = new List<bool>();
-		public List<bool> TLFinnish = new List<bool>();
+		public List<bool> FLFinished = new List<bool>();
+		public List<bool> SLFinished = new List<bool>();
+		public List<bool> TLFinished = new List<bool>();
 	}
 
 	/// <summary>

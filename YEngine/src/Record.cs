@@ -30,23 +30,23 @@ namespace YEngine
 		/// Finished flags for the first, second and third stage, in that order. They are set by
 		/// the six-argument constructor, or copied in by the level save.
 		/// </summary>
-		public bool FLFisss;
-		public bool SLFisss;
-		public bool TLFisss;
+		public bool FLFinished;
+		public bool SLFinished;
+		public bool TLFinished;
 		/// <summary>
 		/// Construct a record for the player's names and scores
 		/// </summary>
 		/// <param name="name">The input name</param>
 		/// <param name="score">The input score</param>
-		public Record(string name, int score, int prestigePoints, bool flFiss, bool slFiss, bool tlFiss)
+		public Record(string name, int score, int prestigePoints, bool flFinished, bool slFinished, bool tlFinished)
 		{
 			//assign values to the variables
 			this.score = score;
 			this.name = name;
 			this.prestigePoints = prestigePoints;
-			this.FLFisss = flFiss;
-			this.SLFisss = slFiss;
-			this.TLFisss = tlFiss;
+			this.FLFinished = flFinished;
+			this.SLFinished = slFinished;
+			this.TLFinished = tlFinished;
 
 		}
 		
@@ -56,13 +56,13 @@ namespace YEngine
 		/// <param name="name">The input name</param>
 		/// <param name="score">The input score</param>
 		/// <param name="level">The input level</param>
-		public Record(string name, int score, int level, string gameth)
+		public Record(string name, int score, int level, string gameTheme)
 		{
 			//assign values to the variables
 			this.score = score;
 			this.name = name;
 			this.level = level;
-			this.storedgametheme = gameth;
+			this.storedgametheme = gameTheme;
 		}
 		
 		/// <summary>
