@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Writes the blank placeholder content the game loads (MonoGame 3.8.3, DesktopGL).
 
-Run from anywhere:  python3 002_GameTemplateUpdated/Content/make_placeholders.py [--list]
+Run from anywhere:  python3 GameTemplateUpdated/Content/make_placeholders.py [--list]
   --list   only print "Type path" for every asset written here and "Cue name" for every XACT cue
            (used by checks); writes nothing.
 
