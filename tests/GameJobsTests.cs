@@ -185,7 +185,7 @@ namespace Tests
             host.WaitUntil(g => GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.Y == 0);
             Assert.NotEqual(start, host.On(g => player.currentGun.body.Position));
 
-            host.WaitUntil(g => !SceneEnv.CanReloadGun);
+            host.WaitUntil(g => !SceneEnv.IsReloadingGun);
             int bullets = host.On(g => player.currentGun.totalbullets);
             PullTrigger();
             Assert.Equal(bullets - 1, host.On(g => player.currentGun.totalbullets));

@@ -31,7 +31,7 @@ namespace GalnoRix
                         {
                             // Script-scene assets are cleared first, before the Adventure layout
                             // is placed.
-                            SceneEnv.UnposionScriptSceneAssets();
+                            SceneEnv.UnpositionScriptSceneAssets();
                             SceneEnv.PositionSpotLightPerLevel();
                             SceneEnv.PositionAvatarPerLevel();
                             SceneEnv.PositionCheckPoints();

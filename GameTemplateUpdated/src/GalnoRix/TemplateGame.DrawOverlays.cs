@@ -80,13 +80,13 @@ namespace GalnoRix
                     // One shared frame counter drives all three story pages. Page changes depend
                     // on this method being called once per frame. Thresholds of 100, 200 and 300
                     // give each page about 100 frames.
-                    SceneEnv.First23MsgsCounter++;
+                    SceneEnv.ScriptSceneMsgCounter++;
                     if (!SceneEnv.IsFirstSMDone)
                     {
                         // All three pages draw into ScriptScene1Rect, so they share one on-screen
                         // rectangle.
                         Engine.SpriteBatch.Draw(SceneEnv.ScriptScene1Tex, SceneEnv.ScriptScene1Rect, Color.White);
-                        if (SceneEnv.First23MsgsCounter > 100)
+                        if (SceneEnv.ScriptSceneMsgCounter > 100)
                         {
                             SceneEnv.IsFirstSMDone = true;
                             // Each page change clears scriptMessageCT.timeFlagStart so the timer
@@ -97,7 +97,7 @@ namespace GalnoRix
                     else if (!SceneEnv.IsSecondSMDone)
                     {
                         Engine.SpriteBatch.Draw(SceneEnv.ScriptScene2Tex, SceneEnv.ScriptScene1Rect, Color.White);
-                        if (SceneEnv.First23MsgsCounter > 200)
+                        if (SceneEnv.ScriptSceneMsgCounter > 200)
                         {
                             SceneEnv.IsSecondSMDone = true;
                             SceneEnv.scriptMessageCT.timeFlagStart = false;
@@ -109,7 +109,7 @@ namespace GalnoRix
                         // the skip prompt below stays up until LevelScriptSceneDone is set
                         // elsewhere.
                         Engine.SpriteBatch.Draw(SceneEnv.ScriptScene3Tex, SceneEnv.ScriptScene1Rect, Color.White);
-                        if (SceneEnv.First23MsgsCounter > 300)
+                        if (SceneEnv.ScriptSceneMsgCounter > 300)
                         {
                             SceneEnv.IsThirdSMDone = true;
                             SceneEnv.scriptMessageCT.timeFlagStart = false;
@@ -364,29 +364,29 @@ namespace GalnoRix
 
             if (SceneEnv.QueenCarnivalUnlocked)
             {
-                Engine.SpriteBatch.Draw(SceneEnv.xZombieDanceTex, SceneEnv.xZDRect, Color.White);
+                Engine.SpriteBatch.Draw(SceneEnv.xZombieDanceTex, SceneEnv.xZombieDanceRect, Color.White);
             }
             else
             {
-                Engine.SpriteBatch.Draw(SceneEnv.xZombieDanceTexLocked, SceneEnv.xZDRect, Color.White);
+                Engine.SpriteBatch.Draw(SceneEnv.xZombieDanceTexLocked, SceneEnv.xZombieDanceRect, Color.White);
             }
 
             if (SceneEnv.QueenCarnivalRemoveVielUnlocked)
             {
-                Engine.SpriteBatch.Draw(SceneEnv.yRemoveVeilTex, SceneEnv.yZDRect, Color.White);
+                Engine.SpriteBatch.Draw(SceneEnv.yRemoveVeilTex, SceneEnv.yRemoveVeilRect, Color.White);
             }
             else
             {
-                Engine.SpriteBatch.Draw(SceneEnv.yRemoveVeilTexLocked, SceneEnv.yZDRect, Color.White);
+                Engine.SpriteBatch.Draw(SceneEnv.yRemoveVeilTexLocked, SceneEnv.yRemoveVeilRect, Color.White);
             }
 
             if (SceneEnv.QueenCarnivalInvitationUnlocked)
             {
-                Engine.SpriteBatch.Draw(SceneEnv.bInvitePrincessTex, SceneEnv.bZDRect, Color.White);
+                Engine.SpriteBatch.Draw(SceneEnv.bInvitePrincessTex, SceneEnv.bInvitePrincessRect, Color.White);
             }
             else
             {
-                Engine.SpriteBatch.Draw(SceneEnv.bInvitePrincessTexLocked, SceneEnv.bZDRect, Color.White);
+                Engine.SpriteBatch.Draw(SceneEnv.bInvitePrincessTexLocked, SceneEnv.bInvitePrincessRect, Color.White);
             }
         }
 

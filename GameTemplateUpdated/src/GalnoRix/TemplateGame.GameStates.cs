@@ -196,7 +196,7 @@ namespace GalnoRix
                             SceneEnv.scriptWarningMessageCanDrawn = true;
                         }
 
-                        if (SceneEnv.First23MsgsCounter > 400)
+                        if (SceneEnv.ScriptSceneMsgCounter > 400)
                         {
                             SceneEnv.scriptWarningMessageCanDrawn = false;
                             SceneEnv.LevelScriptSceneDone = true;
@@ -282,7 +282,7 @@ namespace GalnoRix
                                 {
                                     gameState = GamePlayState.EndTransition;
                                 }
-                                SceneEnv.Reset();
+                                SceneEnv.ResetGrenades();
                             }
                         }
                         #endregion
@@ -1030,7 +1030,7 @@ namespace GalnoRix
                             SceneEnv.totalRevZombiesGenerated = 0;
 
                             LevelRestartReset();
-                            SceneEnv.Reset();
+                            SceneEnv.ResetGrenades();
                             #endregion
                         }
                         else

@@ -37,7 +37,7 @@ namespace GalnoRix
 
             // The array length, the loop bound and the highest index written below must all be 18.
             // Adding a box means raising all three, or an IndexOutOfRangeException is thrown.
-            SceneEnv.lstLay22BBs = new LayoutPartInfo[18];
+            SceneEnv.lstLayNew2BBs = new LayoutPartInfo[18];
 
             // Index mirrors the array position, so a box found by searching still reports its
             // slot. Setting a field directly on an array element only works if LayoutPartInfo is a
@@ -46,61 +46,61 @@ namespace GalnoRix
             {
                 // LOBBox is not set by this loop. It stays at its default until the matching
                 // assignment below runs.
-                SceneEnv.lstLay22BBs[i].Index = i;
+                SceneEnv.lstLayNew2BBs[i].Index = i;
             }
 
             // This is the entry corridor, 20 wide around x = 0. It runs from z = 85 down to z =
             // -110, where it meets the side corridors. The other corridors also sit 20 wide around
             // multiples of 100, e.g. -110..-90 around z = -100.
-            SceneEnv.lstLay22BBs[0].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -110), new Vector3(10, 20.0f, 85));
+            SceneEnv.lstLayNew2BBs[0].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -110), new Vector3(10, 20.0f, 85));
             // Its x range ends exactly where box 0 begins (x = -10). Neighbouring boxes share a
             // face, so the walkable area has no gap along a path.
-            SceneEnv.lstLay22BBs[1].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -110), new Vector3(-10.0f, 20.0f, -90));
+            SceneEnv.lstLayNew2BBs[1].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -110), new Vector3(-10.0f, 20.0f, -90));
 
             //long x-axis 
-            SceneEnv.lstLay22BBs[2].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -110), new Vector3(190, 20.0f, -90));
+            SceneEnv.lstLayNew2BBs[2].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -110), new Vector3(190, 20.0f, -90));
             //long z-axis
-            SceneEnv.lstLay22BBs[3].LOBBox = new BoundingBox(new Vector3(-110, 0.0f, -210), new Vector3(-90.0f, 20.0f, -90));
+            SceneEnv.lstLayNew2BBs[3].LOBBox = new BoundingBox(new Vector3(-110, 0.0f, -210), new Vector3(-90.0f, 20.0f, -90));
 
             //short x-axis
-            SceneEnv.lstLay22BBs[4].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -210), new Vector3(-10, 20.0f, -190));
+            SceneEnv.lstLayNew2BBs[4].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -210), new Vector3(-10, 20.0f, -190));
             //long z-axis
-            SceneEnv.lstLay22BBs[5].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -410), new Vector3(10.0f, 20.0f, -190));
+            SceneEnv.lstLayNew2BBs[5].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -410), new Vector3(10.0f, 20.0f, -190));
 
             //long x-axis
-            SceneEnv.lstLay22BBs[6].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -310), new Vector3(190, 20.0f, -290));
+            SceneEnv.lstLayNew2BBs[6].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -310), new Vector3(190, 20.0f, -290));
             // This is a short spur from the box 5 corridor at x = 10 to the box 8 corridor at x =
             // 90, around z = -400.
-            SceneEnv.lstLay22BBs[7].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -410), new Vector3(90.0f, 20.0f, -390));
+            SceneEnv.lstLayNew2BBs[7].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -410), new Vector3(90.0f, 20.0f, -390));
 
             //long z-axis
-            SceneEnv.lstLay22BBs[8].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -510), new Vector3(110, 20.0f, -390));
+            SceneEnv.lstLayNew2BBs[8].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -510), new Vector3(110, 20.0f, -390));
             //short x-axis
-            SceneEnv.lstLay22BBs[9].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -510), new Vector3(90, 20.0f, -490));
+            SceneEnv.lstLayNew2BBs[9].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -510), new Vector3(90, 20.0f, -490));
 
             //long z-axis
-            SceneEnv.lstLay22BBs[10].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -590), new Vector3(10, 20.0f, -490));
+            SceneEnv.lstLayNew2BBs[10].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -590), new Vector3(10, 20.0f, -490));
 
             //long x-axis   
-            SceneEnv.lstLay22BBs[11].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -510), new Vector3(290, 20.0f, -490));
+            SceneEnv.lstLayNew2BBs[11].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -510), new Vector3(290, 20.0f, -490));
 
             //long z-axis
-            SceneEnv.lstLay22BBs[12].LOBBox = new BoundingBox(new Vector3(290, 0.0f, -510), new Vector3(310, 20.0f, -310));
+            SceneEnv.lstLayNew2BBs[12].LOBBox = new BoundingBox(new Vector3(290, 0.0f, -510), new Vector3(310, 20.0f, -310));
             // Boxes 13 and 14 sit on either side of the box 12 corridor at z = -400. Box 13 leads
             // east to x = 390, and box 14 leads west to x = 210, where box 15 runs.
-            SceneEnv.lstLay22BBs[13].LOBBox = new BoundingBox(new Vector3(310, 0.0f, -410), new Vector3(390, 20.0f, -390));
+            SceneEnv.lstLayNew2BBs[13].LOBBox = new BoundingBox(new Vector3(310, 0.0f, -410), new Vector3(390, 20.0f, -390));
 
             // This box fills x 210..290, the stretch between the box 15 and box 12 corridors.
-            SceneEnv.lstLay22BBs[14].LOBBox = new BoundingBox(new Vector3(210, 0.0f, -410), new Vector3(290, 20.0f, -390));
+            SceneEnv.lstLayNew2BBs[14].LOBBox = new BoundingBox(new Vector3(210, 0.0f, -410), new Vector3(290, 20.0f, -390));
 
             //long z-axis
-            SceneEnv.lstLay22BBs[15].LOBBox = new BoundingBox(new Vector3(190, 0.0f, -410), new Vector3(210, 20.0f, -90));
+            SceneEnv.lstLayNew2BBs[15].LOBBox = new BoundingBox(new Vector3(190, 0.0f, -410), new Vector3(210, 20.0f, -90));
             // It ends at x = 285, five short of the grid line at 290, so it does not reach the box
             // 12 corridor.
-            SceneEnv.lstLay22BBs[16].LOBBox = new BoundingBox(new Vector3(210, 0.0f, -210), new Vector3(285, 20.0f, -190));
+            SceneEnv.lstLayNew2BBs[16].LOBBox = new BoundingBox(new Vector3(210, 0.0f, -210), new Vector3(285, 20.0f, -190));
 
             //long z-axis
-            SceneEnv.lstLay22BBs[17].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -185), new Vector3(110, 20.0f, -110));
+            SceneEnv.lstLayNew2BBs[17].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -185), new Vector3(110, 20.0f, -110));
 
         }
 
@@ -111,81 +111,81 @@ namespace GalnoRix
         public void LoadLay3BoundingBoxesNew()
         {
             // This size has to equal the loop bound and the highest index, 21 + 1.
-            SceneEnv.lstLay33BBs = new LayoutPartInfo[22];
+            SceneEnv.lstLayNew3BBs = new LayoutPartInfo[22];
 
             for (int i = 0; i < 22; i++)
             {
-                SceneEnv.lstLay33BBs[i].Index = i;
+                SceneEnv.lstLayNew3BBs[i].Index = i;
             }
 
             // The layout 3 entry corridor is identical to the one in layout 2. Both layouts branch
             // at z = -110.
-            SceneEnv.lstLay33BBs[0].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -110), new Vector3(10, 20.0f, 85));
-            SceneEnv.lstLay33BBs[1].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -110), new Vector3(-10.0f, 20.0f, -90));
+            SceneEnv.lstLayNew3BBs[0].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -110), new Vector3(10, 20.0f, 85));
+            SceneEnv.lstLayNew3BBs[1].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -110), new Vector3(-10.0f, 20.0f, -90));
 
             //long z-axis
-            SceneEnv.lstLay33BBs[2].LOBBox = new BoundingBox(new Vector3(-110, 0.0f, -210), new Vector3(-90.0f, 20.0f, -90));
+            SceneEnv.lstLayNew3BBs[2].LOBBox = new BoundingBox(new Vector3(-110, 0.0f, -210), new Vector3(-90.0f, 20.0f, -90));
             //long x-axis
-            SceneEnv.lstLay33BBs[3].LOBBox = new BoundingBox(new Vector3(-190, 0.0f, -210), new Vector3(-110, 20.0f, -190));
+            SceneEnv.lstLayNew3BBs[3].LOBBox = new BoundingBox(new Vector3(-190, 0.0f, -210), new Vector3(-110, 20.0f, -190));
             //long z-axis
-            SceneEnv.lstLay33BBs[4].LOBBox = new BoundingBox(new Vector3(-210, 0.0f, -310), new Vector3(-190.0f, 20.0f, -190));
+            SceneEnv.lstLayNew3BBs[4].LOBBox = new BoundingBox(new Vector3(-210, 0.0f, -310), new Vector3(-190.0f, 20.0f, -190));
 
             //long x-axis
-            SceneEnv.lstLay33BBs[5].LOBBox = new BoundingBox(new Vector3(-190, 0.0f, -310), new Vector3(-110, 20.0f, -290));
+            SceneEnv.lstLayNew3BBs[5].LOBBox = new BoundingBox(new Vector3(-190, 0.0f, -310), new Vector3(-110, 20.0f, -290));
 
             //long z-axis
 
-            SceneEnv.lstLay33BBs[6].LOBBox = new BoundingBox(new Vector3(-110, 0.0f, -490), new Vector3(-90, 20.0f, -290));
+            SceneEnv.lstLayNew3BBs[6].LOBBox = new BoundingBox(new Vector3(-110, 0.0f, -490), new Vector3(-90, 20.0f, -290));
 
             // This x-run is 180 long (-90..90). It crosses x = 0 without a matching z corridor at
             // that point.
-            SceneEnv.lstLay33BBs[7].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -410), new Vector3(90.0f, 20.0f, -390));
+            SceneEnv.lstLayNew3BBs[7].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -410), new Vector3(90.0f, 20.0f, -390));
 
 
             //long z-axis
-            SceneEnv.lstLay33BBs[8].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -510), new Vector3(110, 20.0f, -290));
+            SceneEnv.lstLayNew3BBs[8].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -510), new Vector3(110, 20.0f, -290));
           
 
             //long x-axis
-            SceneEnv.lstLay33BBs[9].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -410), new Vector3(190, 20.0f, -390));
+            SceneEnv.lstLayNew3BBs[9].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -410), new Vector3(190, 20.0f, -390));
 
             //long z-axis
-            SceneEnv.lstLay33BBs[10].LOBBox = new BoundingBox(new Vector3(190, 0.0f, -510), new Vector3(210, 20.0f, -190));
+            SceneEnv.lstLayNew3BBs[10].LOBBox = new BoundingBox(new Vector3(190, 0.0f, -510), new Vector3(210, 20.0f, -190));
 
             //long x-axis
 
-            SceneEnv.lstLay33BBs[11].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -510), new Vector3(190, 20.0f, -490));
+            SceneEnv.lstLayNew3BBs[11].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -510), new Vector3(190, 20.0f, -490));
             //long x-axis
-            SceneEnv.lstLay33BBs[12].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -510), new Vector3(90, 20.0f, -490));
+            SceneEnv.lstLayNew3BBs[12].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -510), new Vector3(90, 20.0f, -490));
           
 
             //long z-axis 
-            SceneEnv.lstLay33BBs[13].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -585), new Vector3(10, 20.0f, -490));
+            SceneEnv.lstLayNew3BBs[13].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -585), new Vector3(10, 20.0f, -490));
 
             //long x-axis
-            SceneEnv.lstLay33BBs[14].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -210), new Vector3(190, 20.0f, -190));
+            SceneEnv.lstLayNew3BBs[14].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -210), new Vector3(190, 20.0f, -190));
 
             //long z-axis
-            SceneEnv.lstLay33BBs[15].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -210), new Vector3(110, 20.0f, -90));
+            SceneEnv.lstLayNew3BBs[15].LOBBox = new BoundingBox(new Vector3(90, 0.0f, -210), new Vector3(110, 20.0f, -90));
 
             //long x-axis
-            SceneEnv.lstLay33BBs[16].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -110), new Vector3(190, 20.0f, -90));
+            SceneEnv.lstLayNew3BBs[16].LOBBox = new BoundingBox(new Vector3(110, 0.0f, -110), new Vector3(190, 20.0f, -90));
         
             //long x-axis
-            SceneEnv.lstLay33BBs[17].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -110), new Vector3(90, 20.0f, -90));
+            SceneEnv.lstLayNew3BBs[17].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -110), new Vector3(90, 20.0f, -90));
 
             //long x-axis
 
-            SceneEnv.lstLay33BBs[18].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -210), new Vector3(-10, 20.0f, -190));
+            SceneEnv.lstLayNew3BBs[18].LOBBox = new BoundingBox(new Vector3(-90, 0.0f, -210), new Vector3(-10, 20.0f, -190));
             // This z-run from -310 to -190 links the box 18 crossing to the box 20/21 row at z =
             // -300.
-            SceneEnv.lstLay33BBs[19].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -310), new Vector3(10, 20.0f, -190));
+            SceneEnv.lstLayNew3BBs[19].LOBBox = new BoundingBox(new Vector3(-10, 0.0f, -310), new Vector3(10, 20.0f, -190));
 
             //long x-axis
-            SceneEnv.lstLay33BBs[20].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -310), new Vector3(90, 20.0f, -290));
+            SceneEnv.lstLayNew3BBs[20].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -310), new Vector3(90, 20.0f, -290));
 
             //long x-axis
-            SceneEnv.lstLay33BBs[21].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -310), new Vector3(190, 20.0f, -290));  
+            SceneEnv.lstLayNew3BBs[21].LOBBox = new BoundingBox(new Vector3(10, 0.0f, -310), new Vector3(190, 20.0f, -290));  
 
 
         }
@@ -262,7 +262,7 @@ namespace GalnoRix
             
             for (int i = 0; i < 18; i++)
             {
-                // Index matches the slot, which is the same numbering as lstLay22BBs.
+                // Index matches the slot, which is the same numbering as lstLayNew2BBs.
                 SceneEnv.lstLay2BBs[i].Index = i;
             }
              
@@ -327,7 +327,7 @@ namespace GalnoRix
 
             for (int i = 0; i < 22; i++)
             {
-                // Index equals the array slot, the same numbering as lstLay33BBs.
+                // Index equals the array slot, the same numbering as lstLayNew3BBs.
                 SceneEnv.lstLay3BBs[i].Index = i;
             }
 

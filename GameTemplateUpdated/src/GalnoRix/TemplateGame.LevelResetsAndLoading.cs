@@ -40,7 +40,7 @@ namespace GalnoRix
             GameTemplateUpdated.SceneEnv.IsHeroJumping = false;
             GameTemplateUpdated.SceneEnv.IsHeroJumpingUp = false;
             GameTemplateUpdated.SceneEnv.IsHeroFallingDown = false;
-            GameTemplateUpdated.SceneEnv.First23MsgsCounter = 0;
+            GameTemplateUpdated.SceneEnv.ScriptSceneMsgCounter = 0;
             GameTemplateUpdated.SceneEnv.BreathSoundCounter = 0;
             GameTemplateUpdated.SceneEnv.ScriptSceneLightCounter = 0;
             GameTemplateUpdated.SceneEnv.ScriptSceneLightIntenseIncreasingCanStart = false;
@@ -234,7 +234,7 @@ namespace GalnoRix
 
             // SceneEnv.Reset runs after the individual fields above have been cleared. It comes
             // before LevelRestart, which reads currentLevel, already set back to 0.
-            GameTemplateUpdated.SceneEnv.Reset();
+            GameTemplateUpdated.SceneEnv.ResetGrenades();
             GameTemplateUpdated.SceneEnv.introSoundCounter = 0;
             for (int i = 0; i < GameTemplateUpdated.SceneEnv.lstBoundaryLights.Count; i++)
             {

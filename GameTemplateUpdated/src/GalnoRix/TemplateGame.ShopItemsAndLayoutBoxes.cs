@@ -260,33 +260,33 @@ namespace GalnoRix
         /// </summary>
         public void LoadLay1BoundingBoxesNew()
         {
-            SceneEnv.lstLay11BBs = new LayoutPartInfo[15];
+            SceneEnv.lstLayNew1BBs = new LayoutPartInfo[15];
             for (int i = 0; i < 15; i++)
             {
-                SceneEnv.lstLay11BBs[i].Index = i;
+                SceneEnv.lstLayNew1BBs[i].Index = i;
             }
 
             // x -10..10 is 20 wide around the x 0 line, and the corridor now reaches z 85, past
             // the origin.
-            SceneEnv.lstLay11BBs[0].LOBBox = new BoundingBox(new Vector3(-10, 0, -510), new Vector3(10, 20, 85));
+            SceneEnv.lstLayNew1BBs[0].LOBBox = new BoundingBox(new Vector3(-10, 0, -510), new Vector3(10, 20, 85));
             // Cross boxes still begin and end 10 units from the corridor lines they meet. With
             // 20-wide corridors they therefore touch the side boxes instead of leaving a gap.
-            SceneEnv.lstLay11BBs[1].LOBBox = new BoundingBox(new Vector3(-90, 0, -110), new Vector3(-10, 20, -90));
-            SceneEnv.lstLay11BBs[2].LOBBox = new BoundingBox(new Vector3(-110, 0, -410), new Vector3(-90, 20, -90));
-            SceneEnv.lstLay11BBs[3].LOBBox = new BoundingBox(new Vector3(-185, 0, -210), new Vector3(-110, 20, -190));
-            SceneEnv.lstLay11BBs[4].LOBBox = new BoundingBox(new Vector3(-285, 0, -410), new Vector3(-110, 20, -390));
-            SceneEnv.lstLay11BBs[5].LOBBox = new BoundingBox(new Vector3(-210, 0, -390), new Vector3(-190, 20, -310));
-            SceneEnv.lstLay11BBs[6].LOBBox = new BoundingBox(new Vector3(-210, 0, -510), new Vector3(-190, 20, -410));
-            SceneEnv.lstLay11BBs[7].LOBBox = new BoundingBox(new Vector3(-190, 0, -510), new Vector3(-10, 20, -490));
-            SceneEnv.lstLay11BBs[8].LOBBox = new BoundingBox(new Vector3(-90, 0, -310), new Vector3(-10, 20, -290));
-            SceneEnv.lstLay11BBs[9].LOBBox = new BoundingBox(new Vector3(10, 0, -110), new Vector3(190, 20, -90));
+            SceneEnv.lstLayNew1BBs[1].LOBBox = new BoundingBox(new Vector3(-90, 0, -110), new Vector3(-10, 20, -90));
+            SceneEnv.lstLayNew1BBs[2].LOBBox = new BoundingBox(new Vector3(-110, 0, -410), new Vector3(-90, 20, -90));
+            SceneEnv.lstLayNew1BBs[3].LOBBox = new BoundingBox(new Vector3(-185, 0, -210), new Vector3(-110, 20, -190));
+            SceneEnv.lstLayNew1BBs[4].LOBBox = new BoundingBox(new Vector3(-285, 0, -410), new Vector3(-110, 20, -390));
+            SceneEnv.lstLayNew1BBs[5].LOBBox = new BoundingBox(new Vector3(-210, 0, -390), new Vector3(-190, 20, -310));
+            SceneEnv.lstLayNew1BBs[6].LOBBox = new BoundingBox(new Vector3(-210, 0, -510), new Vector3(-190, 20, -410));
+            SceneEnv.lstLayNew1BBs[7].LOBBox = new BoundingBox(new Vector3(-190, 0, -510), new Vector3(-10, 20, -490));
+            SceneEnv.lstLayNew1BBs[8].LOBBox = new BoundingBox(new Vector3(-90, 0, -310), new Vector3(-10, 20, -290));
+            SceneEnv.lstLayNew1BBs[9].LOBBox = new BoundingBox(new Vector3(10, 0, -110), new Vector3(190, 20, -90));
             // The right edge box spans x 190..210, centred on x 200, where revised layout 1 used
             // 193..203.
-            SceneEnv.lstLay11BBs[10].LOBBox = new BoundingBox(new Vector3(190, 0, -210), new Vector3(210, 20, -90));
-            SceneEnv.lstLay11BBs[11].LOBBox = new BoundingBox(new Vector3(110, 0, -210), new Vector3(190, 20, -190));
-            SceneEnv.lstLay11BBs[12].LOBBox = new BoundingBox(new Vector3(90, 0, -410), new Vector3(110, 20, -190));
-            SceneEnv.lstLay11BBs[13].LOBBox = new BoundingBox(new Vector3(10, 0, -310), new Vector3(90, 20, -290));
-            SceneEnv.lstLay11BBs[14].LOBBox = new BoundingBox(new Vector3(10, 0, -410), new Vector3(90, 20, -390));
+            SceneEnv.lstLayNew1BBs[10].LOBBox = new BoundingBox(new Vector3(190, 0, -210), new Vector3(210, 20, -90));
+            SceneEnv.lstLayNew1BBs[11].LOBBox = new BoundingBox(new Vector3(110, 0, -210), new Vector3(190, 20, -190));
+            SceneEnv.lstLayNew1BBs[12].LOBBox = new BoundingBox(new Vector3(90, 0, -410), new Vector3(110, 20, -190));
+            SceneEnv.lstLayNew1BBs[13].LOBBox = new BoundingBox(new Vector3(10, 0, -310), new Vector3(90, 20, -290));
+            SceneEnv.lstLayNew1BBs[14].LOBBox = new BoundingBox(new Vector3(10, 0, -410), new Vector3(90, 20, -390));
         }
     }
 }

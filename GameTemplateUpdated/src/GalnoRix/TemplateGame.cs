@@ -180,7 +180,7 @@ namespace GalnoRix {
 
         Player player;
         Base Base1 = new Base();
-        SceneEnv scvenv = new SceneEnv();
+        SceneEnv sceneEnv = new SceneEnv();
         #endregion
 
         #region Helper Class Variables
@@ -591,7 +591,7 @@ namespace GalnoRix {
             buttonTexture_Y = Engine.Content.Load<Texture2D>("Content/Buttons/Y");
             // This handler is subscribed on every LoadContent call, so loading content again would
             // call it twice per event.
-            SceneEnv.VibrationChanged += new EventHandler(SceneEnv.Game2_VibrationChanged);
+            SceneEnv.VibrationChanged += new EventHandler(SceneEnv.SceneEnv_VibrationChanged);
 #if XBOX
             videoPlayer = new VideoPlayer();
 #endif

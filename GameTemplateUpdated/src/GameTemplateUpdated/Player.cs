@@ -50,7 +50,7 @@ namespace GameTemplateUpdated
         public static List<Gun> lstWeapon = new List<Gun>();
         public static List<Gun> lstAvailableWeapons = new List<Gun>();
         
-        public SceneEnv scvenv;
+        public SceneEnv sceneEnv;
         private bool isGranadeFired;
         public Vector3 eulerRot;
         public Matrix bulletRot;
@@ -63,7 +63,7 @@ namespace GameTemplateUpdated
         
         #region camera stuff
         // Values we are changing based on user input go here:
-        private Matrix Rotation;
+        private Matrix cameraRotation;
         private Vector3 translation;
         private Vector3 cameraPos;
         private Vector3 rotOffset = new Vector3(0, 0, 0);
@@ -271,7 +271,7 @@ namespace GameTemplateUpdated
 
                         // With no ammo, or while reloading, the sound is played once for each
                         // bullet in the pool on that frame.
-                        if (currentGun.totalbullets > 0 && !SceneEnv.CanReloadGun)
+                        if (currentGun.totalbullets > 0 && !SceneEnv.IsReloadingGun)
                         {
                             if (!currentGun.lstbullet[i].isActive)
                             {
@@ -523,7 +523,7 @@ namespace GameTemplateUpdated
             }
         }
         #endregion
-        public bool ChkcollwidObjects(BoundingBox bb)
+        public bool CheckCollisionWithObjects(BoundingBox bb)
         {
 
             if (currentGun.body.BoundingBox.Intersects(bb))
@@ -585,7 +585,7 @@ namespace GameTemplateUpdated
         {
             if (SceneEnv.gameTheme == GameTheme.Adventure)
             {
-                if (!SceneEnv.CanReloadGun)
+                if (!SceneEnv.IsReloadingGun)
                 {
                     // Y is zeroed so the camera ignores the body's vertical bob. While reloading,
                     // the previous target is kept.
@@ -613,13 +613,13 @@ namespace GameTemplateUpdated
                     adjustedCurrentGunPostion = currentGun.body.Position;
                 }
             }
-            if (SceneEnv.CanReloadGun)
+            if (SceneEnv.IsReloadingGun)
             {
-                Rotation = MathUtil.Vector3ToMatrix(SceneEnv.gunStoredRotation - rotOffset);
+                cameraRotation = MathUtil.Vector3ToMatrix(SceneEnv.gunStoredRotation - rotOffset);
             }
             else
             {
-                Rotation = MathUtil.Vector3ToMatrix(currentGun.body.EulerRotation - rotOffset);
+                cameraRotation = MathUtil.Vector3ToMatrix(currentGun.body.EulerRotation - rotOffset);
             }
 
             // Move the offset's position to where the model is and where it's looking
@@ -628,7 +628,7 @@ namespace GameTemplateUpdated
             // camera looks straight at the gun.
             if (SceneEnv.LevelScriptSceneDone)
             {
-                translation = Vector3.Transform(camLookOffset, Rotation);
+                translation = Vector3.Transform(camLookOffset, cameraRotation);
                 Engine.camera.LookAt += translation;
             }
 
@@ -639,7 +639,7 @@ namespace GameTemplateUpdated
             }
             else cameraPos = adjustedCurrentGunPostion;
 
-            translation = Vector3.Transform(camOffset, Rotation);
+            translation = Vector3.Transform(camOffset, cameraRotation);
             cameraPos += translation;
 
             if (SceneEnv.gameTheme == GameTheme.Adventure)
@@ -704,10 +704,10 @@ namespace GameTemplateUpdated
 
             // Same placement as UpDateCamera but with no look offset and no floor clamp. The
             // camera looks straight at the gun body and sits at its rotated camOffset.
-            Rotation = MathUtil.Vector3ToMatrix(currentGun.body.EulerRotation - rotOffset);
+            cameraRotation = MathUtil.Vector3ToMatrix(currentGun.body.EulerRotation - rotOffset);
             Engine.camera.LookAt = currentGun.body.Position;
             cameraPos = currentGun.body.Position;
-            translation = Vector3.Transform(camOffset, Rotation);
+            translation = Vector3.Transform(camOffset, cameraRotation);
             cameraPos += translation;
             Engine.camera.Position = cameraPos;
             translation = Vector3.Zero;
@@ -723,13 +723,13 @@ namespace GameTemplateUpdated
         public void UpDateCameraformissileLauncher()
         {
 
-            Rotation = MathUtil.Vector3ToMatrix(currentGun.body.EulerRotation - missilerotOffset);
+            cameraRotation = MathUtil.Vector3ToMatrix(currentGun.body.EulerRotation - missilerotOffset);
             // Move the offset's position to where the model is and where it's looking
             Engine.camera.LookAt = currentGun.body.Position;
-            translation = Vector3.Transform(camLookOffset, Rotation);
+            translation = Vector3.Transform(camLookOffset, cameraRotation);
             Engine.camera.LookAt += translation;
             cameraPos = currentGun.body.Position;
-            translation = Vector3.Transform(camOffset, Rotation);
+            translation = Vector3.Transform(camOffset, cameraRotation);
             cameraPos += translation;
             Engine.camera.Position = cameraPos;
 
@@ -754,7 +754,7 @@ namespace GameTemplateUpdated
                 case 0: //1
                     for (int i = 0; i < 15; i++)
                     {
-                        if (SceneEnv.lstLay11BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
+                        if (SceneEnv.lstLayNew1BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
                         {
                             return true;
                         }
@@ -763,7 +763,7 @@ namespace GameTemplateUpdated
                 case 1: //2
                     for (int i = 0; i < 18; i++)
                     {
-                        if (SceneEnv.lstLay22BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
+                        if (SceneEnv.lstLayNew2BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
                         {
                             return true;
                         }
@@ -772,7 +772,7 @@ namespace GameTemplateUpdated
                 case 2: //3
                     for (int i = 0; i < 22; i++)
                     {
-                        if (SceneEnv.lstLay33BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
+                        if (SceneEnv.lstLayNew3BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
                         {
                             return true;
                         }
@@ -781,7 +781,7 @@ namespace GameTemplateUpdated
                 default:
                     for (int i = 0; i < 15; i++)
                     {
-                        if (SceneEnv.lstLay11BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
+                        if (SceneEnv.lstLayNew1BBs[i].LOBBox.Contains(posit) == ContainmentType.Contains)
                         {
                             return true;
                         }
@@ -838,12 +838,12 @@ namespace GameTemplateUpdated
             return true;
         }
         #endregion
-        #region CheckCollwidBoundaryWipeOut
+        #region CheckCollisionWithBoundaryWipeOut
         /// <summary>
         /// True only when the point is fully inside wipeOutBoundBox; points on the boundary count
         /// as outside.
         /// </summary>
-        public bool CheckCollwidBoundaryWipeOut(Vector3 Pos)
+        public bool CheckCollisionWithBoundaryWipeOut(Vector3 Pos)
         {
             if (wipeOutBoundBox.Contains(Pos) != ContainmentType.Contains)
             {
@@ -866,11 +866,11 @@ namespace GameTemplateUpdated
             return true;
         }
         #endregion
-        #region checkCollwidBoundary
+        #region CheckCollisionWithBoundary
         /// <summary>
         /// True only when the point is inside the outer black box; the hero may not leave it.
         /// </summary>
-        public bool CheckCollwidBoundary(Vector3 Pos)
+        public bool CheckCollisionWithBoundary(Vector3 Pos)
         {
             if (SceneEnv.OuterBlackBox.body.BoundingBox.Contains(Pos) != ContainmentType.Contains)
             {
@@ -927,7 +927,7 @@ namespace GameTemplateUpdated
                 // The step is taken only if the new point stays inside the outer box, lies inside
                 // at least one layout box, and is not inside a visible reverse zombie. Otherwise
                 // the body stays put that frame.
-                if (CheckCollwidBoundary(currentGun.body.Position +tempPosition))
+                if (CheckCollisionWithBoundary(currentGun.body.Position +tempPosition))
                 {
                     // CheckCollisionWithLayoutBoxes returns true when the point is inside a layout
                     // box, so movement is limited to those boxes. CheckCollisionWithRevZombies
@@ -1042,7 +1042,7 @@ namespace GameTemplateUpdated
             // While reloading, the gun keeps its stored orientation; the camera uses
             // SceneEnv.gunStoredRotation instead. Stick input still accumulates in rotation and is
             // applied once reloading ends.
-            if(!SceneEnv.CanReloadGun)
+            if(!SceneEnv.IsReloadingGun)
             {
                 // The angles are wrapped before being stored on the body, so the accumulated
                 // rotation values can grow without limit.
@@ -1255,7 +1255,7 @@ namespace GameTemplateUpdated
                 tempPosition = new Vector3(tempX, 0, -tempZ);
                 tempPosition = Vector3.Transform(tempPosition, Matrix.CreateRotationY(rotation.Y));
                 // In this mode the hero is confined to wipeOutBoundBox.
-                if (CheckCollwidBoundaryWipeOut(currentGun.body.Position + tempPosition))
+                if (CheckCollisionWithBoundaryWipeOut(currentGun.body.Position + tempPosition))
                 {
                     // Until the veil can be lifted, the hero cannot enter the sphere around the
                     // queen; after that, movement inside the box is unrestricted.
@@ -1513,7 +1513,7 @@ namespace GameTemplateUpdated
                 // The start point is recorded for the jump logic that runs elsewhere.
                 if (!SceneEnv.IsHeroJumping)
                 {
-                    if (currentGun.body.Position.Y < 60)
+                    if (currentGun.body.Position.Y < SceneEnv.HeroJumpingTopLimit.Y)
                     {
                         SceneEnv.IsHeroJumping = true;
                         SceneEnv.IsHeroJumpingUp = true;

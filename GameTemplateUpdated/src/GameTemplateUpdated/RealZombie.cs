@@ -39,12 +39,12 @@ namespace GameTemplateUpdated
         public Vector3 FireBallEndPosition;
         public Vector3 FireBallMoveDirection;
         public bool FireBallOn;
-        public CheckTime Chktime = new CheckTime();
+        public CheckTime deathTimer = new CheckTime();
         public Camera camera;
         public RealZombieState state;
         public Player player;
         public AnimationGO body;
-        public Vector3 nextPos;
+        public Vector3 moveStep;
         public float speed = 0.4f;
         public int IndexNumber;
         public Vector3 targetPosition;
@@ -97,7 +97,6 @@ namespace GameTemplateUpdated
 
         public bool createRandomPoint;
         Vector3 curPos = new Vector3();
-        Vector3 dirVec3 = new Vector3();
         int bloodPlaneNumber;
         float distance;
         Vector3 bloodPartPosOffset = new Vector3(0, 2, 0);
@@ -165,7 +164,7 @@ namespace GameTemplateUpdated
         /// Consumes only the first active bullet whose box overlaps the zombie. That bullet is
         /// hidden, parked at the gun and deactivated, so one bullet never scores twice.
         /// </summary>
-        bool CheckCollwidBullets(RealZombie alien)
+        bool CheckCollisionWithBullets(RealZombie alien)
         {
             for (int i = 0; i < player.currentGun.lstbullet.Count; i++)
             {
@@ -232,18 +231,17 @@ namespace GameTemplateUpdated
                                 if (body.animationController.AnimationClip.Name != "Walk")
                                     body.PlayAnimation("Walk", TimeSpan.Zero);
                                 curPos = body.position;
-                                dirVec3 = targetPosition;
                                 // Moves a fixed step of speed units toward the target. If the
                                 // zombie sits exactly on the target, Normalize of a zero vector
                                 // gives NaN, but the 3-unit check above prevents that here.
-                                nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
-                                body.position = (body.position + nextPos);
-                                body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
+                                moveStep = Vector3.Normalize(targetPosition - curPos) * speed;
+                                body.position = (body.position + moveStep);
+                                body.Rotation = new Vector3(0, Util.AngleTo(targetPosition, curPos).Y, 0);
                             }
                             // The same scoring and blood-burst block appears in Walk, Attack and
                             // Jump. Any change to the reward or the effect has to be made in all
                             // three.
-                            if (CheckCollwidBullets(this))
+                            if (CheckCollisionWithBullets(this))
                             {
                                 SceneEnv.showScore = true;
                                 SceneEnv.scoreString = "100";
@@ -284,7 +282,7 @@ namespace GameTemplateUpdated
                     SceneEnv.RightVibration = 0.1f;
                     if (body.animationController.AnimationClip.Name != "Attack")
                         body.PlayAnimation("Attack", TimeSpan.Zero);
-                    if (CheckCollwidBullets(this))
+                    if (CheckCollisionWithBullets(this))
                     {
                         SceneEnv.showScore = true;
                         SceneEnv.scoreString = "100";
@@ -338,7 +336,7 @@ namespace GameTemplateUpdated
                         }
                     } 
                     DoJumpFromUp();
-                    if (CheckCollwidBullets(this))
+                    if (CheckCollisionWithBullets(this))
                     {
                         SceneEnv.showScore = true;
                         SceneEnv.scoreString = "100";
@@ -365,7 +363,7 @@ namespace GameTemplateUpdated
                     // "zombie_cry_1" is the current sound, which avoids overlapping that cry.
                     if (!deathSoundDone)
                     {
-                        randZombieSound = RandomVarClass.GetRandomInt(0, 3);
+                        randZombieSound = RandomVarClass.GetRandomInt(0, zombieDeathSounds.Length);
                         if (Engine.GameSound.SoundName != "zombie_cry_1")
                         {
                             Engine.GameSound.SoundName = zombieDeathSounds[randZombieSound];
@@ -375,7 +373,7 @@ namespace GameTemplateUpdated
                     }
                     // Holds the Die clip for half a second before the zombie disappears and its
                     // blood decal is placed.
-                    if (Chktime.CheckTimeCounter(0.5f))
+                    if (deathTimer.CheckTimeCounter(0.5f))
                     {
                         state = RealZombieState.None;
                         bloodPlaneNumber = SceneEnv.GiveABloodPlaneNumber();
@@ -386,8 +384,8 @@ namespace GameTemplateUpdated
                             SceneEnv.bloodPlanes[bloodPlaneNumber].body.Position = body.position + SceneEnv.bloodPlaneOffset1;
                             // Decal side length is random between 4 and 8 with a flat Y scale, and
                             // the yaw is random, so repeated decals look different.
-                            int sizeinc = RandomVarClass.GetRandomInt(4, 8);
-                            SceneEnv.bloodPlanes[bloodPlaneNumber].body.Scale = new Vector3(sizeinc, 1, sizeinc);
+                            int decalSize = RandomVarClass.GetRandomInt(4, 8);
+                            SceneEnv.bloodPlanes[bloodPlaneNumber].body.Scale = new Vector3(decalSize, 1, decalSize);
                             SceneEnv.bloodPlanes[bloodPlaneNumber].body.EulerRotation = new Vector3(0, RandomVarClass.GetRandomFloat(), 0);
                             SceneEnv.bloodPlanes[bloodPlaneNumber].sceneObject.Visibility = ObjectVisibility.RenderedAndCastsShadows;
                             SceneEnv.bloodPlanes[bloodPlaneNumber].isVisible = true;
@@ -712,7 +710,7 @@ namespace GameTemplateUpdated
                 FireBall.UpdateWorld();
             }
         }
-        public bool ChkCollwidLaserbullet(RealZombie alien)
+        public bool CheckCollisionWithLaserBullet(RealZombie alien)
         {
             if (player.lasermodel.isActiveforLaser && player.lasermodel.laserRay.Intersects(alien.body.BoundingBox) != null)
             {

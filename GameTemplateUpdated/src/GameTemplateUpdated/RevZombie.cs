@@ -55,7 +55,7 @@ namespace GameTemplateUpdated
         public Player player;
 
         //Initialize Assist
-        public CheckTime Chktime = new CheckTime();
+        public CheckTime deathTimer = new CheckTime();
 
         //Initialize position packets
         public Vector3 vectorPositionOnGround;
@@ -64,7 +64,7 @@ namespace GameTemplateUpdated
         public AnimationGO body;
 
         //Initializing Positions
-        public Vector3 nextPos;
+        public Vector3 moveStep;
 
         public int layoutPosNumberIndex;
         public int zVecPosIndex;
@@ -151,7 +151,6 @@ namespace GameTemplateUpdated
         public bool createRandomPoint = false;
 
         Vector3 curPos;
-        Vector3 dirVec3;
         int randomInt;
         float distance;
 
@@ -218,7 +217,7 @@ namespace GameTemplateUpdated
         /// bullet and one hit. The bullet is hidden, parked back at the gun and deactivated so it
         /// cannot hit again on the next frame.
         /// </summary>
-        bool CheckCollwidBullets(RevZombie alien)
+        bool CheckCollisionWithBullets(RevZombie alien)
         {
 
             for (int i = 0; i < player.currentGun.lstbullet.Count; i++)
@@ -275,11 +274,10 @@ namespace GameTemplateUpdated
                             {
                                 if (body.animationController.AnimationClip.Name != "Walk") body.PlayAnimation("Walk", TimeSpan.Zero);
                                 curPos = body.position;
-                                dirVec3 = targetPosition;
 
-                                nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
-                                body.position += nextPos;
-                                body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
+                                moveStep = Vector3.Normalize(targetPosition - curPos) * speed;
+                                body.position += moveStep;
+                                body.Rotation = new Vector3(0, Util.AngleTo(targetPosition, curPos).Y, 0);
 
                             }
                         }
@@ -306,7 +304,7 @@ namespace GameTemplateUpdated
                     
                     if (getHurtCounter == 5)
                     {
-                        randomHurtSound = RandomVarClass.GetRandomInt(0, 3);
+                        randomHurtSound = RandomVarClass.GetRandomInt(0, zombieHurtSounds.Length);
                         Engine.GameSound.SoundName = zombieHurtSounds[randomHurtSound];
                         Engine.GameSound.PlaySound();
                     }
@@ -324,7 +322,7 @@ namespace GameTemplateUpdated
                     // sounds never overlap each other.
                     if (!Engine.GameSound.cue.IsPlaying)
                     {
-                        randZombieAttackSound = RandomVarClass.GetRandomInt(0, 3);
+                        randZombieAttackSound = RandomVarClass.GetRandomInt(0, zombieAttackSounds.Length);
                         Engine.GameSound.SoundName = zombieAttackSounds[randZombieAttackSound];
                         Engine.GameSound.PlaySound();
                     }
@@ -333,7 +331,7 @@ namespace GameTemplateUpdated
                     // minus the angle to keep it facing the target.
                     body.Rotation = new Vector3(3.14f, 3.14f - Util.AngleTo(targetPosition,body.position).Y, 0);
 
-                    CheckHealthOfVariousCivilians();
+                    DamagePlayer();
                     CheckCollisionAndScore();
 
                     break;
@@ -347,7 +345,7 @@ namespace GameTemplateUpdated
                         state = RevZombieState.SlideUp;
                     }
 
-                    CheckHealthOfVariousCivilians();
+                    DamagePlayer();
 
                     SceneEnv.LeftVibration = 0.1f;
                     SceneEnv.RightVibration = 0.1f;
@@ -438,7 +436,7 @@ namespace GameTemplateUpdated
 
                     // During the jump a hit costs health but does not switch to Hurt, so the jump
                     // is never cut short. At 100 health, two hits kill.
-                    if (CheckCollwidBullets(this))
+                    if (CheckCollisionWithBullets(this))
                     {
                         Health -= 50;
                         getHurtCounter = 0;
@@ -477,7 +475,7 @@ namespace GameTemplateUpdated
 
                     if (!deathSoundDone)
                     {
-                        randZombieSound = RandomVarClass.GetRandomInt(0, 5);
+                        randZombieSound = RandomVarClass.GetRandomInt(0, zombieDeathSounds.Length);
                         Engine.GameSound.SoundName = zombieDeathSounds[randZombieSound];
                         Engine.GameSound.PlaySound();
 
@@ -485,7 +483,7 @@ namespace GameTemplateUpdated
                     }
 
                     // The body stays visible in Die for half a second before None hides it.
-                    if (Chktime.CheckTimeCounter(0.5f))
+                    if (deathTimer.CheckTimeCounter(0.5f))
                     {
                         state = RevZombieState.None;
                         createRandomPoint = false;
@@ -524,7 +522,7 @@ namespace GameTemplateUpdated
         /// </summary>
         public void CheckCollisionAndScore()
         {
-            if (CheckCollwidBullets(this))
+            if (CheckCollisionWithBullets(this))
             {
                 Health -= 50;
                 state = RevZombieState.Hurt;
@@ -652,7 +650,7 @@ namespace GameTemplateUpdated
 
         }
 
-        public void CheckHealthOfVariousCivilians()
+        public void DamagePlayer()
         {
             // The player is drained every frame while the zombie is within 5 of a point 11 above
             // the gun. The drain rate rises with each unlock, from 0.1 to 0.12 to 0.15.
@@ -836,7 +834,7 @@ namespace GameTemplateUpdated
        }
 }
 
-        public bool ChkCollwidLaserbullet(RevZombie alien)
+        public bool CheckCollisionWithLaserBullet(RevZombie alien)
         {
             // Intersects returns a nullable float. The less-than-70 test is false when it is null,
             // so only rays hitting within 70 count.

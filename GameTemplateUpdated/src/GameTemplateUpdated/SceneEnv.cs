@@ -156,7 +156,7 @@ namespace GameTemplateUpdated
         public static Zombie ScriptMainZombie;
 
         public static bool IsReloadSoundPlayed = false;
-        public static bool CanReloadGun = false;
+        public static bool IsReloadingGun = false;
 
         public static Vector3 gunStoredRotation;
 
@@ -275,7 +275,7 @@ namespace GameTemplateUpdated
                 rightVibration = value;
             }
         }
-        public static void Game2_VibrationChanged(object sender, EventArgs e)
+        public static void SceneEnv_VibrationChanged(object sender, EventArgs e)
         {
             if (leftVibration != 0 || rightVibration != 0)
                 Engine.GamePadDevice.SetVibration(leftVibration, rightVibration);
@@ -336,9 +336,9 @@ namespace GameTemplateUpdated
         public static LayoutPartInfo[] lstLay3BBs;
 
 
-        public static LayoutPartInfo[] lstLay11BBs;
-        public static LayoutPartInfo[] lstLay22BBs;
-        public static LayoutPartInfo[] lstLay33BBs;
+        public static LayoutPartInfo[] lstLayNew1BBs;
+        public static LayoutPartInfo[] lstLayNew2BBs;
+        public static LayoutPartInfo[] lstLayNew3BBs;
 
 
         #endregion
@@ -512,7 +512,7 @@ namespace GameTemplateUpdated
         public static bool showZombieIncr = false;
         public static bool showZombieUp = false;
 
-        public static CheckTime levelCheckTC = new CheckTime();
+        public static CheckTime zombieMultiplyCT = new CheckTime();
 
         public static int[] NoOfTotalEnemiesPerLevel = new int[] { 
             
@@ -618,9 +618,9 @@ namespace GameTemplateUpdated
         public static Texture2D bInvitePrincessTex;
         public static Texture2D bInvitePrincessTexLocked;
 
-        public static Rectangle xZDRect = new Rectangle(800, 300, 250, 50);
-        public static Rectangle yZDRect = new Rectangle(800, 400, 250, 50);
-        public static Rectangle bZDRect = new Rectangle(800, 500, 250, 50);
+        public static Rectangle xZombieDanceRect = new Rectangle(800, 300, 250, 50);
+        public static Rectangle yRemoveVeilRect = new Rectangle(800, 400, 250, 50);
+        public static Rectangle bInvitePrincessRect = new Rectangle(800, 500, 250, 50);
 
         public static Texture2D ScriptScene1Tex;
         public static Texture2D ScriptScene2Tex;
@@ -631,7 +631,7 @@ namespace GameTemplateUpdated
         public static bool IsFirstSMDone = false;
         public static bool IsSecondSMDone = false;
         public static bool IsThirdSMDone = false;
-        public static int First23MsgsCounter = 0;
+        public static int ScriptSceneMsgCounter = 0;
 
         public static CheckTime ScriptSceneMsgCT = new CheckTime();
 
@@ -646,19 +646,19 @@ namespace GameTemplateUpdated
         private static Vector3 diamondOffset = new Vector3(0f, 5f, 0f);
 
         private static Vector3 rotationOffset = new Vector3(0f, 0f, 0f);
-        private static Vector3 temporaryDis = new Vector3(0f, 4f, -12f);
+        private static Vector3 arrowOffset = new Vector3(0f, 4f, -12f);
         public static Vector3 diamondCollOffset = new Vector3(0f, 4f, 0f);
 
         #endregion
 
         private static Matrix ArrowRotationMatrix;
-        private static Vector3 newTempRotation;
-        private static Vector3 newTempPos;
+        private static Vector3 gunYawRotation;
+        private static Vector3 rotatedArrowOffset;
 
         private static float localMinDistance;
         private static float localTempDistance;
         private static int localIndex;
-        public static int nextDiamondPos = 0;
+        public static int nextDiamondIndex = 0;
         public static float nextDiamondDistance = 0f;
 
         private static float tempXCalc;
@@ -735,7 +735,7 @@ namespace GameTemplateUpdated
         public static int ScriptSceneLightCounter = 0;
         public static bool ScriptSceneLightIntenseIncreasingCanStart = false;
 
-        public static bool IsSSLIncreasing;
+        public static bool IsScriptSceneLightIncreasing;
         #endregion
         
         #region For ambient light and sound effects
@@ -939,19 +939,19 @@ namespace GameTemplateUpdated
         /// </summary>
         public static void UpdateTheArrow()
         {
-            newTempRotation = new Vector3(0f, player.currentGun.body.EulerRotation.Y, 0f);
-            ArrowRotationMatrix = MathUtil.Vector3ToMatrix(newTempRotation);
-            // temporaryDis (0, 4, -12) is turned by the gun's yaw, so the arrow stays 12 units
+            gunYawRotation = new Vector3(0f, player.currentGun.body.EulerRotation.Y, 0f);
+            ArrowRotationMatrix = MathUtil.Vector3ToMatrix(gunYawRotation);
+            // arrowOffset (0, 4, -12) is turned by the gun's yaw, so the arrow stays 12 units
             // ahead of the gun and 4 units up whichever way the player faces.
-            newTempPos = Vector3.Transform(temporaryDis, ArrowRotationMatrix);
+            rotatedArrowOffset = Vector3.Transform(arrowOffset, ArrowRotationMatrix);
 
-            nextDiamondPos = FindTheClosestDiamnondPoint(600f, player.currentGun.body.Position);
+            nextDiamondIndex = FindTheClosestDiamondIndex(600f, player.currentGun.body.Position);
 
-            if (nextDiamondPos >= 0)
+            if (nextDiamondIndex >= 0)
             {
                  // AngleTo gives the angle from the gun toward the diamond. Adding 3.14, roughly
                  // pi, turns the model half a circle to match how its mesh faces.
-                 ArrowObject.body.EulerRotation =  new Vector3(0, Util.AngleTo(lstDiamonds[nextDiamondPos].body.Position, player.currentGun.body.Position).Y + 3.14f, 0);
+                 ArrowObject.body.EulerRotation =  new Vector3(0, Util.AngleTo(lstDiamonds[nextDiamondIndex].body.Position, player.currentGun.body.Position).Y + 3.14f, 0);
             }
             else
             {
@@ -961,11 +961,11 @@ namespace GameTemplateUpdated
 
             // While the gun plays its reload tilt, the arrow keeps its last position and does not
             // follow the rotated gun.
-            if (!CanReloadGun)
+            if (!IsReloadingGun)
             {
-                ArrowObject.body.Position = player.currentGun.body.Position + newTempPos;
+                ArrowObject.body.Position = player.currentGun.body.Position + rotatedArrowOffset;
             }
-            // nextDiamondDistance is set as a side effect of FindTheClosestDiamnondPoint. When no
+            // nextDiamondDistance is set as a side effect of FindTheClosestDiamondIndex. When no
             // diamond is found it holds 600, so the arrow shows only when a diamond is within 75
             // units.
             if (nextDiamondDistance < 75)
@@ -984,7 +984,7 @@ namespace GameTemplateUpdated
         /// NoOfDiamondsPerLevel, counting only those strictly nearer than MinDistance, and -3 when
         /// none is. It also writes the distance into nextDiamondDistance.
         /// </summary>
-        public static int FindTheClosestDiamnondPoint(float MinDistance, Vector3 currPos)
+        public static int FindTheClosestDiamondIndex(float MinDistance, Vector3 currPos)
         {
             localMinDistance = MinDistance;
 
@@ -1033,7 +1033,7 @@ namespace GameTemplateUpdated
                 if (player.pistol.totalmags > 0)
                 {
                     NoOfBulletsFired = 0;
-                    CanReloadGun = true;
+                    IsReloadingGun = true;
 
                     // The rotation is saved before the tilt starts. If it were saved later, the
                     // tilt would become permanent.
@@ -1045,7 +1045,7 @@ namespace GameTemplateUpdated
             }
 
 
-            if (CanReloadGun)
+            if (IsReloadingGun)
             {
                 if (!IsReloadSoundPlayed)
                 {
@@ -1060,11 +1060,11 @@ namespace GameTemplateUpdated
                 if (reloadCT.CheckTimeCounter(0.5f))
                 {
                     // The magazine count is checked again here because it could have changed
-                    // during the reload. If it reached zero, CanReloadGun stays true, the tilt
+                    // during the reload. If it reached zero, IsReloadingGun stays true, the tilt
                     // keeps going and the timer keeps resetting the rotation.
                     if (player.pistol.totalmags > 0)
                     {
-                        CanReloadGun = false;
+                        IsReloadingGun = false;
                         player.pistol.totalmags--;
                         // A full magazine holds 6 rounds, which matches the 6-shot trigger above.
                         player.pistol.totalbullets = 6;
@@ -1096,14 +1096,14 @@ namespace GameTemplateUpdated
         }
 
         /// <summary>
-        /// Checks 15 boxes, which must match the length of lstLay11BBs for layout 1. Only full
+        /// Checks 15 boxes, which must match the length of lstLayNew1BBs for layout 1. Only full
         /// containment counts; a position on a box edge gives Intersects and is skipped.
         /// </summary>
         public static int GetTheCurrentLayout1PartIndex()
         {
             for (int i = 0; i < 15; i++)
             {
-                if (lstLay11BBs[i].LOBBox.Contains(player.currentGun.body.Position) == ContainmentType.Contains)
+                if (lstLayNew1BBs[i].LOBBox.Contains(player.currentGun.body.Position) == ContainmentType.Contains)
                     return i;
             }
             return -3;
@@ -1116,7 +1116,7 @@ namespace GameTemplateUpdated
         {
             for (int i = 0; i < 18; i++)
             {
-                if (lstLay22BBs[i].LOBBox.Contains(player.currentGun.body.Position) == ContainmentType.Contains)
+                if (lstLayNew2BBs[i].LOBBox.Contains(player.currentGun.body.Position) == ContainmentType.Contains)
                     return i;
             }
             return -3;
@@ -1129,7 +1129,7 @@ namespace GameTemplateUpdated
         {
             for (int i = 0; i < 22; i++)
             {
-                if (lstLay33BBs[i].LOBBox.Contains(player.currentGun.body.Position) == ContainmentType.Contains)
+                if (lstLayNew3BBs[i].LOBBox.Contains(player.currentGun.body.Position) == ContainmentType.Contains)
                     return i;
             }
             return -3;
@@ -1270,7 +1270,7 @@ namespace GameTemplateUpdated
                 if (!ScriptSceneLightIntenseIncreasingCanStart)
                 {
                     ScriptSceneLightIntenseIncreasingCanStart = true;
-                    IsSSLIncreasing = false;
+                    IsScriptSceneLightIncreasing = false;
 
                     Engine.GameSound.SoundName = "electric_3";
                     Engine.GameSound.PlaySound();
@@ -1279,12 +1279,12 @@ namespace GameTemplateUpdated
             if (ScriptSceneLightIntenseIncreasingCanStart)
             {
 
-                if (IsSSLIncreasing == false)
+                if (IsScriptSceneLightIncreasing == false)
                 {
                     Light2.Intensity -= 0.3f;
                     if (Light2.Intensity <= 0f)
                     {
-                        IsSSLIncreasing = true;
+                        IsScriptSceneLightIncreasing = true;
                     }
                 }
                 else
@@ -1292,7 +1292,7 @@ namespace GameTemplateUpdated
                     Light2.Intensity += 0.3f;
                     if (Light2.Intensity >= 1.5f)
                     {
-                        IsSSLIncreasing = false;
+                        IsScriptSceneLightIncreasing = false;
                     }
                 }
 
@@ -1687,9 +1687,7 @@ namespace GameTemplateUpdated
 
         public static void LevelBasedSceneUpdateForAdventure()
         {
-            int localLevel = currentLevel;
-
-            switch (localLevel)
+            switch (currentLevel)
             {
                 case 1:
                     break;
@@ -1704,9 +1702,7 @@ namespace GameTemplateUpdated
 
         public static void LevelBasedSceneUpdateForWipeout()
         {
-            int localLevel = currentLevel;
-
-            switch (localLevel)
+            switch (currentLevel)
             {
                 case 1:
                     break;
@@ -1857,7 +1853,7 @@ namespace GameTemplateUpdated
 
             if (currentLevel < 4)
             {
-                if (levelCheckTC.CheckTimeCounter(15f))
+                if (zombieMultiplyCT.CheckTimeCounter(15f))
                 {
                     if (totalZombiestobeShot < NoOfTotalEnemiesPerLevel[currentLevel])
                     {
@@ -1880,7 +1876,7 @@ namespace GameTemplateUpdated
             }
             else
             {
-                if (levelCheckTC.CheckTimeCounter(8f))
+                if (zombieMultiplyCT.CheckTimeCounter(8f))
                 {
                     if (totalZombiestobeShot < NoOfTotalEnemiesPerLevel[currentLevel])
                     {
@@ -2062,7 +2058,7 @@ namespace GameTemplateUpdated
         /// <summary>
         /// This function is used to Exit a grenade when it time comes.
         /// </summary>
-        public static void Reset()
+        public static void ResetGrenades()
         {
             // Clears the grenade hit count and sets every grenade in Player.lstgrenade back to the
             // None state.
@@ -2144,7 +2140,7 @@ namespace GameTemplateUpdated
             Stage.UpdateWorld();
         }
 
-        public static void UnposionScriptSceneAssets()
+        public static void UnpositionScriptSceneAssets()
         {
 
             Ground1.body.Position = Vector3.Zero;
@@ -3273,7 +3269,7 @@ namespace GameTemplateUpdated
             {
                 if (IsHeroJumpingUp)
                 {
-                    if (player.currentGun.body.Position.Y < (HeroJumpStart.Y + 10f))
+                    if (player.currentGun.body.Position.Y < (HeroJumpStart.Y + HeroJumpingLimit.Y))
                     {
                         player.currentGun.body.Position += jumpUpVectorIncr;
                     }

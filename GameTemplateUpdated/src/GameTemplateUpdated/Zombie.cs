@@ -45,8 +45,8 @@ namespace GameTemplateUpdated
         public ZombieState state;
         public Player player;
         public AnimationGO body;
-        public Vector3 nextPos;
-        public CheckTime Chktime = new CheckTime();
+        public Vector3 moveStep;
+        public CheckTime deathTimer = new CheckTime();
         public float Health = 100;
         public int IndexNumber = 0;
         public Vector3 targetPosition;
@@ -187,7 +187,7 @@ namespace GameTemplateUpdated
         /// back at the gun and made inactive so it cannot hit again. A true result costs the caller
         /// 50 health.
         /// </summary>
-        private bool CheckCollwidBullets(Zombie alien)
+        private bool CheckCollisionWithBullets(Zombie alien)
         {
             
             for (int i = 0; i < player.currentGun.lstbullet.Count; i++)
@@ -292,7 +292,7 @@ namespace GameTemplateUpdated
                     if (getHurtCounter == 5)
                     {
                         // The random index must stay below the 3 entries of zombieHurtSounds.
-                        randZombieSound = YEngine.RandomVarClass.GetRandomInt(0, 3);
+                        randZombieSound = YEngine.RandomVarClass.GetRandomInt(0, zombieHurtSounds.Length);
                         YEngine.Engine.GameSound.SoundName = zombieHurtSounds[randZombieSound];
                         YEngine.Engine.GameSound.PlaySound();
                     }
@@ -317,15 +317,14 @@ namespace GameTemplateUpdated
                             {
                                 if (body.animationController.AnimationClip.Name != "Walk") body.PlayAnimation("Walk", TimeSpan.Zero);
                                 curPos = body.position;
-                                dirVec3 = targetPosition;
                                 // One frame's step is the unit direction times speed. At speed
                                 // 0.34 a zombie 34 units away needs about 100 frames to reach the
                                 // player.
-                                nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
-                                body.position += nextPos;
-                                body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
+                                moveStep = Vector3.Normalize(targetPosition - curPos) * speed;
+                                body.position += moveStep;
+                                body.Rotation = new Vector3(0, Util.AngleTo(targetPosition, curPos).Y, 0);
                             }
-                            if (CheckCollwidBullets(this))
+                            if (CheckCollisionWithBullets(this))
                             {
                                 Health -= 50;
                                 state = ZombieState.Hurt;
@@ -369,7 +368,7 @@ namespace GameTemplateUpdated
                         state = ZombieState.Walk;
                     }
                     // Player health drops a fixed amount every frame the zombie is in Attack.
-                    CheckHealthOfVariousCivilians();
+                    DamagePlayer();
                     SceneEnv.LeftVibration = .2f;
                     SceneEnv.RightVibration = .2f;
                     if (body.animationController.AnimationClip.Name != "Attack") body.PlayAnimation("Attack", TimeSpan.Zero);
@@ -377,11 +376,11 @@ namespace GameTemplateUpdated
                     // not stack.
                     if (!Engine.GameSound.cue.IsPlaying)
                     {
-                        randZombieAttackSound = YEngine.RandomVarClass.GetRandomInt(0, 3);
+                        randZombieAttackSound = YEngine.RandomVarClass.GetRandomInt(0, zombieAttackSounds.Length);
                         Engine.GameSound.SoundName = zombieAttackSounds[randZombieAttackSound];
                         Engine.GameSound.PlaySound();
                     }
-                    if (CheckCollwidBullets(this))
+                    if (CheckCollisionWithBullets(this))
                     {
                         Health -= 50;
                         state = ZombieState.Hurt;
@@ -442,7 +441,7 @@ namespace GameTemplateUpdated
                     DoJumpFromUp();
                     // A hit during the jump lowers health but keeps the state, so the jump is not
                     // cut short. Death can still happen mid-air.
-                    if (CheckCollwidBullets(this))
+                    if (CheckCollisionWithBullets(this))
                     {
                         Health -= 50;
                         hurtAnimPlayed = false;
@@ -474,14 +473,14 @@ namespace GameTemplateUpdated
                     {
                         if (body.animationController.AnimationClip.Name != "Die") body.PlayAnimation("Die", TimeSpan.Zero);
                         // The random index must stay below the 5 entries of zombieDeathSounds.
-                        randZombieSound = YEngine.RandomVarClass.GetRandomInt(0, 5);
+                        randZombieSound = YEngine.RandomVarClass.GetRandomInt(0, zombieDeathSounds.Length);
                         YEngine.Engine.GameSound.SoundName = zombieDeathSounds[randZombieSound];
                         YEngine.Engine.GameSound.PlaySound();
                         deathSoundDone = true;
                     }
                     // After the 0.52 second timer the zombie moves to None, which hides it, and
                     // leaves a blood decal.
-                    if (Chktime.CheckTimeCounter(.52f))
+                    if (deathTimer.CheckTimeCounter(.52f))
                     {
                         state = ZombieState.None;
                         
@@ -492,8 +491,8 @@ namespace GameTemplateUpdated
                             SceneEnv.bloodPlanes[bloodPlaneNumber].body.Position = body.position + SceneEnv.bloodPlaneOffset1;
                             // The decal gets a random square size from GetRandomInt(4, 8) and a
                             // random turn about Y.
-                            int ranNum= YEngine.RandomVarClass.GetRandomInt(4, 8);
-                            SceneEnv.bloodPlanes[bloodPlaneNumber].body.Scale = new Vector3(ranNum, 1, ranNum);
+                            int decalSize= YEngine.RandomVarClass.GetRandomInt(4, 8);
+                            SceneEnv.bloodPlanes[bloodPlaneNumber].body.Scale = new Vector3(decalSize, 1, decalSize);
                             SceneEnv.bloodPlanes[bloodPlaneNumber].body.EulerRotation = new Vector3(0, YEngine.RandomVarClass.GetRandomFloat(), 0);
                             SceneEnv.bloodPlanes[bloodPlaneNumber].sceneObject.Visibility = ObjectVisibility.Rendered;
                             SceneEnv.bloodPlanes[bloodPlaneNumber].isVisible = true;
@@ -648,7 +647,7 @@ namespace GameTemplateUpdated
                         ResetAllAlienParameters();
                         // Walkers start 40 to 60 units from scriptCenter, on the half circle with
                         // angles from 0 to π, and walk toward it.
-                        body.position = SceneEnv.GetPosInACircle(scriptCenter, 40, 60, YEngine.RandomVarClass.GetRandomFloat() * (float)3.14);
+                        body.position = SceneEnv.GetPosInACircle(scriptCenter, 40, 60, YEngine.RandomVarClass.GetRandomFloat() * 3.14f);
                         targetPosition = scriptCenter;
                         speed = .02f;
                         body.AnimationSceneObject.Visibility = ObjectVisibility.Visible;
@@ -670,7 +669,7 @@ namespace GameTemplateUpdated
         /// Damage per Attack frame is 0.1, 0.2 or 0.3, based on unlocks. No damage is taken once
         /// health is 0 or less.
         /// </summary>
-        public void CheckHealthOfVariousCivilians()
+        public void DamagePlayer()
         {
             if (Player.Health > 0)
             {
@@ -764,22 +763,22 @@ namespace GameTemplateUpdated
                 {
                     if (SceneEnv.IsManPresentPerLevel)
                     {
-                        body.position = SceneEnv.GetPosInACircle(SceneEnv.Man1.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * (float)3.14);
+                        body.position = SceneEnv.GetPosInACircle(SceneEnv.Man1.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * 3.14f);
                     }
 
                     if (SceneEnv.IsWomanPresentPerLevel)
                     {
-                        body.position = SceneEnv.GetPosInACircle(SceneEnv.Woman1.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * (float)3.14);
+                        body.position = SceneEnv.GetPosInACircle(SceneEnv.Woman1.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * 3.14f);
                     }
                 }
                 else
                 {
-                    body.position = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * (float)3.14);
+                    body.position = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * 3.14f);
                 }
             }
             else if (SceneEnv.gameTheme == GameTheme.Wipeout)
             {
-                body.position = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * (float)3.14);
+                body.position = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 50, 200, YEngine.RandomVarClass.GetRandomFloat() * 3.14f);
             }
         }
 
@@ -838,7 +837,7 @@ namespace GameTemplateUpdated
         }
         
 
-        public bool ChkCollwidLaserbullet(Zombie alien)
+        public bool CheckCollisionWithLaserBullet(Zombie alien)
         {
 
             // The laser counts only when active and when it meets the box less than 70 units along
@@ -854,7 +853,6 @@ namespace GameTemplateUpdated
         }
 
         Vector3 curPos;
-        Vector3 dirVec3;
         /// <summary>
         /// X and Z each get their own random radius, so points lie in a band, not on a true circle.
         /// Y is always 1 above the center.
