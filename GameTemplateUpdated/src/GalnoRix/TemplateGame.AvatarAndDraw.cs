@@ -20,8 +20,7 @@ namespace GalnoRix
         #region Avater Update
         private void LevelBasedAssetsLoading()
         {
-            int CurrentLevel = SceneEnv.currentLevel;
-            switch (CurrentLevel)
+            switch (SceneEnv.currentLevel)
             {
                 // Only level 1 places any assets, and any other level number leaves the scene as
                 // it is.
@@ -110,7 +109,7 @@ namespace GalnoRix
         {
             Vector2 leftstickValue = Engine.GamePadDevice.LeftStickPosition;
             Vector3 forward = this.world.Forward;
-            Vector3 pos = Vector3.Zero;
+            Vector3 moveStep = Vector3.Zero;
             // Stick deflection of 0.2 or less is treated as a dead zone, so a resting stick
             // neither moves nor turns the avatar.
             if (leftstickValue.Length() > 0.2f)
@@ -135,7 +134,7 @@ namespace GalnoRix
                 // Step length scales with frame time, so walking speed does not depend on frame
                 // rate: 0.0009 units per millisecond, e.g. a 16.67 ms frame moves about 0.015
                 // units.
-                pos = forward * ((float)gameTime.ElapsedGameTime.TotalMilliseconds * .0009f);
+                moveStep = forward * ((float)gameTime.ElapsedGameTime.TotalMilliseconds * .0009f);
 
                 //Play gun walk animation
                 SceneEnv.currentType = AnimationType.GunWalk;
@@ -147,7 +146,7 @@ namespace GalnoRix
                     this.PlayRandomIdle();
                 }
             }
-            // When the stick is idle, forward keeps the old world.Forward value and pos stays
+            // When the stick is idle, forward keeps the old world.Forward value and moveStep stays
             // zero, so the avatar holds its heading and position.
             this.world.Forward = forward;
 
@@ -158,7 +157,7 @@ namespace GalnoRix
             this.world.Up = Vector3.Cross(world.Right, world.Forward);
             this.world.Up = Vector3.Normalize(world.Up);
 
-            this.world.Translation += pos;
+            this.world.Translation += moveStep;
 
             if (Engine.avatarRenderer != null)
             {
@@ -167,7 +166,7 @@ namespace GalnoRix
         }
         private void UpdateAvatar(GameTime gameTime)
         {
-            bool gunType = (SceneEnv.currentType == AnimationType.GunWalk ||
+            bool loopAnimation = (SceneEnv.currentType == AnimationType.GunWalk ||
                    SceneEnv.currentType == AnimationType.GunRun);
 
             //merge avatar model with our animation
@@ -177,9 +176,9 @@ namespace GalnoRix
             }
 
             //Update our animation
-            SceneEnv.animations[(int)SceneEnv.currentType].Update(gameTime.ElapsedGameTime, gunType);
+            SceneEnv.animations[(int)SceneEnv.currentType].Update(gameTime.ElapsedGameTime, loopAnimation);
 
-            if (!gunType)
+            if (!loopAnimation)
             {
                 //For gun run and gun walk we don't set any random idles either we play it in loop or we stop it
                 //also we don't play any idle animation but still set it in the animations array
@@ -347,7 +346,7 @@ namespace GalnoRix
                 // single frame.
                 DrawSplashScreen(gameTime);
                 ClearingDevie(gameTime);
-                DrawFirstPart(gameTime);
+                DrawScene(gameTime);
                 DrawSpriteBatchAll();
                 //must be after level and player draw
                 GraphicsDevice.BlendState = BlendState.Additive;
@@ -372,7 +371,7 @@ namespace GalnoRix
                 base.Draw(localTime);
             }
         }
-        private void DrawFirstPart(GameTime localTime)
+        private void DrawScene(GameTime localTime)
         {
             // The lit scene is drawn only while the game is active, in gameplay, in one of the
             // listed play states, and once the level manager has been initialized.

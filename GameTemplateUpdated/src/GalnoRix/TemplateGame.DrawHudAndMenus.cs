@@ -276,15 +276,15 @@ namespace GalnoRix
                 Engine.SpriteBatch.DrawString(menuFont, threadMessage,
                     new Vector2(500, 300), Color.Gold);
 
-                // Rotation is rotationAngle times 0.01 radians. With the +5 step per frame that is
+                // Rotation is loadingSpinnerAngle times 0.01 radians. With the +5 step per frame that is
                 // 0.05 rad per frame, about 2.9 degrees, or close to one turn every 126 frames.
                 // The origin (128,128) spins the image about its centre if the texture is 256 by
                 // 256, and the scale 0.3 shrinks it.
-                Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 365), null, Color.WhiteSmoke, rotationAngle * (0.01f), new Vector2(128, 128), 0.3f, SpriteEffects.None, 0);
+                Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 365), null, Color.WhiteSmoke, loadingSpinnerAngle * (0.01f), new Vector2(128, 128), 0.3f, SpriteEffects.None, 0);
 
-                // rotationAngle grows without bound while loading. Float precision only matters
+                // loadingSpinnerAngle grows without bound while loading. Float precision only matters
                 // after a very long loading time.
-                rotationAngle += 5.0f;
+                loadingSpinnerAngle += 5.0f;
             }
         }
 
@@ -563,12 +563,12 @@ namespace GalnoRix
                                     // banker's rounding, so 0.25 gives 20, not 30.
                                     Engine.SpriteBatch.DrawString(screenFont,
                                         (Math.Round(MediaPlayer.Volume * 10) * 10).ToString(),
-                                        SubMenuItemVecOffset1, Color.Black);
+                                        MusicVolumeTextPos, Color.Black);
                                     break;
                                 case 1:
                                     Engine.SpriteBatch.DrawString(screenFont,
                                         (Math.Round(Engine.GameSound.Volume * 10) * 10).ToString(),
-                                        SubMenuItemVecOffset2, Color.Black);
+                                        SFXVolumeTextPos, Color.Black);
                                     break;
                                 case 2:
 

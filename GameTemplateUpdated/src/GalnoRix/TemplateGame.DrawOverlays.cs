@@ -132,19 +132,19 @@ namespace GalnoRix
             }
 
             // The ScriptSceneTransition and StartTransition blocks are identical and share
-            // RotationAngle, so the spinner keeps its angle when one state follows the other.
+            // transitionSpinnerAngle, so the spinner keeps its angle when one state follows the other.
             if (gameState == GamePlayState.ScriptSceneTransition)
             {
                 if (isDrawTrasitionTexture == true)
                 {
                     Engine.SpriteBatch.Draw(gameBackground, rectangle, Color.White);
                     Engine.SpriteBatch.DrawString(menuFont, threadMessage, loadingTextPos, Color.White);
-                        // The rotation is RotationAngle * 0.01 radians, so +5 per frame turns the
+                        // The rotation is transitionSpinnerAngle * 0.01 radians, so +5 per frame turns the
                         // spinner 0.05 rad per frame, about 2.9 degrees. The origin (128,128)
                         // makes it spin about the centre of a 256x256 texture. At 0.3 scale it
                         // shows about 77 px wide.
-                        Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * 0.01f, new Vector2(128, 128), 0.3F, SpriteEffects.None, 0);
-                        RotationAngle += 5;
+                        Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, transitionSpinnerAngle * 0.01f, new Vector2(128, 128), 0.3F, SpriteEffects.None, 0);
+                        transitionSpinnerAngle += 5;
                 }
 
                 
@@ -156,8 +156,8 @@ namespace GalnoRix
                 {
                     Engine.SpriteBatch.Draw(gameBackground, rectangle, Color.White);
                     Engine.SpriteBatch.DrawString(menuFont, threadMessage, loadingTextPos, Color.White);
-                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * 0.01f, new Vector2(128, 128), 0.3F, SpriteEffects.None, 0);
-                    RotationAngle += 5;
+                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, transitionSpinnerAngle * 0.01f, new Vector2(128, 128), 0.3F, SpriteEffects.None, 0);
+                    transitionSpinnerAngle += 5;
                 }
             }
 
@@ -165,10 +165,10 @@ namespace GalnoRix
             {
                 if (isDrawTrasitionTexture == true)
                 {
-                    // Draws the part of transitionTexture1 given by rectangle, tinted with bgcolor
+                    // Draws the part of greyTransitionTexture given by rectangle, tinted with bgcolor
                     // at the top-left. Fading is done by changing bgcolor's alpha elsewhere, not
                     // here.
-                    Engine.SpriteBatch.Draw(transitionTexture1, Vector2.Zero, rectangle, bgcolor, 0, Vector2.Zero, 1, SpriteEffects.None, 1);
+                    Engine.SpriteBatch.Draw(greyTransitionTexture, Vector2.Zero, rectangle, bgcolor, 0, Vector2.Zero, 1, SpriteEffects.None, 1);
                     Engine.SpriteBatch.DrawString(menuFont, "", Vector2.Zero, Color.Black);
                 }
             }
@@ -238,7 +238,7 @@ namespace GalnoRix
             {
                 // This background is fixed at 1280x720, while the button prompt below follows the
                 // viewport size.
-                Engine.SpriteBatch.Draw(Levelendscreen, new Rectangle(0, 0, 1280, 720), Color.White);
+                Engine.SpriteBatch.Draw(Levelendscreen, screenRectangle, Color.White);
                 rect.X = Engine.GraphicsDevice.Viewport.Width / 2;
                 rect.Y = Engine.GraphicsDevice.Viewport.Height - 125;
                 rect.Width = 40;
@@ -302,7 +302,7 @@ namespace GalnoRix
             }
 
             // The loading overlay draws whenever threadFlag is set, on top of whatever state drew
-            // earlier. Its spinner uses SceneEnv.rotationLoadValue rather than RotationAngle, so
+            // earlier. Its spinner uses SceneEnv.rotationLoadValue rather than transitionSpinnerAngle, so
             // the two spinners turn independently.
             if (threadFlag)
             {
@@ -399,8 +399,8 @@ namespace GalnoRix
         {
             if (gameState == GamePlayState.Shoppingscreen)
             {
-                Engine.SpriteBatch.Draw(gameBackground, new Rectangle(0, 0, 1280, 720), Color.White);
-                Engine.SpriteBatch.Draw(gameBackground, new Rectangle(0, 0, 1280, 720), Color.White);
+                Engine.SpriteBatch.Draw(gameBackground, screenRectangle, Color.White);
+                Engine.SpriteBatch.Draw(gameBackground, screenRectangle, Color.White);
 
                 Engine.SpriteBatch.DrawString(menuFont, "Money Left: $ " + Player.MoneyLeft, new Vector2(200, 50), Color.White);
 
@@ -436,9 +436,9 @@ namespace GalnoRix
                     if (Player.lstMachineItem[i].isSelected == true)
                     {
                         Engine.SpriteBatch.Draw(Player.lstMachineItem[i].tabTexture, tabPos, null, Color.White);
-                        // armtab moves 160 px per loop index, not per selected item. Item i
+                        // armTabPos moves 160 px per loop index, not per selected item. Item i
                         // therefore draws at x = 222 + 160*i, for example x = 542 for i = 2.
-                        Engine.SpriteBatch.Draw(Player.lstMachineItem[i].armtab, armtab, null, Color.White);
+                        Engine.SpriteBatch.Draw(Player.lstMachineItem[i].armtab, armTabPos, null, Color.White);
                         Engine.SpriteBatch.Draw(Player.lstMachineItem[i].texture, new Vector2(250, 300), null, Color.White);
                         if (i == 0)
                         {
@@ -528,19 +528,19 @@ namespace GalnoRix
                             Engine.SpriteBatch.DrawString(menuFont, "BUY LIGHT", pos, Color.White);
                         }
                     }
-                    // armtab is advanced on every loop pass, selected or not, so the selected
+                    // armTabPos is advanced on every loop pass, selected or not, so the selected
                     // item's icon lines up with its slot.
                     tabPos.X += 0;
-                    armtab.X += 160;
+                    armTabPos.X += 160;
                 }
 
-                // tabPos and armtab are fields changed during the loop. They are reset here so the
+                // tabPos and armTabPos are fields changed during the loop. They are reset here so the
                 // next frame starts again from (0,0) and (222,182). Without the reset the icons
                 // would drift right every frame.
                 tabPos.X = 0;
                 tabPos.Y = 0;
-                armtab.X = 222;
-                armtab.Y = 182;
+                armTabPos.X = 222;
+                armTabPos.Y = 182;
             }
 
         }

@@ -151,10 +151,10 @@ namespace GalnoRix
 
                     #region do for wipeout and adventure
                     // Pausing with Start is available only in these themes, and only while the
-                    // objective overlay is not already up.
+                    // game is not already paused.
                     if (SceneEnv.gameTheme == GameTheme.home || SceneEnv.gameTheme == GameTheme.Wipeout)
                     {
-                        if (isPausedForObjectives == false)
+                        if (isGamePaused == false)
                         {
                             if (Engine.GamePadDevice.WasButtonPressed(Buttons.Start))
                             {
@@ -171,9 +171,9 @@ namespace GalnoRix
 
                                     #endregion
 
-                                    // isPausedForObjectives blocks the Start check above from
+                                    // isGamePaused blocks the Start check above from
                                     // firing again until a resume clears it.
-                                    isPausedForObjectives = true;
+                                    isGamePaused = true;
                                     gameState = GamePlayState.PauseScreen;
                                     SelectedItemOnScreen = 0;
                                     levelManager.isPauseingEnabled = false;
@@ -407,15 +407,15 @@ namespace GalnoRix
                 case GamePlayState.CityMapScreen:
 
                     #region check if i is pressed
-                    if (isPausedForObjectives == false)
+                    if (isGamePaused == false)
                     {
                         // Starting the level goes through the fade, so the fade fields are reset
                         // here to begin from transparent.
                         if (keyboardDevice.IsKeyDown(Keys.X) || Engine.GamePadDevice.WasButtonPressed(Buttons.A))
                         {
-                            bgLayerDepth = 0f;
+                            transitionAlpha = 0f;
                             isTransition = true;
-                            highestReached = false;
+                            fadePeakReached = false;
                             gameState =GamePlayState.StartTransition;
                         }
                     }
@@ -454,7 +454,7 @@ namespace GalnoRix
                         levelManager.isPauseingEnabled = true;
                         #endregion
 
-                        isPausedForObjectives = false;
+                        isGamePaused = false;
                     }
                     #endregion
 
@@ -495,33 +495,33 @@ namespace GalnoRix
                 case GamePlayState.ScriptSceneTransition:
                     #region Transition Effect
 
-                    // This is a two-phase fade driven by highestReached. While it is false, alpha
+                    // This is a two-phase fade driven by fadePeakReached. While it is false, alpha
                     // climbs by 0.05 per update until it reaches 1. After that it falls by 0.05
-                    // until it reaches 0. Whatever enters this state must set bgLayerDepth to 0
-                    // and highestReached to false first, or the fade starts midway.
+                    // until it reaches 0. Whatever enters this state must set transitionAlpha to 0
+                    // and fadePeakReached to false first, or the fade starts midway.
                     isDrawTrasitionTexture = true;
-                    if (highestReached == false)
+                    if (fadePeakReached == false)
                     {
-                        bgLayerDepth += 0.05f;
-                        bgcolor = new Color(new Vector4(1f, 1f, 1f, bgLayerDepth));
+                        transitionAlpha += 0.05f;
+                        bgcolor = new Color(new Vector4(1f, 1f, 1f, transitionAlpha));
                         // The test uses >= because summed 0.05 steps in float need not land
                         // exactly on 1.0.
-                        if (bgLayerDepth >= 1.0f)
+                        if (transitionAlpha >= 1.0f)
                         {
-                            highestReached = true;
+                            fadePeakReached = true;
                             isTransition = false;
                         }
                     }
                     else
                     {
-                        bgLayerDepth -= 0.05f;
-                        bgcolor = new Color(new Vector4(1f, 1f, 1f, bgLayerDepth));
-                        if (bgLayerDepth <= 0f)
+                        transitionAlpha -= 0.05f;
+                        bgcolor = new Color(new Vector4(1f, 1f, 1f, transitionAlpha));
+                        if (transitionAlpha <= 0f)
                         {
                             // The value is clamped to 0, since the last subtraction can undershoot
                             // below zero.
-                            bgLayerDepth = 0f;
-                            highestReached = false;
+                            transitionAlpha = 0f;
+                            fadePeakReached = false;
 
 
                             #region StartScreenResetCode
@@ -590,8 +590,8 @@ namespace GalnoRix
 
 
                     // When loading completes, the state leaves in the same update, even if the
-                    // fade has not finished. The next state inherits the current bgLayerDepth and
-                    // highestReached.
+                    // fade has not finished. The next state inherits the current transitionAlpha and
+                    // fadePeakReached.
                     if (SceneEnv.IsMainAssetsLoadingDone1 == true)
                     {
                         LevelBasedAssetsLoadingForScriptScene();
@@ -641,24 +641,24 @@ namespace GalnoRix
                     // This is the same two-phase fade. Level setup runs only once, when alpha
                     // returns to 0, so it happens while the screen is fully covered.
                     isDrawTrasitionTexture = true;
-                    if (highestReached == false)
+                    if (fadePeakReached == false)
                     {
-                        bgLayerDepth += 0.05f;
-                        bgcolor = new Color(new Vector4(1f, 1f, 1f, bgLayerDepth));
-                        if (bgLayerDepth >= 1.0f)
+                        transitionAlpha += 0.05f;
+                        bgcolor = new Color(new Vector4(1f, 1f, 1f, transitionAlpha));
+                        if (transitionAlpha >= 1.0f)
                         {
-                            highestReached = true;
+                            fadePeakReached = true;
                             isTransition = false;
                         }
                     }
                     else
                     {
-                        bgLayerDepth -= 0.05f;
-                        bgcolor = new Color(new Vector4(1f, 1f, 1f, bgLayerDepth));
-                        if (bgLayerDepth <= 0f)
+                        transitionAlpha -= 0.05f;
+                        bgcolor = new Color(new Vector4(1f, 1f, 1f, transitionAlpha));
+                        if (transitionAlpha <= 0f)
                         {
-                            bgLayerDepth = 0f;
-                            highestReached = false;
+                            transitionAlpha = 0f;
+                            fadePeakReached = false;
 
                             #region MostImportant
 
@@ -690,7 +690,7 @@ namespace GalnoRix
                                     //Loading Sounds
                                     if (SceneEnv.IsMainAssetsLoadingDone2 == false)
                                     {
-                                        LoadAudio1();
+                                        LoadBackgroundSong();
                                         SceneEnv.IsMainAssetsLoadingDone2 = true;
                                     }
                                 }
@@ -851,26 +851,26 @@ namespace GalnoRix
                     // updates each way. The switch to the shop, or after a death to LevelEndScreen,
                     // happens only at the bottom of the fall.
                     isDrawTrasitionTexture = true;
-                    if (highestReached == false)
+                    if (fadePeakReached == false)
                     {
-                        bgLayerDepth += 0.05f;
-                        bgcolor = new Color(new Vector4(1f, 1f, 1f, bgLayerDepth));
-                        if (bgLayerDepth >= 1.0f)
+                        transitionAlpha += 0.05f;
+                        bgcolor = new Color(new Vector4(1f, 1f, 1f, transitionAlpha));
+                        if (transitionAlpha >= 1.0f)
                         {
-                            highestReached = true;
+                            fadePeakReached = true;
                             isTransition = false;
                         }
                     }
                     else
                     {
-                        bgLayerDepth -= 0.05f;
-                        bgcolor = new Color(new Vector4(1f, 1f, 1f, bgLayerDepth));
-                        if (bgLayerDepth <= 0f)
+                        transitionAlpha -= 0.05f;
+                        bgcolor = new Color(new Vector4(1f, 1f, 1f, transitionAlpha));
+                        if (transitionAlpha <= 0f)
                         {
-                            bgLayerDepth = 0f;
-                            highestReached = false;
+                            transitionAlpha = 0f;
+                            fadePeakReached = false;
                             gameState = SceneEnv.IsLevelFailHappened ? GamePlayState.LevelEndScreen : GamePlayState.Shoppingscreen;
-                            bgLayerDepth = 0f;
+                            transitionAlpha = 0f;
 
 
                             #region StartScreenResetCode
@@ -931,8 +931,8 @@ namespace GalnoRix
                     SceneEnv.NoofZombiesShot = 0;
                     // These two arrays are indexed directly by currentLevel, so every level number
                     // reachable here must lie inside both arrays.
-                    SceneEnv.totalZombiestobeShot = SceneEnv.NoEnemiesStartPerLevel[(int)SceneEnv.currentLevel];
-                    SceneEnv.totalRevZombiestobeShot = SceneEnv.NoRevEnemiesStartPerLevel[(int)SceneEnv.currentLevel];
+                    SceneEnv.totalZombiestobeShot = SceneEnv.NoEnemiesStartPerLevel[SceneEnv.currentLevel];
+                    SceneEnv.totalRevZombiestobeShot = SceneEnv.NoRevEnemiesStartPerLevel[SceneEnv.currentLevel];
                     SceneEnv.totalZombiesGenerated = 0;
                     SceneEnv.totalRevZombiesGenerated = 0;
 
@@ -953,7 +953,7 @@ namespace GalnoRix
 
                         Engine.StateOfGame = StateOfGame.TitleScreen;
 
-                        isPausedForObjectives = false; 
+                        isGamePaused = false; 
 
                         Engine.LockGamePaddevice = false;
 
@@ -1068,23 +1068,23 @@ namespace GalnoRix
                     #region check if i is pressed
                     // A or X starts a fade. The target depends on whether the script scene has
                     // already played.
-                    if (isPausedForObjectives == false)
+                    if (isGamePaused == false)
                     {
                         if (keyboardDevice.IsKeyDown(Keys.X) || Engine.GamePadDevice.WasButtonPressed(Buttons.A))
                         {
 
                             if (SceneEnv.LevelScriptSceneDone == true)
                             {
-                                bgLayerDepth = 0f;
+                                transitionAlpha = 0f;
                                 isTransition = true;
-                                highestReached = false;
+                                fadePeakReached = false;
                                 gameState = GamePlayState.StartTransition;
                             }
                             else
                             {
-                                bgLayerDepth = 0f;
+                                transitionAlpha = 0f;
                                 isTransition = true;
-                                highestReached = false;
+                                fadePeakReached = false;
                                 gameState = GamePlayState.ScriptSceneTransition;
                             }
                         }
@@ -1138,7 +1138,7 @@ namespace GalnoRix
                         levelManager.isPauseingEnabled = true;
                         #endregion
 
-                        isPausedForObjectives = false;
+                        isGamePaused = false;
                     }
                     #endregion
 
@@ -1154,22 +1154,22 @@ namespace GalnoRix
                     #region check if i is pressed
                     // The TaskScreen input handling mirrors ObjectiveScreen, so keep the two in
                     // step.
-                    if (isPausedForObjectives == false)
+                    if (isGamePaused == false)
                     {
                         if (keyboardDevice.IsKeyDown(Keys.X) || Engine.GamePadDevice.WasButtonPressed(Buttons.A))
                         {
                             if (SceneEnv.LevelScriptSceneDone == true)
                             {
-                                bgLayerDepth = 0f;
+                                transitionAlpha = 0f;
                                 isTransition = true;
-                                highestReached = false;
+                                fadePeakReached = false;
                                 gameState = GamePlayState.StartTransition;
                             }
                             else
                             {
-                                bgLayerDepth = 0f;
+                                transitionAlpha = 0f;
                                 isTransition = true;
-                                highestReached = false;
+                                fadePeakReached = false;
                                 gameState = GamePlayState.ScriptSceneTransition;
                             }
                         }
@@ -1219,7 +1219,7 @@ namespace GalnoRix
                         #region enable pause
                         levelManager.isPauseingEnabled = true;
                         #endregion
-                        isPausedForObjectives = false;
+                        isGamePaused = false;
                     }
                     #endregion
                     break;

@@ -273,10 +273,9 @@ namespace GalnoRix
         /// Dereferences gameAudio, so it must run after LoadAudio. IsAudioBackLoaded is set only
         /// after the song has been attached.
         /// </summary>
-        private void LoadAudio1()
+        private void LoadBackgroundSong()
         {
-            backGroundSong = Content.Load<Song>("Audio/BackgroundMusic/The Dread");
-            gameAudio.BackGroundSound = backGroundSong;
+            gameAudio.BackGroundSound = Content.Load<Song>("Audio/BackgroundMusic/The Dread");
             SceneEnv.IsAudioBackLoaded = true;
 
         }

@@ -26,7 +26,7 @@ namespace GalnoRix
         /// <summary>
         /// Applies all environment 3d model stuff for level 1
         /// </summary>
-        public void LoadLayout1() //*check File Description
+        public void LoadLayout1()
         {
             //Store/LoadAllContentToVariables
 
@@ -146,7 +146,7 @@ namespace GalnoRix
         /// <summary>
         /// Applies all environment 3d model stuff for level 2
         /// </summary>
-        public void LoadLayout2() //*check File Description
+        public void LoadLayout2()
         {
             //Store/LoadAllContentToVariables
 

@@ -460,7 +460,7 @@ namespace GalnoRix
             }
         }
 
-        #region newly added methods
+        #region avatar, player name and level start
 
         public void AddAvatar()
         {
@@ -526,8 +526,8 @@ namespace GalnoRix
         private void LevelRestart()
         {
             GameTemplateUpdated.SceneEnv.LevelStartZombiesPositionsTaken = false;
-            // Health is restored to moveScale on every restart.
-            GameTemplateUpdated.Player.Health = moveScale;
+            // Health is restored to 100 on every restart.
+            GameTemplateUpdated.Player.Health = 100;
             this.player.pistol.totalbullets = 6;
             this.player.pistol.totalmags = 6;
             GameTemplateUpdated.SceneEnv.NoOfBulletsFired = 6;
@@ -582,8 +582,7 @@ namespace GalnoRix
             {
                 Level = 0;
             }
-            PlayerMinigamePos = (Vector2)lstTargetpoints[Level];
-            return PlayerMinigamePos;
+            return lstTargetpoints[Level];
         }
 
         public void MovePlayerafterZoom()
@@ -603,11 +602,11 @@ namespace GalnoRix
                 // radius, or the marker could overshoot and oscillate around the target. For
                 // example, from (1,1) toward (4,5), the distance is 5, so the marker takes five
                 // unit steps.
-                if (Vector2.Distance(GameTemplateUpdated.SceneEnv.CharacterblinkPos, (Vector2)lstTargetpoints[GameTemplateUpdated.SceneEnv.currentLevel]) > 1f)
+                if (Vector2.Distance(GameTemplateUpdated.SceneEnv.CharacterblinkPos, lstTargetpoints[GameTemplateUpdated.SceneEnv.currentLevel]) > 1f)
                 {
                     // Normalize gives a unit-length direction. The distance check above guarantees
                     // the difference is longer than 1, so it is never a zero vector here.
-                    GameTemplateUpdated.SceneEnv.CharacterblinkPos += Vector2.Normalize((Vector2)lstTargetpoints[GameTemplateUpdated.SceneEnv.currentLevel] - GameTemplateUpdated.SceneEnv.CharacterblinkPos);
+                    GameTemplateUpdated.SceneEnv.CharacterblinkPos += Vector2.Normalize(lstTargetpoints[GameTemplateUpdated.SceneEnv.currentLevel] - GameTemplateUpdated.SceneEnv.CharacterblinkPos);
                 }
                 else
                 {
@@ -644,7 +643,7 @@ namespace GalnoRix
 
         public void LevelStart()
         {
-            isPausedForObjectives = false;
+            isGamePaused = false;
         }
         #endregion
 

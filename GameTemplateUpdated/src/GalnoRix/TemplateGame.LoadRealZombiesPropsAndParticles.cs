@@ -39,9 +39,9 @@ namespace GalnoRix
                         };
 
                     z.IndexNumber = i;
-                    // The lower corner is fixed at -100 on X and Z, and the upper corner follows
-                    // moveScale. Both Y bounds are 0, so zombies start on the ground plane.
-                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                    // The corners are -moveScale and moveScale on X and Z. Both Y bounds are 0, so
+                    // zombies start on the ground plane.
+                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     // The scene object is submitted before its World matrix is set. World is still
                     // written after submission, so the scene object must be the same instance that
                     // AnimationSceneObject returns.
@@ -75,7 +75,7 @@ namespace GalnoRix
                     };
 
                     z.IndexNumber = i;
-                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(z.body.AnimationSceneObject);
                     z.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
                     z.body.AnimationSceneObject.World = Matrix.CreateRotationX(z.body.Rotation.X) * Matrix.CreateRotationY(z.body.Rotation.Y) *
@@ -98,7 +98,7 @@ namespace GalnoRix
                     };
 
                     z.IndexNumber = i;
-                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(z.body.AnimationSceneObject);
                     z.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
                     z.body.AnimationSceneObject.World = Matrix.CreateRotationX(z.body.Rotation.X) * Matrix.CreateRotationY(z.body.Rotation.Y) *
@@ -121,7 +121,7 @@ namespace GalnoRix
                     };
 
                     z.IndexNumber = i;
-                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-100, 0, -100), new Vector3(moveScale, 0, moveScale));
+                    z.body.position = RandomVarClass.GetRandomVector3(new Vector3(-moveScale, 0, -moveScale), new Vector3(moveScale, 0, moveScale));
                     sceneInterface.ObjectManager.Submit(z.body.AnimationSceneObject);
                     z.body.BoundingBoxSize = new Vector3(2f, 12f, 2f);
                     z.body.AnimationSceneObject.World = Matrix.CreateRotationX(z.body.Rotation.X) * Matrix.CreateRotationY(z.body.Rotation.Y) *

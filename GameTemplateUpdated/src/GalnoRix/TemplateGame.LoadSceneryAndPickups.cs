@@ -225,22 +225,21 @@ namespace GalnoRix
 
             // Both models are loaded before the loop, so the random choice only selects between
             // two cached instances.
-            Model ribbonModelOne = Engine.Content.Load<Model>(@"Content/Models/Ribbons/ribbon_model");
-            Model ribbonModelTwo = Engine.Content.Load<Model>(@"Content/Models/Viel/flame_model");
+            Model ribbonModel = Engine.Content.Load<Model>(@"Content/Models/Ribbons/ribbon_model");
+            Model flameModel = Engine.Content.Load<Model>(@"Content/Models/Viel/flame_model");
             for (int i = 0; i < 20; i++)
             {
                 sampleRibbon = new RibbonRoll();
 
                 // A result of 0 picks the ribbon model. Any other value picks the flame model. The
                 // split between the two depends on the range GetRandomInt returns.
-                randomRibbonModelSelect = RandomVarClass.GetRandomInt(0, 2);
-                if (randomRibbonModelSelect == 0)
+                if (RandomVarClass.GetRandomInt(0, 2) == 0)
                 {
-                    sampleRibbon.body = new GameObject(ref ribbonModelOne, new Vector3(1.0f, 4f, 1.0f), BoundingBoxTypes.ModelBox);
+                    sampleRibbon.body = new GameObject(ref ribbonModel, new Vector3(1.0f, 4f, 1.0f), BoundingBoxTypes.ModelBox);
                 }
                 else
                 {
-                    sampleRibbon.body = new GameObject(ref ribbonModelTwo, new Vector3(1.0f, 4f, 1.0f), BoundingBoxTypes.ModelBox);
+                    sampleRibbon.body = new GameObject(ref flameModel, new Vector3(1.0f, 4f, 1.0f), BoundingBoxTypes.ModelBox);
                 }
                 sampleRibbon.body.SetBoundaryPoints(minPos, maxPos);
                 sampleRibbon.body.Scale = new Vector3(1f);
@@ -353,11 +352,11 @@ namespace GalnoRix
         public void LoadCheckPointObjects()
         {
 
-            Model cPModel = Engine.Content.Load<Model>(@"Content/Models/Flag/flag_model");
+            Model checkPointModel = Engine.Content.Load<Model>(@"Content/Models/Flag/flag_model");
             for (int i = 0; i < 1; i++)
             {
                 sampleCPO = new CheckPointObject();
-                sampleCPO.body = new GameObject(ref cPModel, new Vector3(1.0f, 4f, 1.0f), BoundingBoxTypes.ModelBox);
+                sampleCPO.body = new GameObject(ref checkPointModel, new Vector3(1.0f, 4f, 1.0f), BoundingBoxTypes.ModelBox);
                 sampleCPO.body.SetBoundaryPoints(minPos, maxPos);
                 sampleCPO.body.Scale = new Vector3(1f);
                 sampleCPO.World = Matrix.CreateRotationX(sampleCPO.body.EulerRotation.X) * Matrix.CreateRotationY(sampleCPO.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleCPO.body.EulerRotation.Z) *

@@ -45,8 +45,8 @@ namespace GalnoRix
             // LoadEffect. LoadEffect takes World by ref, so the matrix must be complete before the
             // call.
             player.pistol = new Gun();
-            Model newModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_pistol");
-            player.pistol.body = new GameObject(ref newModel, Vector3.Zero);
+            Model pistolModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_pistol");
+            player.pistol.body = new GameObject(ref pistolModel, Vector3.Zero);
             // 1.57 radians is about pi/2, a quarter turn about Y, so the gun model faces along the
             // aiming direction.
             player.pistol.body.EulerRotation = new Vector3(0, 1.57f, 0);
@@ -82,7 +82,7 @@ namespace GalnoRix
 
             // One bullet model is shared by every bullet in the pistol, UGI and machine gun pools.
             // Each Bullet still gets its own GameObject, World and sceneObject.
-            Model newModel2 = Engine.Content.Load<Model>("Content/Models/Gun/bullet");
+            Model bulletModel = Engine.Content.Load<Model>("Content/Models/Gun/bullet");
 
 
 
@@ -91,7 +91,7 @@ namespace GalnoRix
             for (int i = 0; i < 20; i++)
             {
                 Bullet eBullet = new Bullet();
-                eBullet.body = new GameObject(ref newModel2, Vector3.Zero);
+                eBullet.body = new GameObject(ref bulletModel, Vector3.Zero);
                 eBullet.body.SetBoundaryPoints(minPos, maxPos);
 
                 // A 2-unit box is set on pistol and machine gun bullets. UGI and laser bullets
@@ -119,8 +119,8 @@ namespace GalnoRix
 
 
             player.UGI = new Gun();
-            Model model3 = Engine.Content.Load<Model>("Content/aa_weapons/aa_ugigun");
-            player.UGI.body = new GameObject(ref model3, Vector3.Zero);
+            Model ugiModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_ugigun");
+            player.UGI.body = new GameObject(ref ugiModel, Vector3.Zero);
             player.UGI.body.EulerRotation = new Vector3(0, 1.57f, 0);
             player.UGI.body.SetBoundaryPoints(minPos, maxPos);
             player.UGI.body.IsDisposable = false;
@@ -147,7 +147,7 @@ namespace GalnoRix
             for (int i = 0; i < 40; i++)
             {
                 Bullet eBullet = new Bullet();
-                eBullet.body = new GameObject(ref newModel2, Vector3.Zero);
+                eBullet.body = new GameObject(ref bulletModel, Vector3.Zero);
                 eBullet.body.SetBoundaryPoints(minPos, maxPos);
                 eBullet.body.IsDisposable = false;
                 eBullet.World = Matrix.CreateRotationY(eBullet.body.EulerRotation.Y) *
@@ -170,8 +170,8 @@ namespace GalnoRix
             // if the timer counts in seconds.
             player.machineGun.isAutomatic = true;
             player.machineGun.fireInterVal = 0.05f;
-            Model newModel3 = Engine.Content.Load<Model>("Content/aa_weapons/aa_machinegun");
-            player.machineGun.body = new GameObject(ref newModel3, Vector3.Zero);
+            Model machineGunModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_machinegun");
+            player.machineGun.body = new GameObject(ref machineGunModel, Vector3.Zero);
             player.machineGun.body.EulerRotation = new Vector3(0, 1.57f, 0);
             player.machineGun.body.SetBoundaryPoints(minPos, maxPos);
             player.machineGun.body.IsDisposable = false;
@@ -193,7 +193,7 @@ namespace GalnoRix
             for (int i = 0; i < 40; i++)
             {
                 Bullet eBullet = new Bullet();
-                eBullet.body = new GameObject(ref newModel2, Vector3.Zero);
+                eBullet.body = new GameObject(ref bulletModel, Vector3.Zero);
                 eBullet.body.SetBoundaryPoints(minPos, maxPos);
                 eBullet.body.IsDisposable = false;
                 eBullet.body.BoundingBoxSize = new Vector3(2);
@@ -210,10 +210,10 @@ namespace GalnoRix
             player.laserGun = new Gun();
             player.laserGun.isAutomatic = false;
             player.laserGun.fireInterVal = 0.05f;
-            Model model2 = Engine.Content.Load<Model>("Content/aa_weapons/aa_lasergun");
+            Model laserGunModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_lasergun");
             // The laser gun body starts at a fixed scene position, unlike the other guns, which
             // start at the origin.
-            player.laserGun.body = new GameObject(ref model2, new Vector3(-190.079f, 0, -96.503f));
+            player.laserGun.body = new GameObject(ref laserGunModel, new Vector3(-190.079f, 0, -96.503f));
             player.laserGun.body.EulerRotation = new Vector3(0, 1.57f, 0);
             player.laserGun.body.SetBoundaryPoints(minPos, maxPos);
             player.laserGun.body.IsDisposable = false;
@@ -243,9 +243,9 @@ namespace GalnoRix
             for (int i = 0; i < 40; i++)
             {
                 Bullet eBullet = new Bullet();
-                // Laser pool entries use model2, the same model loaded for the laser gun body, not
+                // Laser pool entries use laserGunModel, the same model loaded for the laser gun body, not
                 // the shared bullet model.
-                eBullet.body = new GameObject(ref model2, Vector3.Zero);
+                eBullet.body = new GameObject(ref laserGunModel, Vector3.Zero);
                 eBullet.body.SetBoundaryPoints(minPos, maxPos);
                 eBullet.body.IsDisposable = false;
                 eBullet.World = Matrix.CreateRotationY(eBullet.body.EulerRotation.Y) *
@@ -262,13 +262,13 @@ namespace GalnoRix
             player.missileLauncher.fireInterVal = 0.0f;
 
 
-            // The launcher model and the missile model are loaded together. model4 is shared by
+            // The launcher model and the missile model are loaded together. missileModel is shared by
             // all five missiles.
-            Model model = Engine.Content.Load<Model>("Content/aa_weapons/aa_rocket_lancher");
+            Model missileLauncherModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_rocket_lancher");
 
-            Model model4 = Engine.Content.Load<Model>("Content/aa_weapons/aa_missile");
+            Model missileModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_missile");
 
-            player.missileLauncher.body = new GameObject(ref model, Vector3.Zero);
+            player.missileLauncher.body = new GameObject(ref missileLauncherModel, Vector3.Zero);
             player.missileLauncher.body.SetBoundaryPoints(minPos, maxPos);
             player.missileLauncher.body.IsDisposable = false;
             // The launcher is shrunk to 0.6 and each missile is enlarged to 4. The two scales are
@@ -293,7 +293,7 @@ namespace GalnoRix
             for (int i = 0; i < 5; i++)
             {
                 Bullet eBullet = new Bullet();
-                eBullet.body = new GameObject(ref model4, Vector3.Zero);
+                eBullet.body = new GameObject(ref missileModel, Vector3.Zero);
                 eBullet.body.SetBoundaryPoints(minPos, maxPos);
                 eBullet.body.IsDisposable = false;
                 eBullet.body.Scale = new Vector3(4.0f);
@@ -312,10 +312,10 @@ namespace GalnoRix
 
             ///LOAD MISSLE LANCHER AIM
             player.missleLancherAim = new SunburnObject();
-            Model modelA = Engine.Content.Load<Model>("Content/Models/Aim/aim2");
+            Model launcherAimModel = Engine.Content.Load<Model>("Content/Models/Aim/aim2");
             // The marker starts at the launcher's position, which is still Vector3.Zero at this
             // point. Its real placement must come from later updates.
-            player.missleLancherAim.body = new GameObject(ref modelA, player.missileLauncher.body.Position);
+            player.missleLancherAim.body = new GameObject(ref launcherAimModel, player.missileLauncher.body.Position);
             player.missleLancherAim.body.SetBoundaryPoints(minPos, maxPos);
             player.missleLancherAim.body.IsDisposable = false;
             // Both aim markers use the same model at scale 6. They differ only in which player
@@ -334,10 +334,10 @@ namespace GalnoRix
 
             ///LOAD GUNS AIM
             player.gunsAim = new SunburnObject();
-            Model modelB = Engine.Content.Load<Model>("Content/Models/Aim/aim2");
+            Model gunsAimModel = Engine.Content.Load<Model>("Content/Models/Aim/aim2");
             // The gun aim also takes the missile launcher's position for its start, so both
             // markers begin at the origin.
-            player.gunsAim.body = new GameObject(ref modelB, player.missileLauncher.body.Position);
+            player.gunsAim.body = new GameObject(ref gunsAimModel, player.missileLauncher.body.Position);
             player.gunsAim.body.SetBoundaryPoints(minPos, maxPos);
             player.gunsAim.body.IsDisposable = false;
             player.gunsAim.body.Scale = new Vector3(6.0f);
@@ -359,9 +359,9 @@ namespace GalnoRix
         /// </summary>
         public void LoadManWoman()
         {
-            Model newModel = Engine.Content.Load<Model>("Content/Models/ManWoman1/man");
+            Model manModel = Engine.Content.Load<Model>("Content/Models/ManWoman1/man");
             SceneEnv.Man1 = new ManWoman();
-            SceneEnv.Man1.body = new GameObject(ref newModel, new Vector3(1, 4, 1));
+            SceneEnv.Man1.body = new GameObject(ref manModel, new Vector3(1, 4, 1));
             SceneEnv.Man1.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.Man1.body.Scale = new Vector3(1.2f);
             // The rotation order here is X, Y, Z, while the weapons use Y, X, Z. The two only
@@ -382,9 +382,9 @@ namespace GalnoRix
             // The rectangle is x=980, y=90, width 50, height 80 in screen pixels.
             SceneEnv.Man1.texRect = new Rectangle(980, 90, 50, 80);
 
-            Model newModel2 = Engine.Content.Load<Model>("Content/Models/ManWoman1/femalezombie2");
+            Model womanModel = Engine.Content.Load<Model>("Content/Models/ManWoman1/femalezombie2");
             SceneEnv.Woman1 = new ManWoman();
-            SceneEnv.Woman1.body = new GameObject(ref newModel2, new Vector3(1, 4, 1));
+            SceneEnv.Woman1.body = new GameObject(ref womanModel, new Vector3(1, 4, 1));
             SceneEnv.Woman1.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.Woman1.body.Scale = new Vector3(1f);
             SceneEnv.Woman1.World = Matrix.CreateRotationX(SceneEnv.Woman1.body.EulerRotation.X) *
@@ -409,9 +409,9 @@ namespace GalnoRix
         /// </summary>
         public void LoadQueenChairNViel()
         {
-            Model newModel = Engine.Content.Load<Model>("Content/Models/Chair/altar_stone_v001");
+            Model chairModel = Engine.Content.Load<Model>("Content/Models/Chair/altar_stone_v001");
             SceneEnv.QueenChair = new SunburnObject();
-            SceneEnv.QueenChair.body = new GameObject(ref newModel, new Vector3(1, 4, 1));
+            SceneEnv.QueenChair.body = new GameObject(ref chairModel, new Vector3(1, 4, 1));
             SceneEnv.QueenChair.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.QueenChair.body.Scale = new Vector3(1.2f);
             SceneEnv.QueenChair.World = Matrix.CreateRotationX(SceneEnv.QueenChair.body.EulerRotation.X) *
@@ -426,9 +426,9 @@ namespace GalnoRix
 
             ///ViEL
 
-            Model newModel2 = Engine.Content.Load<Model>("Content/Models/Viel/curtain_model1");
+            Model curtainModel = Engine.Content.Load<Model>("Content/Models/Viel/curtain_model1");
             SceneEnv.VielAroundQueen = new SunburnObject();
-            SceneEnv.VielAroundQueen.body = new GameObject(ref newModel2, new Vector3(1, 4, 1));
+            SceneEnv.VielAroundQueen.body = new GameObject(ref curtainModel, new Vector3(1, 4, 1));
             SceneEnv.VielAroundQueen.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.VielAroundQueen.body.Scale = new Vector3(1.2f);
             SceneEnv.VielAroundQueen.World = Matrix.CreateRotationX(SceneEnv.VielAroundQueen.body.EulerRotation.X) *
@@ -449,48 +449,48 @@ namespace GalnoRix
         {
             // The four audience variants are loaded once before the loop. Every figure built from
             // the same variant shares one Model instance.
-            Model newModel = Engine.Content.Load<Model>("Content/Models/Audience/A1/female_zombie_standing_pose");
-            Model newModel2 = Engine.Content.Load<Model>("Content/Models/Audience/A2/female_zombie_standing_pose");
-            Model newModel3 = Engine.Content.Load<Model>("Content/Models/Audience/A3/female_zombie_standing_pose");
-            Model newModel4 = Engine.Content.Load<Model>("Content/Models/Audience/A4/female_zombie_standing_pose");
+            Model audienceModel1 = Engine.Content.Load<Model>("Content/Models/Audience/A1/female_zombie_standing_pose");
+            Model audienceModel2 = Engine.Content.Load<Model>("Content/Models/Audience/A2/female_zombie_standing_pose");
+            Model audienceModel3 = Engine.Content.Load<Model>("Content/Models/Audience/A3/female_zombie_standing_pose");
+            Model audienceModel4 = Engine.Content.Load<Model>("Content/Models/Audience/A4/female_zombie_standing_pose");
             // With a bound of 1, only index 0 runs, so only the A1 variant is used and the list
             // grows by one entry.
             for (int i = 0; i < 1; i++)
             {
-                // audien1 is a field reused as a cursor. A fresh ManWoman is created on each pass,
+                // sampleAudience is a field reused as a cursor. A fresh ManWoman is created on each pass,
                 // so list entries never alias each other.
-                audien1 = new ManWoman();
+                sampleAudience = new ManWoman();
                 // The index modulo 4 cycles A1, A2, A3, A4, A1 and so on. For example, index 6
                 // gives 6 % 4 = 2, which selects A3.
                 if (i % 4 == 0)
                 {
                     // Every variant is placed at (1, 1, 1), so several figures would overlap
                     // unless they are moved later.
-                    audien1.body = new GameObject(ref newModel, new Vector3(1, 1, 1));
+                    sampleAudience.body = new GameObject(ref audienceModel1, new Vector3(1, 1, 1));
                 }
                 else if (i % 4 == 1)
                 {
-                    audien1.body = new GameObject(ref newModel2, new Vector3(1, 1, 1));
+                    sampleAudience.body = new GameObject(ref audienceModel2, new Vector3(1, 1, 1));
                 }
                 else if (i % 4 == 2)
                 {
-                    audien1.body = new GameObject(ref newModel3, new Vector3(1, 1, 1));
+                    sampleAudience.body = new GameObject(ref audienceModel3, new Vector3(1, 1, 1));
                 }
                 else
                 {
-                    audien1.body = new GameObject(ref newModel4, new Vector3(1, 1, 1));
+                    sampleAudience.body = new GameObject(ref audienceModel4, new Vector3(1, 1, 1));
                 }
-                audien1.body.SetBoundaryPoints(minPos, maxPos);
+                sampleAudience.body.SetBoundaryPoints(minPos, maxPos);
                 // Audience figures are drawn at twice model size.
-                audien1.body.Scale = new Vector3(2);
-                audien1.World = Matrix.CreateRotationX(audien1.body.EulerRotation.X) *
-                                           Matrix.CreateRotationY(audien1.body.EulerRotation.Y) *
-                                           Matrix.CreateRotationZ(audien1.body.EulerRotation.Z) *
-                                           Matrix.CreateScale(audien1.body.Scale) *
-                                           Matrix.CreateTranslation(audien1.body.Position);
-                LoadEffect(audien1.body.Model, ref audien1.World, ref audien1.sceneObject);
-                audien1.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
-                SceneEnv.lstAudinces.Add(audien1);
+                sampleAudience.body.Scale = new Vector3(2);
+                sampleAudience.World = Matrix.CreateRotationX(sampleAudience.body.EulerRotation.X) *
+                                           Matrix.CreateRotationY(sampleAudience.body.EulerRotation.Y) *
+                                           Matrix.CreateRotationZ(sampleAudience.body.EulerRotation.Z) *
+                                           Matrix.CreateScale(sampleAudience.body.Scale) *
+                                           Matrix.CreateTranslation(sampleAudience.body.Position);
+                LoadEffect(sampleAudience.body.Model, ref sampleAudience.World, ref sampleAudience.sceneObject);
+                sampleAudience.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
+                SceneEnv.lstAudinces.Add(sampleAudience);
             }
         }
         #endregion

@@ -34,7 +34,7 @@ namespace GalnoRix
 
             // Loaded once and passed by ref to every GameObject, so all balls in this method use
             // the same Model instance from the content manager.
-            Model revPowerBall = Engine.Content.Load<Model>( "Content/Models/PowerBalls/aa_powerball_1" );
+            Model powerBallModel = Engine.Content.Load<Model>( "Content/Models/PowerBalls/aa_powerball_1" );
 
             // Builds twenty zombies, each with its own power ball scene object, all sharing the
             // single loaded ball model.
@@ -54,7 +54,7 @@ namespace GalnoRix
                     zomb.FireBall = new SunburnObject();
                     // The ball starts at the origin with no rotation, so its first World is a pure
                     // 0.75 scale at the origin until the zombie moves it.
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     // The ball is confined to the same minPos and maxPos limits as the arena, so
                     // those fields must be set before this method runs.
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
@@ -121,7 +121,7 @@ namespace GalnoRix
                     };
 
                     zomb.FireBall = new SunburnObject();
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
                     zomb.FireBall.body.Scale = new Vector3( 0.75f );
                     zomb.FireBall.World = Matrix.CreateRotationX( zomb.FireBall.body.EulerRotation.X ) *
@@ -164,7 +164,7 @@ namespace GalnoRix
                     };
 
                     zomb.FireBall = new SunburnObject();
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
                     zomb.FireBall.body.Scale = new Vector3( 0.75f );
                     zomb.FireBall.World = Matrix.CreateRotationX( zomb.FireBall.body.EulerRotation.X ) *
@@ -206,7 +206,7 @@ namespace GalnoRix
                     };
 
                     zomb.FireBall = new SunburnObject();
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
                     zomb.FireBall.body.Scale = new Vector3( 0.75f );
                     zomb.FireBall.World = Matrix.CreateRotationX( zomb.FireBall.body.EulerRotation.X ) *
@@ -251,20 +251,18 @@ namespace GalnoRix
         {
             SkinnedModel lzmain = Engine.Content.Load<SkinnedModel>( "Content/Models/LadyZBig/lady_dance_v001" );
 
-            Model revPowerBall = Engine.Content.Load<Model>( "Content/Models/PowerBalls/aa_powerball_1" );
+            Model powerBallModel = Engine.Content.Load<Model>( "Content/Models/PowerBalls/aa_powerball_1" );
 
-            Zombie zomb = new Zombie()
+            // Assigned to SceneEnv first so every following step configures the same instance
+            // through SceneEnv.ScriptMainZombie.
+            SceneEnv.ScriptMainZombie = new Zombie()
             {
                 player = this.player,
                 body = new AnimationGO( lzmain ) { scale = new Vector3( 5f, 5f, 5f ) }
             };
 
-            // Assigned to SceneEnv first so every following step configures the same instance
-            // through SceneEnv.ScriptMainZombie.
-            SceneEnv.ScriptMainZombie = zomb;
-
             SceneEnv.ScriptMainZombie.FireBall = new SunburnObject();
-            SceneEnv.ScriptMainZombie.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+            SceneEnv.ScriptMainZombie.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
             SceneEnv.ScriptMainZombie.FireBall.body.SetBoundaryPoints( minPos, maxPos );
             SceneEnv.ScriptMainZombie.FireBall.body.Scale = new Vector3( 0.75f );
             SceneEnv.ScriptMainZombie.FireBall.World = Matrix.CreateRotationX( SceneEnv.ScriptMainZombie.FireBall.body.EulerRotation.X ) *
@@ -303,7 +301,7 @@ namespace GalnoRix
             SkinnedModel lz2 = Engine.Content.Load<SkinnedModel>( "Content/Models/LadyZ/Z2/lady_zombie_animations_v001" );
             SkinnedModel lz3 = Engine.Content.Load<SkinnedModel>( "Content/Models/LadyZ/Z2/lady_zombie_animations_v001" );
 
-            Model revPowerBall = Engine.Content.Load<Model>( "Content/Models/PowerBalls/aa_powerball_1" );
+            Model powerBallModel = Engine.Content.Load<Model>( "Content/Models/PowerBalls/aa_powerball_1" );
 
             // Three iterations map one to one onto the three branches: i 0, 1 and 2.
             for ( int i = 0; i < 3; i++ )
@@ -317,7 +315,7 @@ namespace GalnoRix
                     };
 
                     zomb.FireBall = new SunburnObject();
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
                     zomb.FireBall.body.Scale = new Vector3( 0.75f );
                     zomb.FireBall.World = Matrix.CreateRotationX( zomb.FireBall.body.EulerRotation.X ) *
@@ -362,7 +360,7 @@ namespace GalnoRix
                     };
 
                     zomb.FireBall = new SunburnObject();
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
                     zomb.FireBall.body.Scale = new Vector3( 0.75f );
                     zomb.FireBall.World = Matrix.CreateRotationX( zomb.FireBall.body.EulerRotation.X ) *
@@ -399,7 +397,7 @@ namespace GalnoRix
                     };
 
                     zomb.FireBall = new SunburnObject();
-                    zomb.FireBall.body = new GameObject( ref revPowerBall, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
+                    zomb.FireBall.body = new GameObject( ref powerBallModel, new Vector3( 0, 0, 0 ), BoundingBoxTypes.Complex );
                     zomb.FireBall.body.SetBoundaryPoints( minPos, maxPos );
                     zomb.FireBall.body.Scale = new Vector3( 0.75f );
                     zomb.FireBall.World = Matrix.CreateRotationX( zomb.FireBall.body.EulerRotation.X ) *

@@ -205,9 +205,9 @@ namespace GalnoRix
                             case 0:
                                 // 100 marks an item with no target screen. The screen is kept, but
                                 // the selection is still reset to the first row.
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber != 100)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber != 100)
                                 {
-                                    ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber;
+                                    ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber;
                                 }
                                 SelectedItemOnScreen = 0;
                                 Engine.GameSound.SoundName = "menu_in_4"; Engine.GameSound.PlaySound();
@@ -216,9 +216,9 @@ namespace GalnoRix
                             #region CharacterScreen setup
 
                             case 1:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber != 100)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber != 100)
                                 {
-                                    ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber;
+                                    ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber;
                                 }
                                 SelectedItemOnScreen = 0;
                                 Engine.GameSound.SoundName = "menu_in_4"; Engine.GameSound.PlaySound();
@@ -227,9 +227,9 @@ namespace GalnoRix
                             #region Options Screen Setup
 
                             case 2:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber != 100)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber != 100)
                                 {
-                                    ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber;
+                                    ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber;
                                 }
                                 SelectedItemOnScreen = 0;
                                 Engine.GameSound.SoundName = "menu_in_4"; Engine.GameSound.PlaySound();
@@ -238,9 +238,9 @@ namespace GalnoRix
                             #region More Option Screen Setup
 
                             case 3:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber != 100)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber != 100)
                                 {
-                                    ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].NextScreenNumber;
+                                    ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].NextScreenNumber;
                                 }
                                 SelectedItemOnScreen = 0;
                                 Engine.GameSound.SoundName = "menu_in_4"; Engine.GameSound.PlaySound();
@@ -282,7 +282,7 @@ namespace GalnoRix
                         {
                             #region Music volume config
                             case 0:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsHavingSubItem)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsHavingSubItem)
                                 {
                                     if (MediaPlayer.Volume >= 1f)
                                     {
@@ -299,7 +299,7 @@ namespace GalnoRix
                                     }
                                     else
                                     {
-                                        MediaPlayer.Volume = MathHelper.Clamp(MediaPlayer.Volume + worldScale, 0, 1f);
+                                        MediaPlayer.Volume = MathHelper.Clamp(MediaPlayer.Volume + volumeStep, 0, 1f);
                                     }
 
                                     // Setting the flag here, after the step, is what makes the
@@ -316,7 +316,7 @@ namespace GalnoRix
                             #region SFX Volume config
 
                             case 1:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsHavingSubItem)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsHavingSubItem)
                                 {
                                     if (Engine.GameSound.Volume >= 1f)
                                     {
@@ -330,10 +330,9 @@ namespace GalnoRix
                                     }
                                     else
                                     {
-                                        // Clamping makes an overshoot land exactly on 1. With
-                                        // worldScale 0.3 the steps are 0.3, 0.6, 0.9, 1.0, so the
+                                        // Clamping makes an overshoot land exactly on 1, so the
                                         // peak check below still fires.
-                                        Engine.GameSound.Volume = MathHelper.Clamp(Engine.GameSound.Volume + worldScale, 0, 1f);
+                                        Engine.GameSound.Volume = MathHelper.Clamp(Engine.GameSound.Volume + volumeStep, 0, 1f);
 
                                     }
 
@@ -351,19 +350,19 @@ namespace GalnoRix
                             #region Vibration Config
 
                             case 2:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsHavingSubItem)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsHavingSubItem)
                                 {
                                     // The menu item's IsSubItemOn and Engine.IsVibrationOn are
                                     // flipped together so the on/off label and the engine setting
                                     // stay in step.
-                                    if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsSubItemOn)
+                                    if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsSubItemOn)
                                     {
-                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsSubItemOn = false;
+                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsSubItemOn = false;
                                         Engine.IsVibrationOn = false;
                                     }
                                     else
                                     {
-                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsSubItemOn = true;
+                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsSubItemOn = true;
                                         Engine.IsVibrationOn = true;
                                     }
 
@@ -374,18 +373,18 @@ namespace GalnoRix
                             #region Axis Invert setup
 
                             case 3:
-                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsHavingSubItem)
+                                if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsHavingSubItem)
                                 {
                                     // The menu item's IsSubItemOn and Engine.InvertY are flipped
                                     // together so the label and the engine setting stay in step.
-                                    if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsSubItemOn)
+                                    if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsSubItemOn)
                                     {
-                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsSubItemOn = false;
+                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsSubItemOn = false;
                                         Engine.InvertY = false;
                                     }
                                     else
                                     {
-                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[(int)SelectedItemOnScreen].IsSubItemOn = true;
+                                        MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].IsSubItemOn = true;
                                         Engine.InvertY = true;
                                     }
 
@@ -404,7 +403,7 @@ namespace GalnoRix
                     // Screens flagged NoNextScreenPresent take their Back target from the screen's
                     // own PreviousScreenNumber on screens 4 and 5, rather than from the selected
                     // item.
-                    if (!MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].NoNextScreenPresent)
+                    if (!MainMenuSystem.MenuScreenList[ActiveScreenNumber].NoNextScreenPresent)
                     {
                         if (ActiveScreenNumber == 1)
                         {
@@ -412,7 +411,7 @@ namespace GalnoRix
                             // current screen.
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             // Leaving screen 1 backwards unlocks the gamepad device so a different
@@ -424,7 +423,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             Engine.GameSound.SoundName = "menu_3"; Engine.GameSound.PlaySound();
@@ -433,7 +432,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             Engine.GameSound.SoundName = "menu_3"; Engine.GameSound.PlaySound();
@@ -442,7 +441,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             Engine.GameSound.SoundName = "menu_3"; Engine.GameSound.PlaySound();
@@ -451,7 +450,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             Engine.GameSound.SoundName = "menu_3"; Engine.GameSound.PlaySound();
@@ -466,7 +465,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].lstMenuItems[SelectedItemOnScreen].PrevScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                         }
@@ -474,7 +473,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].PreviousScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].PreviousScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].PreviousScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             Engine.GameSound.SoundName = "menu_3"; Engine.GameSound.PlaySound();
@@ -483,7 +482,7 @@ namespace GalnoRix
                         {
                             if (MainMenuSystem.MenuScreenList[ActiveScreenNumber].PreviousScreenNumber != 200)
                             {
-                                ActiveScreenNumber = (int)MainMenuSystem.MenuScreenList[(int)ActiveScreenNumber].PreviousScreenNumber;
+                                ActiveScreenNumber = MainMenuSystem.MenuScreenList[ActiveScreenNumber].PreviousScreenNumber;
                             }
                             SelectedItemOnScreen = 0;
                             Engine.GameSound.SoundName = "menu_3"; Engine.GameSound.PlaySound();
@@ -547,7 +546,7 @@ namespace GalnoRix
                         // objectives pause, so the next pause request is accepted.
                         gameState = GamePlayState.Run;
                         levelManager.isPauseingEnabled = true;
-                        isPausedForObjectives = false;
+                        isGamePaused = false;
                         Engine.GameSound.SoundName = "menu_in_4"; Engine.GameSound.PlaySound();
                         
                         break;
@@ -571,7 +570,7 @@ namespace GalnoRix
                         this.levelManager.levelManagerState = YEngine.LevelManagerState.StartLevel;
                         gameState = GamePlayState.StartScreen;
                         YEngine.Engine.StateOfGame = YEngine.StateOfGame.Start;
-                        isPausedForObjectives = false;
+                        isGamePaused = false;
                         YEngine.Engine.LockGamePaddevice = false;
                         
                         ActiveScreenNumber = 0;

@@ -112,10 +112,10 @@ namespace GalnoRix
             // The angle is scaled by 0.01, and each call adds 5, so the spinner turns 0.05 radians
             // per draw. It rotates around the pixel (128, 128) of the texture and is drawn at 30%
             // size at (725, 365).
-            YEngine.Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 365), null, Color.WhiteSmoke, rotationAngle * .01f, new Vector2(128, 128), .3f, SpriteEffects.None, 0);
+            YEngine.Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 365), null, Color.WhiteSmoke, loadingSpinnerAngle * .01f, new Vector2(128, 128), .3f, SpriteEffects.None, 0);
             // The angle grows without bound while the loading screen keeps being drawn, because
             // nothing here wraps it.
-            rotationAngle += 5.0f;
+            loadingSpinnerAngle += 5.0f;
         }
         #endregion
 

@@ -22,24 +22,24 @@ namespace GalnoRix
         {
             // The torch batteries start bought and selected, so this is the item highlighted when
             // the shop opens.
-            Gun handTorch = new Gun();
-            handTorch.texture = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery_640");
-            handTorch.IsBought = true;
-            handTorch.isSelected = true;
-            handTorch.armTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery_640");
-            handTorch.GunPrice = 200;
-            handTorch.AmmunoPrice = 200;
-            handTorch.WeaponName = "Torch Batteries";
-            handTorch.Name = "Battery";
+            Gun torchBatteries = new Gun();
+            torchBatteries.texture = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery_640");
+            torchBatteries.IsBought = true;
+            torchBatteries.isSelected = true;
+            torchBatteries.armTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery_640");
+            torchBatteries.GunPrice = 200;
+            torchBatteries.AmmunoPrice = 200;
+            torchBatteries.WeaponName = "Torch Batteries";
+            torchBatteries.Name = "Battery";
             // Anchor for the shop row. Every later item sits 160 units further right: 222, 382,
             // 542, 702, 862 on x, all at y 182.
-            handTorch.pos = new Vector2(222, 182);
-            handTorch.Info = "Max : 10";
-            handTorch.GunIndex = 1;
-            handTorch.tabTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/tab1");
-            handTorch.armtab = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
-            handTorch.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
-            handTorch.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
+            torchBatteries.pos = new Vector2(222, 182);
+            torchBatteries.Info = "Max : 10";
+            torchBatteries.GunIndex = 1;
+            torchBatteries.tabTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/tab1");
+            torchBatteries.armtab = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
+            torchBatteries.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
+            torchBatteries.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/battery");
 
 
             Gun fireBomb = new Gun();
@@ -51,9 +51,9 @@ namespace GalnoRix
             fireBomb.AmmunoPrice = 200;
             fireBomb.WeaponName = "Fire Bomb";
             fireBomb.Name = "FireBomb";
-            // Depends on handTorch.pos, so this must run after it is set. That puts the fire bomb
+            // Depends on torchBatteries.pos, so this must run after it is set. That puts the fire bomb
             // at (382, 182).
-            fireBomb.pos = handTorch.pos + new Vector2(160, 0);
+            fireBomb.pos = torchBatteries.pos + new Vector2(160, 0);
             fireBomb.Info = "Range: 30";
             fireBomb.GunIndex = 2;
             fireBomb.tabTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/tab2");
@@ -61,10 +61,9 @@ namespace GalnoRix
             fireBomb.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/fireball");
             fireBomb.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/fireball");
 
-            Gun pistol = new Gun();
-            // From here on, pistol is the player's own pistol object. Every assignment below
-            // changes the weapon the player holds, not a separate shop copy.
-            pistol = player.pistol;
+            // pistol is the player's own pistol object. Every assignment below changes the weapon
+            // the player holds, not a separate shop copy.
+            Gun pistol = player.pistol;
             pistol.texture = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/pistol_640");
             // The pistol is marked as already bought because the player starts with it. It is also
             // the only entry placed in lstAvailableWeapons below.
@@ -85,10 +84,9 @@ namespace GalnoRix
             pistol.ammunoTex = Engine.Content.Load<Texture2D>("Content/shoping screen/pistol_magazine");
 
 
-            Gun machineGun = new Gun();
             // machineGun is the player's machine gun object, so the price, textures and unbought
             // state set here are the ones the player's weapon carries.
-            machineGun = player.machineGun;
+            Gun machineGun = player.machineGun;
             machineGun.texture = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/machine_gun_640");
             machineGun.IsBought = false;
             machineGun.isSelected = false;
@@ -106,34 +104,33 @@ namespace GalnoRix
             machineGun.currentGunTex = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/machine_gun");
             machineGun.ammunoTex = Engine.Content.Load<Texture2D>("Content/shoping screen/machine_gun_magazine");
 
-            Gun lightning = new Gun();
             // The street light entry is the player's missileLauncher object. Changes here land on
             // that player field.
-            lightning = player.missileLauncher;
-            lightning.texture = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light_640");
-            lightning.IsBought = false;
-            lightning.isSelected = false;
-            lightning.armTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light_640");
-            lightning.GunPrice = 2000;
-            lightning.AmmunoPrice = 2000;
-            lightning.WeaponName = "StreetLight";
-            lightning.Name = "StreetLight";
+            Gun streetLight = player.missileLauncher;
+            streetLight.texture = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light_640");
+            streetLight.IsBought = false;
+            streetLight.isSelected = false;
+            streetLight.armTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light_640");
+            streetLight.GunPrice = 2000;
+            streetLight.AmmunoPrice = 2000;
+            streetLight.WeaponName = "StreetLight";
+            streetLight.Name = "StreetLight";
             // (862, 182), the last slot in the row.
-            lightning.pos = machineGun.pos + new Vector2(160, 0);
-            lightning.Info = "Brightness";
-            lightning.GunIndex = 5;
-            lightning.tabTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/tab5");
-            lightning.armtab = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light");
-            lightning.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light");
-            lightning.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light"); 
+            streetLight.pos = machineGun.pos + new Vector2(160, 0);
+            streetLight.Info = "Brightness";
+            streetLight.GunIndex = 5;
+            streetLight.tabTexture = Engine.Content.Load<Texture2D>("Content/NewSScreens/tab5");
+            streetLight.armtab = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light");
+            streetLight.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light");
+            streetLight.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light"); 
 
             // Order of insertion is the shop order: batteries, fire bomb, pistol, machine gun,
             // street light.
-            Player.lstMachineItem.Add(handTorch);
+            Player.lstMachineItem.Add(torchBatteries);
             Player.lstMachineItem.Add(fireBomb);
             Player.lstMachineItem.Add(pistol);
             Player.lstMachineItem.Add(machineGun);
-            Player.lstMachineItem.Add(lightning);
+            Player.lstMachineItem.Add(streetLight);
 
 
             // The indexed writes below assume lstWeapon was empty before this call, so that index

@@ -397,12 +397,12 @@ namespace GalnoRix
                         // MediaPlayer.GameHasControl is false while the user plays their own
                         // music, so the game does not replace it.
                         if (Engine.GameSound != null)
-                        if (!gameHasControl && (MediaPlayer.GameHasControl && SceneEnv.IsAudioBackLoaded))
+                        if (!isBackgroundMusicStarted && (MediaPlayer.GameHasControl && SceneEnv.IsAudioBackLoaded))
                         {
                             MediaPlayer.Play(Engine.GameSound.mBackgroundMusic);
 
 
-                            gameHasControl = true;
+                            isBackgroundMusicStarted = true;
                         }
                     }
 

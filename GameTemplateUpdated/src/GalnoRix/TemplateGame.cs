@@ -24,10 +24,10 @@ namespace GalnoRix {
     public partial class TemplateGame : Game {
 
         /// <summary>
-        /// worldScale and moveScale are constants, so they are folded into the code wherever they
-        /// are used.
+        /// volumeStep is how much one press raises a volume; moveScale is how far from the origin
+        /// zombies may be placed on X and Z.
         /// </summary>
-        const float worldScale = .1f;
+        const float volumeStep = .1f;
         const float moveScale = 100.0f;
 
         const string userPreferencesFile = "UserPreferences.xml";
@@ -79,8 +79,8 @@ namespace GalnoRix {
 
         #endregion
 
-        #region vibration variables
-        float RotationAngle = 0f;
+        #region transition spinner variables
+        float transitionSpinnerAngle = 0f;
         #endregion
 
         #region VibrationEvent
@@ -132,7 +132,6 @@ namespace GalnoRix {
         #region music variables
 
         Sound gameAudio;
-        Song backGroundSong;
 
         #endregion
 
@@ -149,7 +148,7 @@ namespace GalnoRix {
         string trailModeMsg;
         string trailModeMsg1;
         GamePadState gamePadState; //gamepad state for unplugging and plugin functionality
-        bool gameHasControl; //add functionality for unplugging and plugin of the game pad
+        bool isBackgroundMusicStarted; //set once the background music has started
         bool executeOnce = false, executeTwo = false, trailOnce = false; //to execute the code only once
         bool flashScreenDisplayed;
         bool loaded; //checking content is loaded or not
@@ -159,14 +158,14 @@ namespace GalnoRix {
         bool Isinitialized; //Check the Initialize is called
         bool isfirsttime; //Check the execution is first time or not
         bool isDrawTrasitionTexture; //check BG trasition top to down
-        bool highestReached; //setting when the high score achieved
+        bool fadePeakReached; //set when the transition fade reaches full opacity
         bool isTransition; //setting for different types of transition called or not
-        float bgLayerDepth; //for drawing transition
+        float transitionAlpha; //for drawing transition
         Color bgcolor; //for drawing transition
         bool IsLoadingPlayerNameSavedDone = false; //loading player name from cache
         Texture2D transitionTexture; // this will allow us to use DrawTransition behind the pauseScreen
         Texture2D Objscreen;
-        Texture2D transitionTexture1;
+        Texture2D greyTransitionTexture;
         /// <summary>
         /// These bounds make a 20000-unit cube centred on the origin that frustum culling works
         /// inside.
@@ -254,13 +253,13 @@ namespace GalnoRix {
 
         #region 2D Game Variables
         bool isMoveTex = false;
-        bool isPausedForObjectives = false;
+        bool isGamePaused = false;
 
        Matrix world;
         Vector2 pricePos;
         Vector2 tabPos;
         Vector2 pos;
-        Vector2 armtab;
+        Vector2 armTabPos;
         Rectangle rect;
         #endregion
 
@@ -309,8 +308,8 @@ namespace GalnoRix {
         Vector2 pauseMenuItemOffset = new Vector2(-80, 0);
         Vector2 itemDataPostition = new Vector2();
         Vector2 SubMenuItemVecOffset = new Vector2(340, 0);
-        Vector2 SubMenuItemVecOffset1 = new Vector2(580, 200);
-        Vector2 SubMenuItemVecOffset2 = new Vector2(580, 300);
+        Vector2 MusicVolumeTextPos = new Vector2(580, 200);
+        Vector2 SFXVolumeTextPos = new Vector2(580, 300);
         Vector2 selectMenuOffset = new Vector2(-90, 0);
         Vector2 HTPVec1 = new Vector2(280, 180);
         Vector2 HTPVec2 = new Vector2(280, 405);
@@ -319,7 +318,7 @@ namespace GalnoRix {
         #endregion
 
         #region Camera code
-        private float rotationAngle = 0;
+        private float loadingSpinnerAngle = 0;
         /// <summary>
         /// This variable is used for zooming at gems
         /// </summary>
@@ -344,11 +343,10 @@ namespace GalnoRix {
 
         #region ObjDisplay Variables
 
-        Vector2 PlayerMinigamePos;
         #endregion
         #region Audience class object variable
 
-        ManWoman audien1;
+        ManWoman sampleAudience;
         #endregion
      
         #region BloodPlane class object variable
@@ -360,7 +358,6 @@ namespace GalnoRix {
         Magazine sampleMagazine;
         Diamond sampleDiamond;
         RibbonRoll sampleRibbon;
-        int randomRibbonModelSelect;
         ZoomBalls sampleZoomBall;
         SlidingZombie sampleSlidingZ;
         RopeObject sampleRope;
@@ -376,7 +373,7 @@ namespace GalnoRix {
         Vector3 topLightDirection = new Vector3(0, -1, 0);
         #endregion
 
-        #region varaibles for bit 52
+        #region blood patch and level end variables
         BloodPatch bPatch;
         CheckTime checkLevelEndedTime = new CheckTime();
         int DiamondsToBeCollected = 0;
@@ -576,7 +573,7 @@ namespace GalnoRix {
             buttonTexture_A = Engine.Content.Load<Texture2D>("Content/Buttons/A");
             LoadAudio();
             Objscreen = Engine.Content.Load<Texture2D>("Content/Textures/Menu/MenuScreens/plain_screen");
-            transitionTexture1 = Engine.Content.Load<Texture2D>("Content/Textures/greyTransitionTex");
+            greyTransitionTexture = Engine.Content.Load<Texture2D>("Content/Textures/greyTransitionTex");
             // The Y position comes from the viewport width, not the height: on an 800 wide
             // viewport the text is placed at (266, 200).
             loadingTextPos = new Vector2(Engine.GraphicsDevice.Viewport.Width / 3, Engine.GraphicsDevice.Viewport.Width / 4);
