@@ -190,15 +190,15 @@ namespace GameTemplateUpdated
                 case 1:
                     if (randScriptBasePoint == 0)
                     {
-                        return new Vector3(-360 * 1, 0, -420 * 1);
+                        return new Vector3(-360, 0, -420);
                     }
                     else
                     {
-                        return new Vector3(-280 * 1, 0, -250 * 1);
+                        return new Vector3(-280, 0, -250);
                     }
 
                 case 2:
-                    return new Vector3(-120 * 1, 0, -420 * 1);
+                    return new Vector3(-120, 0, -420);
                     
                    
                 default:

@@ -2440,7 +2440,7 @@ namespace GameTemplateUpdated
                 case 0:
                     lstZombiePositions.Clear();
 
-                    #region Zombie Positions For Layout1 Part1 - 30 Positions
+                    #region Zombie Positions For Layout 1
 
                     for (int i = 0; i < 15; i++)
                     {
@@ -2523,7 +2523,7 @@ namespace GameTemplateUpdated
                 case 1:
                     lstZombiePositions.Clear();
 
-                    #region Zombie Positions For Layout2 Part1 - 36 Positions
+                    #region Zombie Positions For Layout 2
 
                     for (int i = 0; i < 18; i++)
                     {
@@ -2573,7 +2573,7 @@ namespace GameTemplateUpdated
                 case 2:
                     lstZombiePositions.Clear();
 
-                    #region Zombie Positons For Layout 3 Part 1  - 44 Positions
+                    #region Zombie Positions For Layout 3
 
                     for (int i = 0; i < 20; i++)
                     {
@@ -2633,7 +2633,7 @@ namespace GameTemplateUpdated
                 case 0:
                     lstRevZombiePositions.Clear();
 
-                    #region Rev Zombie Positions For Layout12 Part1 - 30 Positions
+                    #region Rev Zombie Positions For Layout 1
 
                     for (int i = 0; i < 15; i++)
                     {
@@ -2716,7 +2716,7 @@ namespace GameTemplateUpdated
                 case 1:
                     lstRevZombiePositions.Clear();
 
-                    #region Rev Zombie Positions For Layout 2 Part 1 - 36 Positions
+                    #region Rev Zombie Positions For Layout 2
 
                     for (int i = 0; i < 18; i++)
                     {
@@ -2765,7 +2765,7 @@ namespace GameTemplateUpdated
                 case 2:
                     lstRevZombiePositions.Clear();
 
-                    #region Rev Zombie Positons For Layout 3 Part 1  - 44 Positions
+                    #region Rev Zombie Positions For Layout 3
 
                     for (int i = 0; i < 20; i++)
                     {

@@ -20,8 +20,8 @@ namespace DPSF.ParticleSystems
         #region Private Member Variables
 
         /// <summary>
-        /// Covers a 256x256 region from the origin. Together with the 256x256 size passed at line
-        /// 408, this is the whole texture.
+        /// Covers a 256x256 region from the origin. Together with the 256x256 size passed when a
+        /// particle is set up, this is the whole texture.
         /// </summary>
         Rectangle _debris1TextureCoordinates = new Rectangle(0, 0, 256, 256);
 
@@ -143,8 +143,7 @@ namespace DPSF.ParticleSystems
             particle.Velocity *= RandomNumber.Next(10, 20);
 
             //Set the texture
-            Rectangle textureCoords = _debris1TextureCoordinates;
-            particle.SetTextureCoordinates(textureCoords, 256, 256);
+            particle.SetTextureCoordinates(_debris1TextureCoordinates, 256, 256);
             particle.Width = 256;
             particle.Height = 256;
             // Width and Height are set first because the scale is worked out from them. With the
