@@ -571,8 +571,8 @@ namespace GameTemplateUpdated
         #region Camera functions
 
         #region UpDateCamera
-        private float tempX;
-        private float tempZ;
+        private float stepX;
+        private float stepZ;
         private float incrX;
         private float incrZ;
         private float prevTempX;
@@ -881,8 +881,8 @@ namespace GameTemplateUpdated
         #endregion
 
         #region HandleInput
-        private Vector3 tempPosition;
-        Vector3 calcTempPosition ;
+        private Vector3 moveStep;
+        Vector3 previousPosition ;
         private bool IsMovingUp;
         private Vector3 propPistolHeightOffset = new Vector3(0, 7, 0);
         private bool IsGoingUp;
@@ -900,43 +900,43 @@ namespace GameTemplateUpdated
                 {
                     isMoving = true;
                     delta = 0.3f;
-                    tempX = Engine.GamePadDevice.LeftStickPosition.X*delta;
-                    tempZ = Engine.GamePadDevice.LeftStickPosition.Y*delta;
+                    stepX = Engine.GamePadDevice.LeftStickPosition.X*delta;
+                    stepZ = Engine.GamePadDevice.LeftStickPosition.Y*delta;
 
                     // Stick Y is negated because pushing forward must move toward -Z before the
                     // yaw rotation is applied.
-                    tempPosition = new Vector3(tempX, 0, -tempZ);
+                    moveStep = new Vector3(stepX, 0, -stepZ);
                     // The Y offset alternates +0.005 and -0.005 on every moving frame, so the body
                     // bobs but does not drift. The Adventure camera ignores this Y because it
                     // zeroes the look target's height.
                     if (!IsMovingUp)
                     {
-                        tempPosition = new Vector3(tempX, 0.005f, -tempZ);
+                        moveStep = new Vector3(stepX, 0.005f, -stepZ);
                         IsMovingUp = true;
                     }
                     else
                     {
-                        tempPosition = new Vector3(tempX, -0.005f, -tempZ);
+                        moveStep = new Vector3(stepX, -0.005f, -stepZ);
                         IsMovingUp = false;
                     }
                 }
 
                 // Movement is relative to the hero's yaw. At full stick deflection (1.0) the step
                 // is 0.3 units per frame before rotation.
-                tempPosition=Vector3.Transform(tempPosition,Matrix.CreateRotationY(rotation.Y));
+                moveStep=Vector3.Transform(moveStep,Matrix.CreateRotationY(rotation.Y));
                 // The step is taken only if the new point stays inside the outer box, lies inside
                 // at least one layout box, and is not inside a visible reverse zombie. Otherwise
                 // the body stays put that frame.
-                if (CheckCollisionWithBoundary(currentGun.body.Position +tempPosition))
+                if (CheckCollisionWithBoundary(currentGun.body.Position +moveStep))
                 {
                     // CheckCollisionWithLayoutBoxes returns true when the point is inside a layout
                     // box, so movement is limited to those boxes. CheckCollisionWithRevZombies
                     // returns true when the point is free.
-                    if (CheckCollisionWithLayoutBoxes(currentGun.body.Position+tempPosition) && CheckCollisionWithRevZombies(currentGun.body.Position+tempPosition))
+                    if (CheckCollisionWithLayoutBoxes(currentGun.body.Position+moveStep) && CheckCollisionWithRevZombies(currentGun.body.Position+moveStep))
                     {
                         
-                        calcTempPosition = currentGun.body.Position;
-                        currentGun.body.Position +=tempPosition;
+                        previousPosition = currentGun.body.Position;
+                        currentGun.body.Position +=moveStep;
                         // The missile aim object follows the body so it stays aligned with the
                         // current gun.
                         missleLancherAim.body.Position = currentGun.body.Position;
@@ -1250,29 +1250,29 @@ namespace GameTemplateUpdated
                     // horizontal.
                     delta = 0.3f;
                 }
-                tempX = Engine.GamePadDevice.LeftStickPosition.X * delta;
-                tempZ = Engine.GamePadDevice.LeftStickPosition.Y * delta;
-                tempPosition = new Vector3(tempX, 0, -tempZ);
-                tempPosition = Vector3.Transform(tempPosition, Matrix.CreateRotationY(rotation.Y));
+                stepX = Engine.GamePadDevice.LeftStickPosition.X * delta;
+                stepZ = Engine.GamePadDevice.LeftStickPosition.Y * delta;
+                moveStep = new Vector3(stepX, 0, -stepZ);
+                moveStep = Vector3.Transform(moveStep, Matrix.CreateRotationY(rotation.Y));
                 // In this mode the hero is confined to wipeOutBoundBox.
-                if (CheckCollisionWithBoundaryWipeOut(currentGun.body.Position + tempPosition))
+                if (CheckCollisionWithBoundaryWipeOut(currentGun.body.Position + moveStep))
                 {
                     // Until the veil can be lifted, the hero cannot enter the sphere around the
                     // queen; after that, movement inside the box is unrestricted.
                     if (!SceneEnv.IsMainZombieVielCanLift)
                     {
-                        if (CheckCollWithMainZombieSphere(currentGun.body.Position + tempPosition))
+                        if (CheckCollWithMainZombieSphere(currentGun.body.Position + moveStep))
                         {
 
-                            calcTempPosition = currentGun.body.Position;
-                            currentGun.body.Position += tempPosition;
+                            previousPosition = currentGun.body.Position;
+                            currentGun.body.Position += moveStep;
                             missleLancherAim.body.Position = currentGun.body.Position;
                         }
                     }
                     else
                     {
-                        calcTempPosition = currentGun.body.Position;
-                        currentGun.body.Position += tempPosition;
+                        previousPosition = currentGun.body.Position;
+                        currentGun.body.Position += moveStep;
                         missleLancherAim.body.Position = currentGun.body.Position;
 
                     }

@@ -661,8 +661,8 @@ namespace GameTemplateUpdated
         public static int nextDiamondIndex = 0;
         public static float nextDiamondDistance = 0f;
 
-        private static float tempXCalc;
-        private static float tempYCalc;
+        private static float mapPosX;
+        private static float mapPosY;
 
         #region Grenade positioning Based Class Variables
 
@@ -2025,28 +2025,28 @@ namespace GameTemplateUpdated
         /// </summary>
         public static void UpdateAvatarPositionOnCityMapScreen()
         {
-            tempXCalc =  (player.currentGun.body.Position.X + 400)/(800) * 760;
-            tempYCalc = (player.currentGun.body.Position.Z + 400) / (800)*360;
+            mapPosX =  (player.currentGun.body.Position.X + 400)/(800) * 760;
+            mapPosY = (player.currentGun.body.Position.Z + 400) / (800)*360;
 
-            tempXCalc += 160;
-            tempYCalc += 160;
-            CharacterblinkPos = new Vector2(tempXCalc, tempYCalc);
+            mapPosX += 160;
+            mapPosY += 160;
+            CharacterblinkPos = new Vector2(mapPosX, mapPosY);
 
             // When there is neither a man nor a woman, the civilian marker reuses the player's raw
             // values and gets 160 added a second time.
             if (IsManPresentPerLevel)
             {
-                tempXCalc = (Man1.body.Position.X + 400) / (800) * 760;
-                tempYCalc = (Man1.body.Position.Z + 400) / (800) * 360;
+                mapPosX = (Man1.body.Position.X + 400) / (800) * 760;
+                mapPosY = (Man1.body.Position.Z + 400) / (800) * 360;
             }
             else if (IsWomanPresentPerLevel)
             {
-                tempXCalc = (Woman1.body.Position.X + 400) / (800) * 760;
-                tempYCalc = (Woman1.body.Position.Z + 400) / (800) * 360;
+                mapPosX = (Woman1.body.Position.X + 400) / (800) * 760;
+                mapPosY = (Woman1.body.Position.Z + 400) / (800) * 360;
             }
-            tempXCalc += 160;
-            tempYCalc += 160;
-            CivilianblinkPos = new Vector2(tempXCalc, tempYCalc);
+            mapPosX += 160;
+            mapPosY += 160;
+            CivilianblinkPos = new Vector2(mapPosX, mapPosY);
 
             
            
@@ -3425,55 +3425,55 @@ namespace GameTemplateUpdated
             }
         }
 
-        public static void APositionForDiamond3(int diamondIndexNos, int lay1, int lay2, int lay3)
+        public static void APositionForDiamond3(int diamondIndexNos, int layoutPart1, int layoutPart2, int layoutPart3)
         {
             randomDiamLayNumber = RandomVarClass.GetRandomInt(0, 3);
 
             if (randomDiamLayNumber == 0)
-                APositionForDiamond1(diamondIndexNos, lay1);
+                APositionForDiamond1(diamondIndexNos, layoutPart1);
             else if (randomDiamLayNumber == 1)
-                APositionForDiamond1(diamondIndexNos, lay2);
+                APositionForDiamond1(diamondIndexNos, layoutPart2);
             else
-                APositionForDiamond1(diamondIndexNos, lay3);
+                APositionForDiamond1(diamondIndexNos, layoutPart3);
         }
 
-        public static void APositionForDiamond2(int diamondIndexNo, int lay1, int lay2)
+        public static void APositionForDiamond2(int diamondIndexNo, int layoutPart1, int layoutPart2)
         {
             randomDiamLayNumber = RandomVarClass.GetRandomInt(0, 2);
 
             if (randomDiamLayNumber == 0)
-                APositionForDiamond1(diamondIndexNo, lay1);
+                APositionForDiamond1(diamondIndexNo, layoutPart1);
             else
-                APositionForDiamond1(diamondIndexNo, lay2);
+                APositionForDiamond1(diamondIndexNo, layoutPart2);
         }
 
         /// <summary>
         /// The position is random inside the part's box, 5 units up. Selections outside 0 to 2
         /// leave the diamond where it was.
         /// </summary>
-        public static void APositionForDiamond1(int diamondIndexNum, int lay1)
+        public static void APositionForDiamond1(int diamondIndexNum, int layoutPart1)
         {
             if (LayoutNumberSelected >= 0 && LayoutNumberSelected <= 2)
             {
-                lstDiamonds[diamondIndexNum].body.Position = GetARandomVectorAroundTheLayoutOnIndex(LayoutNumberSelected, lay1) + diamondOffset;
+                lstDiamonds[diamondIndexNum].body.Position = GetARandomVectorAroundTheLayoutOnIndex(LayoutNumberSelected, layoutPart1) + diamondOffset;
             }
         }
 
-        public static void APositionForMagazine2(int magazineIndexNo, int lay1, int lay2)
+        public static void APositionForMagazine2(int magazineIndexNo, int layoutPart1, int layoutPart2)
         {
             randomMagaLayNumber = RandomVarClass.GetRandomInt(0, 2);
 
             if (randomMagaLayNumber == 0)
-                APositionForMagazine1(magazineIndexNo, lay1);
+                APositionForMagazine1(magazineIndexNo, layoutPart1);
             else
-                APositionForMagazine1(magazineIndexNo, lay2);
+                APositionForMagazine1(magazineIndexNo, layoutPart2);
         }
 
-        public static void APositionForMagazine1(int magazineIndexNum, int lay1)
+        public static void APositionForMagazine1(int magazineIndexNum, int layoutPart1)
         {
             if (LayoutNumberSelected >= 0 && LayoutNumberSelected <= 2)
             {
-                lstMagazines[magazineIndexNum].body.Position = GetARandomVectorAroundTheLayoutOnIndex(LayoutNumberSelected, lay1) + diamondOffset;
+                lstMagazines[magazineIndexNum].body.Position = GetARandomVectorAroundTheLayoutOnIndex(LayoutNumberSelected, layoutPart1) + diamondOffset;
             }
         }
 
