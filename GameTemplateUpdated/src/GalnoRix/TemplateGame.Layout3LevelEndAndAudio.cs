@@ -61,8 +61,8 @@ namespace GalnoRix
 
             // World must be computed before this call because it is passed by ref. sceneObject is
             // also passed by ref and only read on the next line, so Visibility has to be set after
-            // LoadEffect.
-            LoadEffect(SceneEnv.layout3.body.Model, ref SceneEnv.layout3.World, ref SceneEnv.layout3.sceneObject);
+            // CreateSceneObject.
+            CreateSceneObject(SceneEnv.layout3.body.Model, ref SceneEnv.layout3.World, ref SceneEnv.layout3.sceneObject);
             SceneEnv.layout3.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             #endregion
@@ -80,7 +80,7 @@ namespace GalnoRix
                                       Matrix.CreateScale(SceneEnv.lay3Exit1.body.Scale) *
                                       Matrix.CreateTranslation(SceneEnv.lay3Exit1.body.Position);
 
-            LoadEffect(SceneEnv.lay3Exit1.body.Model, ref SceneEnv.lay3Exit1.World, ref SceneEnv.lay3Exit1.sceneObject);
+            CreateSceneObject(SceneEnv.lay3Exit1.body.Model, ref SceneEnv.lay3Exit1.World, ref SceneEnv.lay3Exit1.sceneObject);
             SceneEnv.lay3Exit1.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
 
@@ -97,7 +97,7 @@ namespace GalnoRix
                                       Matrix.CreateScale(SceneEnv.lay3Exit2.body.Scale) *
                                       Matrix.CreateTranslation(SceneEnv.lay3Exit2.body.Position);
 
-            LoadEffect(SceneEnv.lay3Exit2.body.Model, ref SceneEnv.lay3Exit2.World, ref SceneEnv.lay3Exit2.sceneObject);
+            CreateSceneObject(SceneEnv.lay3Exit2.body.Model, ref SceneEnv.lay3Exit2.World, ref SceneEnv.lay3Exit2.sceneObject);
             SceneEnv.lay3Exit2.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
 
@@ -114,7 +114,7 @@ namespace GalnoRix
                                       Matrix.CreateScale(SceneEnv.lay3Exit3.body.Scale) *
                                       Matrix.CreateTranslation(SceneEnv.lay3Exit3.body.Position);
 
-            LoadEffect(SceneEnv.lay3Exit3.body.Model, ref SceneEnv.lay3Exit3.World, ref SceneEnv.lay3Exit3.sceneObject);
+            CreateSceneObject(SceneEnv.lay3Exit3.body.Model, ref SceneEnv.lay3Exit3.World, ref SceneEnv.lay3Exit3.sceneObject);
             SceneEnv.lay3Exit3.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
 
@@ -131,7 +131,7 @@ namespace GalnoRix
                                       Matrix.CreateScale(SceneEnv.lay3Entry.body.Scale) *
                                       Matrix.CreateTranslation(SceneEnv.lay3Entry.body.Position);
 
-            LoadEffect(SceneEnv.lay3Entry.body.Model, ref SceneEnv.lay3Entry.World, ref SceneEnv.lay3Entry.sceneObject);
+            CreateSceneObject(SceneEnv.lay3Entry.body.Model, ref SceneEnv.lay3Entry.World, ref SceneEnv.lay3Entry.sceneObject);
             SceneEnv.lay3Entry.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
         }

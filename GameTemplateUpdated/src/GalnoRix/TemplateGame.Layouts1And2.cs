@@ -70,8 +70,8 @@ namespace GalnoRix
             // World must be complete before this call, because it is passed in by reference. The
             // sceneObject is also passed by reference and is filled in here, so this call has to
             // come before anything touches sceneObject.
-            LoadEffect(SceneEnv.layout1.body.Model, ref SceneEnv.layout1.World, ref SceneEnv.layout1.sceneObject);
-            // This only works after LoadEffect has assigned sceneObject. With this setting the
+            CreateSceneObject(SceneEnv.layout1.body.Model, ref SceneEnv.layout1.World, ref SceneEnv.layout1.sceneObject);
+            // This only works after CreateSceneObject has assigned sceneObject. With this setting the
             // layout is both drawn and casts shadows onto the rest of the lit scene.
             SceneEnv.layout1.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
@@ -92,7 +92,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay1Exit1.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay1Exit1.body.Position);
             // This fills lay1Exit1.sceneObject, which the next line depends on.
-            LoadEffect(SceneEnv.lay1Exit1.body.Model, ref SceneEnv.lay1Exit1.World, ref SceneEnv.lay1Exit1.sceneObject);
+            CreateSceneObject(SceneEnv.lay1Exit1.body.Model, ref SceneEnv.lay1Exit1.World, ref SceneEnv.lay1Exit1.sceneObject);
             SceneEnv.lay1Exit1.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 1: 2
@@ -106,7 +106,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateRotationZ(SceneEnv.lay1Exit2.body.EulerRotation.Z) *
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay1Exit2.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay1Exit2.body.Position);
-            LoadEffect(SceneEnv.lay1Exit2.body.Model, ref SceneEnv.lay1Exit2.World, ref SceneEnv.lay1Exit2.sceneObject);
+            CreateSceneObject(SceneEnv.lay1Exit2.body.Model, ref SceneEnv.lay1Exit2.World, ref SceneEnv.lay1Exit2.sceneObject);
             SceneEnv.lay1Exit2.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 1: 3
@@ -120,7 +120,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateRotationZ(SceneEnv.lay1Exit3.body.EulerRotation.Z) *
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay1Exit3.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay1Exit3.body.Position);
-            LoadEffect(SceneEnv.lay1Exit3.body.Model, ref SceneEnv.lay1Exit3.World, ref SceneEnv.lay1Exit3.sceneObject);
+            CreateSceneObject(SceneEnv.lay1Exit3.body.Model, ref SceneEnv.lay1Exit3.World, ref SceneEnv.lay1Exit3.sceneObject);
             SceneEnv.lay1Exit3.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
 
@@ -139,7 +139,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay1Entry.body.Position);
             // This fills lay1Entry.sceneObject, which must be set before its Visibility is
             // assigned.
-            LoadEffect(SceneEnv.lay1Entry.body.Model, ref SceneEnv.lay1Entry.World, ref SceneEnv.lay1Entry.sceneObject);
+            CreateSceneObject(SceneEnv.lay1Entry.body.Model, ref SceneEnv.lay1Entry.World, ref SceneEnv.lay1Entry.sceneObject);
             SceneEnv.lay1Entry.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
         }
 
@@ -180,7 +180,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.layout2.body.Position);
             // World must be complete before this call. The call fills sceneObject, which the next
             // line uses.
-            LoadEffect(SceneEnv.layout2.body.Model, ref SceneEnv.layout2.World, ref SceneEnv.layout2.sceneObject);
+            CreateSceneObject(SceneEnv.layout2.body.Model, ref SceneEnv.layout2.World, ref SceneEnv.layout2.sceneObject);
             SceneEnv.layout2.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 2: 1
@@ -196,7 +196,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay2Exit1.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay2Exit1.body.Position);
             // This fills lay2Exit1.sceneObject before its Visibility is set.
-            LoadEffect(SceneEnv.lay2Exit1.body.Model, ref SceneEnv.lay2Exit1.World, ref SceneEnv.lay2Exit1.sceneObject);
+            CreateSceneObject(SceneEnv.lay2Exit1.body.Model, ref SceneEnv.lay2Exit1.World, ref SceneEnv.lay2Exit1.sceneObject);
             SceneEnv.lay2Exit1.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 2: 2
@@ -210,7 +210,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateRotationZ(SceneEnv.lay2Exit2.body.EulerRotation.Z) *
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay2Exit2.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay2Exit2.body.Position);
-            LoadEffect(SceneEnv.lay2Exit2.body.Model, ref SceneEnv.lay2Exit2.World, ref SceneEnv.lay2Exit2.sceneObject);
+            CreateSceneObject(SceneEnv.lay2Exit2.body.Model, ref SceneEnv.lay2Exit2.World, ref SceneEnv.lay2Exit2.sceneObject);
             SceneEnv.lay2Exit2.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 2: 3
@@ -224,7 +224,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateRotationZ(SceneEnv.lay2Exit3.body.EulerRotation.Z) *
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay2Exit3.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay2Exit3.body.Position);
-            LoadEffect(SceneEnv.lay2Exit3.body.Model, ref SceneEnv.lay2Exit3.World, ref SceneEnv.lay2Exit3.sceneObject);
+            CreateSceneObject(SceneEnv.lay2Exit3.body.Model, ref SceneEnv.lay2Exit3.World, ref SceneEnv.lay2Exit3.sceneObject);
             SceneEnv.lay2Exit3.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 2: 4
@@ -238,7 +238,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateRotationZ(SceneEnv.lay2Exit4.body.EulerRotation.Z) *
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay2Exit4.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay2Exit4.body.Position);
-            LoadEffect(SceneEnv.lay2Exit4.body.Model, ref SceneEnv.lay2Exit4.World, ref SceneEnv.lay2Exit4.sceneObject);
+            CreateSceneObject(SceneEnv.lay2Exit4.body.Model, ref SceneEnv.lay2Exit4.World, ref SceneEnv.lay2Exit4.sceneObject);
             SceneEnv.lay2Exit4.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
             //Exit layout 2: 5
@@ -252,7 +252,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateRotationZ(SceneEnv.lay2Exit5.body.EulerRotation.Z) *
                               Microsoft.Xna.Framework.Matrix.CreateScale(SceneEnv.lay2Exit5.body.Scale) *
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay2Exit5.body.Position);
-            LoadEffect(SceneEnv.lay2Exit5.body.Model, ref SceneEnv.lay2Exit5.World, ref SceneEnv.lay2Exit5.sceneObject);
+            CreateSceneObject(SceneEnv.lay2Exit5.body.Model, ref SceneEnv.lay2Exit5.World, ref SceneEnv.lay2Exit5.sceneObject);
             SceneEnv.lay2Exit5.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
 
 
@@ -270,7 +270,7 @@ namespace GalnoRix
                               Microsoft.Xna.Framework.Matrix.CreateTranslation(SceneEnv.lay2Entry.body.Position);
             // This fills lay2Entry.sceneObject, which must exist before the visibility assignment
             // below.
-            LoadEffect(SceneEnv.lay2Entry.body.Model, ref SceneEnv.lay2Entry.World, ref SceneEnv.lay2Entry.sceneObject);
+            CreateSceneObject(SceneEnv.lay2Entry.body.Model, ref SceneEnv.lay2Entry.World, ref SceneEnv.lay2Entry.sceneObject);
             SceneEnv.lay2Entry.sceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.RenderedAndCastShadows;
         }
 

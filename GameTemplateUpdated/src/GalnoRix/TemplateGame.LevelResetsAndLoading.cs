@@ -280,7 +280,7 @@ namespace GalnoRix
         }
 
         /// <summary>
-        /// Load all of the game assets.
+        /// Marks the game assets as loaded; the loader thread calls it last.
         /// </summary>
         private void InitializeAssets()
         {

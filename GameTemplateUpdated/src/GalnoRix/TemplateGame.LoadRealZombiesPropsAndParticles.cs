@@ -156,9 +156,9 @@ namespace GalnoRix
             // give the same result only while at most one angle is non-zero.
             SceneEnv.propPistol.World = Matrix.CreateRotationY(SceneEnv.propPistol.body.EulerRotation.Y) * Matrix.CreateRotationX(SceneEnv.propPistol.body.EulerRotation.X) *
                                         Matrix.CreateRotationZ(SceneEnv.propPistol.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.propPistol.body.Scale) * Matrix.CreateTranslation(SceneEnv.propPistol.body.Position);
-            // World and sceneObject are passed by ref, so LoadEffect can fill sceneObject.
+            // World and sceneObject are passed by ref, so CreateSceneObject can fill sceneObject.
             // Visibility is set only after this call, because sceneObject is not set before it.
-            LoadEffect(SceneEnv.propPistol.body.Model, ref SceneEnv.propPistol.World, ref SceneEnv.propPistol.sceneObject);
+            CreateSceneObject(SceneEnv.propPistol.body.Model, ref SceneEnv.propPistol.World, ref SceneEnv.propPistol.sceneObject);
             // The weapon is both drawn and used as a shadow caster.
             SceneEnv.propPistol.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
@@ -172,7 +172,7 @@ namespace GalnoRix
             SceneEnv.propUGI.soundName = "pistol";
             SceneEnv.propUGI.World = Matrix.CreateRotationY(SceneEnv.propUGI.body.EulerRotation.Y) * Matrix.CreateRotationX(SceneEnv.propUGI.body.EulerRotation.X) *
                                         Matrix.CreateRotationZ(SceneEnv.propUGI.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.propUGI.body.Scale) * Matrix.CreateTranslation(SceneEnv.propUGI.body.Position);
-            LoadEffect(SceneEnv.propUGI.body.Model, ref SceneEnv.propUGI.World, ref SceneEnv.propUGI.sceneObject);
+            CreateSceneObject(SceneEnv.propUGI.body.Model, ref SceneEnv.propUGI.World, ref SceneEnv.propUGI.sceneObject);
             SceneEnv.propUGI.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             SceneEnv.propMachineGun = new Gun();
@@ -185,7 +185,7 @@ namespace GalnoRix
             SceneEnv.propMachineGun.soundName = "pistol";
             SceneEnv.propMachineGun.World = Matrix.CreateRotationY(SceneEnv.propMachineGun.body.EulerRotation.Y) * Matrix.CreateRotationX(SceneEnv.propMachineGun.body.EulerRotation.X) *
                                         Matrix.CreateRotationZ(SceneEnv.propMachineGun.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.propMachineGun.body.Scale) * Matrix.CreateTranslation(SceneEnv.propMachineGun.body.Position);
-            LoadEffect(SceneEnv.propMachineGun.body.Model, ref SceneEnv.propMachineGun.World, ref SceneEnv.propMachineGun.sceneObject);
+            CreateSceneObject(SceneEnv.propMachineGun.body.Model, ref SceneEnv.propMachineGun.World, ref SceneEnv.propMachineGun.sceneObject);
             SceneEnv.propMachineGun.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             SceneEnv.propLaserGun = new Gun();
@@ -198,7 +198,7 @@ namespace GalnoRix
             SceneEnv.propLaserGun.soundName = "pistol";
             SceneEnv.propLaserGun.World = Matrix.CreateRotationY(SceneEnv.propLaserGun.body.EulerRotation.Y) * Matrix.CreateRotationX(SceneEnv.propLaserGun.body.EulerRotation.X) *
                                         Matrix.CreateRotationZ(SceneEnv.propLaserGun.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.propLaserGun.body.Scale) * Matrix.CreateTranslation(SceneEnv.propLaserGun.body.Position);
-            LoadEffect(SceneEnv.propLaserGun.body.Model, ref SceneEnv.propLaserGun.World, ref SceneEnv.propLaserGun.sceneObject);
+            CreateSceneObject(SceneEnv.propLaserGun.body.Model, ref SceneEnv.propLaserGun.World, ref SceneEnv.propLaserGun.sceneObject);
             SceneEnv.propLaserGun.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             SceneEnv.propMissileLancher = new Gun();
@@ -211,7 +211,7 @@ namespace GalnoRix
             SceneEnv.propMissileLancher.soundName = "pistol";
             SceneEnv.propMissileLancher.World = Matrix.CreateRotationY(SceneEnv.propMissileLancher.body.EulerRotation.Y) * Matrix.CreateRotationX(SceneEnv.propMissileLancher.body.EulerRotation.X) *
                                         Matrix.CreateRotationZ(SceneEnv.propMissileLancher.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.propMissileLancher.body.Scale) * Matrix.CreateTranslation(SceneEnv.propMissileLancher.body.Position);
-            LoadEffect(SceneEnv.propMissileLancher.body.Model, ref SceneEnv.propMissileLancher.World, ref SceneEnv.propMissileLancher.sceneObject);
+            CreateSceneObject(SceneEnv.propMissileLancher.body.Model, ref SceneEnv.propMissileLancher.World, ref SceneEnv.propMissileLancher.sceneObject);
             SceneEnv.propMissileLancher.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
         }
 

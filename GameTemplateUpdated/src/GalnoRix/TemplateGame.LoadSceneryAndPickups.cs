@@ -47,11 +47,11 @@ namespace GalnoRix
             // here, the two orders give the same result.
             SceneEnv.Ground1.World = Matrix.CreateRotationX(SceneEnv.Ground1.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.Ground1.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.Ground1.body.EulerRotation.Z) *
                                     Matrix.CreateScale(SceneEnv.Ground1.body.Scale) * Matrix.CreateTranslation(SceneEnv.Ground1.body.Position);
-            // LoadEffect takes World by ref and fills sceneObject, so World must be final before
+            // CreateSceneObject takes World by ref and fills sceneObject, so World must be final before
             // this call. Changing body.Scale or Position afterwards does not move the scene object
             // until World is rebuilt.
-            LoadEffect(SceneEnv.Ground1.body.Model, ref SceneEnv.Ground1.World, ref SceneEnv.Ground1.sceneObject);
-            // Visibility is set after LoadEffect because sceneObject is only assigned inside that
+            CreateSceneObject(SceneEnv.Ground1.body.Model, ref SceneEnv.Ground1.World, ref SceneEnv.Ground1.sceneObject);
+            // Visibility is set after CreateSceneObject because sceneObject is only assigned inside that
             // call.
             SceneEnv.Ground1.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
@@ -64,7 +64,7 @@ namespace GalnoRix
             SceneEnv.Ground1Rocks.body.Scale = new Vector3(1.2f);
             SceneEnv.Ground1Rocks.World = Matrix.CreateRotationX(SceneEnv.Ground1Rocks.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.Ground1Rocks.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.Ground1Rocks.body.EulerRotation.Z) *
                                     Matrix.CreateScale(SceneEnv.Ground1Rocks.body.Scale) * Matrix.CreateTranslation(SceneEnv.Ground1Rocks.body.Position);
-            LoadEffect(SceneEnv.Ground1Rocks.body.Model, ref SceneEnv.Ground1Rocks.World, ref SceneEnv.Ground1Rocks.sceneObject);
+            CreateSceneObject(SceneEnv.Ground1Rocks.body.Model, ref SceneEnv.Ground1Rocks.World, ref SceneEnv.Ground1Rocks.sceneObject);
             SceneEnv.Ground1Rocks.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
 
@@ -76,7 +76,7 @@ namespace GalnoRix
             SceneEnv.Ground1AroundTrees.body.Scale = new Vector3(1.2f);
             SceneEnv.Ground1AroundTrees.World = Matrix.CreateRotationX(SceneEnv.Ground1AroundTrees.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.Ground1AroundTrees.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.Ground1AroundTrees.body.EulerRotation.Z) *
                                     Matrix.CreateScale(SceneEnv.Ground1AroundTrees.body.Scale) * Matrix.CreateTranslation(SceneEnv.Ground1AroundTrees.body.Position);
-            LoadEffect(SceneEnv.Ground1AroundTrees.body.Model, ref SceneEnv.Ground1AroundTrees.World, ref SceneEnv.Ground1AroundTrees.sceneObject);
+            CreateSceneObject(SceneEnv.Ground1AroundTrees.body.Model, ref SceneEnv.Ground1AroundTrees.World, ref SceneEnv.Ground1AroundTrees.sceneObject);
             SceneEnv.Ground1AroundTrees.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
 
@@ -88,7 +88,7 @@ namespace GalnoRix
             SceneEnv.Stage.body.Scale = new Vector3(1.2f);
             SceneEnv.Stage.World = Matrix.CreateRotationX(SceneEnv.Stage.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.Stage.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.Stage.body.EulerRotation.Z) *
                                     Matrix.CreateScale(SceneEnv.Stage.body.Scale) * Matrix.CreateTranslation(SceneEnv.Stage.body.Position);
-            LoadEffect(SceneEnv.Stage.body.Model, ref SceneEnv.Stage.World, ref SceneEnv.Stage.sceneObject);
+            CreateSceneObject(SceneEnv.Stage.body.Model, ref SceneEnv.Stage.World, ref SceneEnv.Stage.sceneObject);
             SceneEnv.Stage.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             #endregion
 
@@ -113,7 +113,7 @@ namespace GalnoRix
             SceneEnv.torchLight.World = Matrix.CreateRotationX(SceneEnv.torchLight.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.torchLight.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.torchLight.body.EulerRotation.Z) *
                 Matrix.CreateScale(SceneEnv.torchLight.body.Scale) * Matrix.CreateTranslation(SceneEnv.torchLight.body.Position);
 
-            LoadEffect(SceneEnv.torchLight.body.Model, ref SceneEnv.torchLight.World, ref SceneEnv.torchLight.sceneObject);
+            CreateSceneObject(SceneEnv.torchLight.body.Model, ref SceneEnv.torchLight.World, ref SceneEnv.torchLight.sceneObject);
             SceneEnv.torchLight.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
         }
         #endregion
@@ -139,7 +139,7 @@ namespace GalnoRix
                 bloodP.body.Scale = new Vector3(1f);
                 bloodP.World = Matrix.CreateRotationX(bloodP.body.EulerRotation.X) * Matrix.CreateRotationY(bloodP.body.EulerRotation.Y) * Matrix.CreateRotationZ(bloodP.body.EulerRotation.Z) *
                                 Matrix.CreateScale(bloodP.body.Scale) * Matrix.CreateTranslation(bloodP.body.Position);
-                LoadEffect(bloodP.body.Model, ref bloodP.World, ref bloodP.sceneObject);
+                CreateSceneObject(bloodP.body.Model, ref bloodP.World, ref bloodP.sceneObject);
                 bloodP.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 // Pool entries are appended, so calling this method again grows the list instead
                 // of replacing it.
@@ -164,7 +164,7 @@ namespace GalnoRix
                 sampleMagazine.body.Scale = new Vector3(1f);
                 sampleMagazine.World = Matrix.CreateRotationX(sampleMagazine.body.EulerRotation.X) * Matrix.CreateRotationY(sampleMagazine.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleMagazine.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleMagazine.body.Scale) * Matrix.CreateTranslation(sampleMagazine.body.Position);
-                LoadEffect(sampleMagazine.body.Model, ref sampleMagazine.World, ref sampleMagazine.sceneObject);
+                CreateSceneObject(sampleMagazine.body.Model, ref sampleMagazine.World, ref sampleMagazine.sceneObject);
                 sampleMagazine.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstMagazines.Add(sampleMagazine);
             }
@@ -184,7 +184,7 @@ namespace GalnoRix
             SceneEnv.ArrowObject.body.Scale = new Vector3(0.5f);
             SceneEnv.ArrowObject.World = Matrix.CreateRotationX(SceneEnv.ArrowObject.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.ArrowObject.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.ArrowObject.body.EulerRotation.Z) *
                                     Matrix.CreateScale(SceneEnv.ArrowObject.body.Scale) * Matrix.CreateTranslation(SceneEnv.ArrowObject.body.Position);
-            LoadEffect(SceneEnv.ArrowObject.body.Model, ref SceneEnv.ArrowObject.World, ref SceneEnv.ArrowObject.sceneObject);
+            CreateSceneObject(SceneEnv.ArrowObject.body.Model, ref SceneEnv.ArrowObject.World, ref SceneEnv.ArrowObject.sceneObject);
             // Rendered without CastShadows, so the arrow never throws a shadow, unlike the other
             // objects here.
             SceneEnv.ArrowObject.sceneObject.Visibility = ObjectVisibility.Rendered;
@@ -208,7 +208,7 @@ namespace GalnoRix
                 sampleDiamond.body.Scale = new Vector3(1f);
                 sampleDiamond.World = Matrix.CreateRotationX(sampleDiamond.body.EulerRotation.X) * Matrix.CreateRotationY(sampleDiamond.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleDiamond.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleDiamond.body.Scale) * Matrix.CreateTranslation(sampleDiamond.body.Position);
-                LoadEffect(sampleDiamond.body.Model, ref sampleDiamond.World, ref sampleDiamond.sceneObject);
+                CreateSceneObject(sampleDiamond.body.Model, ref sampleDiamond.World, ref sampleDiamond.sceneObject);
                 sampleDiamond.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstDiamonds.Add(sampleDiamond);
             }
@@ -245,7 +245,7 @@ namespace GalnoRix
                 sampleRibbon.body.Scale = new Vector3(1f);
                 sampleRibbon.World = Matrix.CreateRotationX(sampleRibbon.body.EulerRotation.X) * Matrix.CreateRotationY(sampleRibbon.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleRibbon.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleRibbon.body.Scale) * Matrix.CreateTranslation(sampleRibbon.body.Position);
-                LoadEffect(sampleRibbon.body.Model, ref sampleRibbon.World, ref sampleRibbon.sceneObject);
+                CreateSceneObject(sampleRibbon.body.Model, ref sampleRibbon.World, ref sampleRibbon.sceneObject);
                 sampleRibbon.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstRibbons.Add(sampleRibbon);
             }
@@ -268,7 +268,7 @@ namespace GalnoRix
                 sampleZoomBall.body.Scale = new Vector3(1f);
                 sampleZoomBall.World = Matrix.CreateRotationX(sampleZoomBall.body.EulerRotation.X) * Matrix.CreateRotationY(sampleZoomBall.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleZoomBall.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleZoomBall.body.Scale) * Matrix.CreateTranslation(sampleZoomBall.body.Position);
-                LoadEffect(sampleZoomBall.body.Model, ref sampleZoomBall.World, ref sampleZoomBall.sceneObject);
+                CreateSceneObject(sampleZoomBall.body.Model, ref sampleZoomBall.World, ref sampleZoomBall.sceneObject);
                 sampleZoomBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstZoomBalls.Add(sampleZoomBall);
             }
@@ -292,7 +292,7 @@ namespace GalnoRix
                 sampleSlidingZ.body.Scale = new Vector3(2.0f, 1.5f, 2.0f);
                 sampleSlidingZ.World = Matrix.CreateRotationX(sampleSlidingZ.body.EulerRotation.X) * Matrix.CreateRotationY(sampleSlidingZ.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleSlidingZ.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleSlidingZ.body.Scale) * Matrix.CreateTranslation(sampleSlidingZ.body.Position);
-                LoadEffect(sampleSlidingZ.body.Model, ref sampleSlidingZ.World, ref sampleSlidingZ.sceneObject);
+                CreateSceneObject(sampleSlidingZ.body.Model, ref sampleSlidingZ.World, ref sampleSlidingZ.sceneObject);
                 sampleSlidingZ.sceneObject.Visibility = ObjectVisibility.None;
                 SceneEnv.lstSlidingZombies.Add(sampleSlidingZ);
             }
@@ -315,7 +315,7 @@ namespace GalnoRix
                 sampleRope.body.Scale = new Vector3(1f, 1f, 1f);
                 sampleRope.World = Matrix.CreateRotationX(sampleRope.body.EulerRotation.X) * Matrix.CreateRotationY(sampleRope.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleRope.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleRope.body.Scale) * Matrix.CreateTranslation(sampleRope.body.Position);
-                LoadEffect(sampleRope.body.Model, ref sampleRope.World, ref sampleRope.sceneObject);
+                CreateSceneObject(sampleRope.body.Model, ref sampleRope.World, ref sampleRope.sceneObject);
                 sampleRope.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstRopes.Add(sampleRope);
             }
@@ -338,7 +338,7 @@ namespace GalnoRix
                 sampleJumpingZ.body.Scale = new Vector3(1f);
                 sampleJumpingZ.World = Matrix.CreateRotationX(sampleJumpingZ.body.EulerRotation.X) * Matrix.CreateRotationY(sampleJumpingZ.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleJumpingZ.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleJumpingZ.body.Scale) * Matrix.CreateTranslation(sampleJumpingZ.body.Position);
-                LoadEffect(sampleJumpingZ.body.Model, ref sampleJumpingZ.World, ref sampleJumpingZ.sceneObject);
+                CreateSceneObject(sampleJumpingZ.body.Model, ref sampleJumpingZ.World, ref sampleJumpingZ.sceneObject);
                 sampleJumpingZ.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstJumpingZombies.Add(sampleJumpingZ);
             }
@@ -361,7 +361,7 @@ namespace GalnoRix
                 sampleCPO.body.Scale = new Vector3(1f);
                 sampleCPO.World = Matrix.CreateRotationX(sampleCPO.body.EulerRotation.X) * Matrix.CreateRotationY(sampleCPO.body.EulerRotation.Y) * Matrix.CreateRotationZ(sampleCPO.body.EulerRotation.Z) *
                                         Matrix.CreateScale(sampleCPO.body.Scale) * Matrix.CreateTranslation(sampleCPO.body.Position);
-                LoadEffect(sampleCPO.body.Model, ref sampleCPO.World, ref sampleCPO.sceneObject);
+                CreateSceneObject(sampleCPO.body.Model, ref sampleCPO.World, ref sampleCPO.sceneObject);
                 sampleCPO.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstCheckPoints.Add(sampleCPO);
             }
@@ -387,7 +387,7 @@ namespace GalnoRix
             // Unlike the other objects, this world matrix has no rotation terms. Any EulerRotation
             // on this body has no effect on where it is drawn.
             SceneEnv.OuterBlackBox.World = Matrix.CreateScale(SceneEnv.OuterBlackBox.body.Scale) * Matrix.CreateTranslation(SceneEnv.OuterBlackBox.body.Position);
-            LoadEffect(SceneEnv.OuterBlackBox.body.Model, ref SceneEnv.OuterBlackBox.World, ref SceneEnv.OuterBlackBox.sceneObject);
+            CreateSceneObject(SceneEnv.OuterBlackBox.body.Model, ref SceneEnv.OuterBlackBox.World, ref SceneEnv.OuterBlackBox.sceneObject);
             SceneEnv.OuterBlackBox.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
         }
         #endregion

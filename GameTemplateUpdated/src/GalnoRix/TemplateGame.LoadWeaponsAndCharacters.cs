@@ -42,7 +42,7 @@ namespace GalnoRix
         public void LoadVariousWeapons()
         {
             // Every gun follows the same order: set up the body, build World from it, then call
-            // LoadEffect. LoadEffect takes World by ref, so the matrix must be complete before the
+            // CreateSceneObject. CreateSceneObject takes World by ref, so the matrix must be complete before the
             // call.
             player.pistol = new Gun();
             Model pistolModel = Engine.Content.Load<Model>("Content/aa_weapons/aa_pistol");
@@ -74,8 +74,8 @@ namespace GalnoRix
                                Matrix.CreateRotationZ(player.pistol.body.EulerRotation.Z) *
                                Matrix.CreateScale(player.pistol.body.Scale) *
                                Matrix.CreateTranslation(player.pistol.body.Position);
-            LoadEffect(player.pistol.body.Model, ref player.pistol.World, ref player.pistol.sceneObject);
-            // Visibility is set after LoadEffect because sceneObject is assigned by that call
+            CreateSceneObject(player.pistol.body.Model, ref player.pistol.World, ref player.pistol.sceneObject);
+            // Visibility is set after CreateSceneObject because sceneObject is assigned by that call
             // through its ref argument.
             player.pistol.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
@@ -109,7 +109,7 @@ namespace GalnoRix
                                             Matrix.CreateTranslation(eBullet.body.Position);
                 // The ray starts empty. It is filled in when the bullet is fired.
                 eBullet.bulletRay = new Ray();
-                LoadEffect(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
+                CreateSceneObject(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
                 player.pistol.lstbullet.Add(eBullet);
             }
             // The pistol is the starting weapon. It is assigned only after its pool is full, so
@@ -139,7 +139,7 @@ namespace GalnoRix
                                Matrix.CreateRotationZ(player.UGI.body.EulerRotation.Z) *
                                Matrix.CreateScale(player.UGI.body.Scale) *
                                Matrix.CreateTranslation(player.UGI.body.Position);
-            LoadEffect(player.UGI.body.Model, ref player.UGI.World, ref player.UGI.sceneObject);
+            CreateSceneObject(player.UGI.body.Model, ref player.UGI.World, ref player.UGI.sceneObject);
             player.UGI.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
 
@@ -155,7 +155,7 @@ namespace GalnoRix
                                             Matrix.CreateRotationZ(eBullet.body.EulerRotation.Z) *
                                             Matrix.CreateScale(eBullet.body.Scale) *
                                             Matrix.CreateTranslation(eBullet.body.Position);
-                LoadEffect(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
+                CreateSceneObject(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
                 // These two fields are assigned on every pass of the loop. The values are the same
                 // each time, so they end up as false and 0.
                 player.UGI.isAutomatic = false;
@@ -187,7 +187,7 @@ namespace GalnoRix
                                       Matrix.CreateRotationZ(player.machineGun.body.EulerRotation.Z) *
                                       Matrix.CreateScale(player.machineGun.body.Scale) *
                                       Matrix.CreateTranslation(player.machineGun.body.Position);
-            LoadEffect(player.machineGun.body.Model, ref player.machineGun.World, ref player.machineGun.sceneObject);
+            CreateSceneObject(player.machineGun.body.Model, ref player.machineGun.World, ref player.machineGun.sceneObject);
             player.machineGun.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             for (int i = 0; i < 40; i++)
@@ -203,7 +203,7 @@ namespace GalnoRix
                                             Matrix.CreateRotationZ(eBullet.body.EulerRotation.Z) *
                                             Matrix.CreateScale(eBullet.body.Scale) *
                                             Matrix.CreateTranslation(eBullet.body.Position);
-                LoadEffect(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
+                CreateSceneObject(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
                 player.machineGun.lstbullet.Add(eBullet);
             }
 
@@ -234,7 +234,7 @@ namespace GalnoRix
                               Matrix.CreateScale(player.laserGun.body.Scale) *
                               Matrix.CreateTranslation(player.laserGun.body.Position);
 
-            LoadEffect(player.laserGun.body.Model, ref player.laserGun.World, ref player.laserGun.sceneObject);
+            CreateSceneObject(player.laserGun.body.Model, ref player.laserGun.World, ref player.laserGun.sceneObject);
             player.laserGun.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
 
@@ -253,7 +253,7 @@ namespace GalnoRix
                                             Matrix.CreateRotationZ(eBullet.body.EulerRotation.Z) *
                                             Matrix.CreateScale(eBullet.body.Scale) *
                                             Matrix.CreateTranslation(eBullet.body.Position);
-                LoadEffect(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
+                CreateSceneObject(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
                 player.laserGun.lstbullet.Add(eBullet);
             }
 
@@ -286,7 +286,7 @@ namespace GalnoRix
                                   Matrix.CreateRotationZ(player.missileLauncher.body.EulerRotation.Z) *
                                   Matrix.CreateScale(player.missileLauncher.body.Scale) *
                                   Matrix.CreateTranslation(player.missileLauncher.body.Position);
-            LoadEffect(player.missileLauncher.body.Model, ref player.missileLauncher.World, ref player.missileLauncher.sceneObject);
+            CreateSceneObject(player.missileLauncher.body.Model, ref player.missileLauncher.World, ref player.missileLauncher.sceneObject);
             player.missileLauncher.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             // Only 5 missiles exist, so at most five can be in flight at once.
@@ -305,7 +305,7 @@ namespace GalnoRix
                 // Missiles are the only pooled projectiles with inverseWorld set on the Bullet
                 // itself.
                 eBullet.inverseWorld = true;
-                LoadEffect(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
+                CreateSceneObject(eBullet.body.Model, ref eBullet.World, ref eBullet.sceneObject);
                 player.missileLauncher.lstbullet.Add(eBullet);
             }
 
@@ -327,7 +327,7 @@ namespace GalnoRix
                                Matrix.CreateScale(player.missleLancherAim.body.Scale) *
                                Matrix.CreateTranslation(player.missleLancherAim.body.Position);
             player.missleLancherAim.inverseWorld = true;
-            LoadEffect(player.missleLancherAim.body.Model, ref player.missleLancherAim.World, ref player.missleLancherAim.sceneObject);
+            CreateSceneObject(player.missleLancherAim.body.Model, ref player.missleLancherAim.World, ref player.missleLancherAim.sceneObject);
             player.missleLancherAim.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
 
@@ -347,7 +347,7 @@ namespace GalnoRix
                                Matrix.CreateScale(player.gunsAim.body.Scale) *
                                Matrix.CreateTranslation(player.gunsAim.body.Position);
             player.gunsAim.inverseWorld = true;
-            LoadEffect(player.gunsAim.body.Model, ref player.gunsAim.World, ref player.gunsAim.sceneObject);
+            CreateSceneObject(player.gunsAim.body.Model, ref player.gunsAim.World, ref player.gunsAim.sceneObject);
             player.gunsAim.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
         }
 
@@ -371,7 +371,7 @@ namespace GalnoRix
                                        Matrix.CreateRotationZ(SceneEnv.Man1.body.EulerRotation.Z) *
                                        Matrix.CreateScale(SceneEnv.Man1.body.Scale) *
                                        Matrix.CreateTranslation(SceneEnv.Man1.body.Position);
-            LoadEffect(SceneEnv.Man1.body.Model, ref SceneEnv.Man1.World, ref SceneEnv.Man1.sceneObject);
+            CreateSceneObject(SceneEnv.Man1.body.Model, ref SceneEnv.Man1.World, ref SceneEnv.Man1.sceneObject);
             SceneEnv.Man1.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
 
@@ -392,7 +392,7 @@ namespace GalnoRix
                                        Matrix.CreateRotationZ(SceneEnv.Woman1.body.EulerRotation.Z) *
                                        Matrix.CreateScale(SceneEnv.Woman1.body.Scale) *
                                        Matrix.CreateTranslation(SceneEnv.Woman1.body.Position);
-            LoadEffect(SceneEnv.Woman1.body.Model, ref SceneEnv.Woman1.World, ref SceneEnv.Woman1.sceneObject);
+            CreateSceneObject(SceneEnv.Woman1.body.Model, ref SceneEnv.Woman1.World, ref SceneEnv.Woman1.sceneObject);
 
             SceneEnv.Woman1.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
@@ -421,7 +421,7 @@ namespace GalnoRix
                                        Matrix.CreateTranslation(SceneEnv.QueenChair.body.Position);
             // The bodies here leave IsDisposable unchanged, unlike the weapon objects, which clear
             // it.
-            LoadEffect(SceneEnv.QueenChair.body.Model, ref SceneEnv.QueenChair.World, ref SceneEnv.QueenChair.sceneObject);
+            CreateSceneObject(SceneEnv.QueenChair.body.Model, ref SceneEnv.QueenChair.World, ref SceneEnv.QueenChair.sceneObject);
             SceneEnv.QueenChair.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
 
             ///ViEL
@@ -436,7 +436,7 @@ namespace GalnoRix
                                        Matrix.CreateRotationZ(SceneEnv.VielAroundQueen.body.EulerRotation.Z) *
                                        Matrix.CreateScale(SceneEnv.VielAroundQueen.body.Scale) *
                                        Matrix.CreateTranslation(SceneEnv.VielAroundQueen.body.Position);
-            LoadEffect(SceneEnv.VielAroundQueen.body.Model, ref SceneEnv.VielAroundQueen.World, ref SceneEnv.VielAroundQueen.sceneObject);
+            CreateSceneObject(SceneEnv.VielAroundQueen.body.Model, ref SceneEnv.VielAroundQueen.World, ref SceneEnv.VielAroundQueen.sceneObject);
             SceneEnv.VielAroundQueen.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
         }
 
@@ -488,7 +488,7 @@ namespace GalnoRix
                                            Matrix.CreateRotationZ(sampleAudience.body.EulerRotation.Z) *
                                            Matrix.CreateScale(sampleAudience.body.Scale) *
                                            Matrix.CreateTranslation(sampleAudience.body.Position);
-                LoadEffect(sampleAudience.body.Model, ref sampleAudience.World, ref sampleAudience.sceneObject);
+                CreateSceneObject(sampleAudience.body.Model, ref sampleAudience.World, ref sampleAudience.sceneObject);
                 sampleAudience.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                 SceneEnv.lstAudinces.Add(sampleAudience);
             }

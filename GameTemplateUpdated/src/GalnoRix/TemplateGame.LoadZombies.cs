@@ -69,10 +69,10 @@ namespace GalnoRix
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
 
-                    // LoadEffect takes World and sceneObject by ref, so World must be composed
+                    // CreateSceneObject takes World and sceneObject by ref, so World must be composed
                     // first, and sceneObject is only usable after this call; setting Visibility
                     // before it would touch an unassigned scene object.
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
 
                     // IndexNumber matches the loop index and so also the zombie's position in
                     // lstZombies, as long as the list was empty before this call.
@@ -131,7 +131,7 @@ namespace GalnoRix
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
 
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
 
                     zomb.IndexNumber = i;
 
@@ -174,7 +174,7 @@ namespace GalnoRix
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
 
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
 
                     zomb.IndexNumber = i;
                     zomb.FireBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
@@ -216,7 +216,7 @@ namespace GalnoRix
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
 
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
 
                     zomb.IndexNumber = i;
                     zomb.FireBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
@@ -272,7 +272,7 @@ namespace GalnoRix
                         Matrix.CreateTranslation( SceneEnv.ScriptMainZombie.FireBall.body.Position );
 
 
-            LoadEffect( SceneEnv.ScriptMainZombie.FireBall.body.Model, ref SceneEnv.ScriptMainZombie.FireBall.World, ref SceneEnv.ScriptMainZombie.FireBall.sceneObject );
+            CreateSceneObject( SceneEnv.ScriptMainZombie.FireBall.body.Model, ref SceneEnv.ScriptMainZombie.FireBall.World, ref SceneEnv.ScriptMainZombie.FireBall.sceneObject );
 
             SceneEnv.ScriptMainZombie.FireBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
             SceneEnv.ScriptMainZombie.body.position = RandomVarClass.GetRandomVector3( new Vector3( -moveScale, 0f, -moveScale ), new Vector3( moveScale, 0f, moveScale ) );
@@ -324,7 +324,7 @@ namespace GalnoRix
                                 Matrix.CreateScale( zomb.FireBall.body.Scale ) *
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
 
                     zomb.FireBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                     zomb.body.position = RandomVarClass.GetRandomVector3( new Vector3( -moveScale, 0f, -moveScale ), new Vector3( moveScale, 0f, moveScale ) );
@@ -369,7 +369,7 @@ namespace GalnoRix
                                 Matrix.CreateScale( zomb.FireBall.body.Scale ) *
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
                     zomb.FireBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                     zomb.body.position = RandomVarClass.GetRandomVector3( new Vector3( -moveScale, 0f, -moveScale ), new Vector3( moveScale, 0f, moveScale ) );
                     sceneInterface.ObjectManager.Submit( zomb.body.AnimationSceneObject );
@@ -406,7 +406,7 @@ namespace GalnoRix
                                 Matrix.CreateScale( zomb.FireBall.body.Scale ) *
                                 Matrix.CreateTranslation( zomb.FireBall.body.Position );
 
-                    LoadEffect( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
+                    CreateSceneObject( zomb.FireBall.body.Model, ref zomb.FireBall.World, ref zomb.FireBall.sceneObject );
                     zomb.FireBall.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
                     zomb.body.position = RandomVarClass.GetRandomVector3( new Vector3( -moveScale, 0f, -moveScale ), new Vector3( moveScale, 0f, moveScale ) );
                     sceneInterface.ObjectManager.Submit( zomb.body.AnimationSceneObject );

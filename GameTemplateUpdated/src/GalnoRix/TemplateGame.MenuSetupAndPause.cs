@@ -121,7 +121,7 @@ namespace GalnoRix
 
 		#region Methods
 
-        void LoadEffect(Model model, ref Matrix world, ref SceneObject sceneObject)
+        void CreateSceneObject(Model model, ref Matrix world, ref SceneObject sceneObject)
         {
             // The caller's variable is replaced through ref with a new SceneObject. Its world
             // matrix is copied in before it is submitted to the object manager.
